@@ -1,0 +1,40 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class CamScript : MonoBehaviour
+{
+
+    public virtual void Start()
+    {
+    }
+
+    public virtual void Update()
+    {
+        globGluddle = GameObject.Find("Gluddle(Clone)");
+        if (!(globGluddle.transform.position.y <= Camera.main.transform.position.y))
+        {
+            float y = globGluddle.transform.position.y;
+            Vector3 position = Camera.main.transform.position;
+            position.y = y;
+            Camera.main.transform.position = position;
+        }
+        else
+        {
+            float y = -1.5f;
+            Vector3 position = Camera.main.transform.position;
+            position.y = y;
+            Camera.main.transform.position = position;
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+
+    public CamScript()
+    {
+    }
+
+    public GameObject globGluddle;
+}

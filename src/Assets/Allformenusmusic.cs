@@ -1,0 +1,17 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class MenuMusicScript : MonoBehaviour {
+
+	public virtual void Awake() {
+		GameObject menuMusic = GameObject.Find("MenuMusic");
+		if (!menuMusic) {
+			print("menumuziek bestaat niet");
+		}
+		DontDestroyOnLoad(gameObject);
+	}
+
+	public virtual void Main() {
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class TransferAndroid : MonoBehaviour {
+
+	public virtual void Main() {
+	}
+}

@@ -1,0 +1,50 @@
+using UnityEngine;
+
+[System.Serializable]
+public class VelocistropeScript : MonoBehaviour {
+
+public Collider gluddleClone;
+public bool fadeOn;
+public float stropeForce;
+void Awake() {
+fadeOn = false;
+}
+
+void OnTriggerStay (Collider gluddleClone) {
+
+if (gluddleClone.attachedRigidbody && gluddleClone.transform.name != "Pickup"
+	&& gluddleClone.transform.name != "Breakable" && gluddleClone.transform.name != "Bullseye" && !gluddleClone.rigidbody.isKinematic) {
+	Vector3 velocity = gluddleClone.rigidbody.velocity;
+	velocity.x = velocity.x * stropeForce;
+	velocity.y = velocity.y * stropeForce;
+	velocity.z = velocity.z * stropeForce;
+	gluddleClone.rigidbody.velocity = velocity;
+}
+
+//fade
+if (fadeOn == true) {
+audio.volume = audio.volume - 0.001f;
+CheckSoundStop();
+}
+}
+
+void OnTriggerEnter (Collider other) {
+audio.volume = 0.1f;
+audio.pitch = Random.Range (0.9f,1.1f);
+audio.Play();
+}
+
+void OnTriggerExit (Collider other) {
+fadeOn = true;
+}
+
+void CheckSoundStop() {
+if (audio.volume > 0) {
+		
+}else {
+		fadeOn = false;
+		audio.Stop();
+	
+}
+}
+}

@@ -1,0 +1,87 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class s : MonoBehaviour
+{
+    public AudioClip menumusic;
+    [NonSerialized]
+    public static int ScreenWidth = UnityEngine.Screen.width;
+
+    [NonSerialized]
+    public static int ScreenHeight = UnityEngine.Screen.height;
+
+    public virtual void Awake()
+    {
+
+        GameObject oldMenuMusic = GameObject.Find("MenuMusic");
+
+        if (oldMenuMusic)
+        {
+
+        }
+        else
+        {
+            this.PlayClip(this.menumusic);
+        }
+
+
+
+    }
+
+    public virtual void Start()
+    {
+        this.Invoke("AutoForward", 0.75f);
+
+    }
+
+    public virtual void Update()
+    {
+
+        if ((UnityEngine.Input.GetButtonUp("Fire1") == true))
+        {
+            UnityEngine.Application.LoadLevel("theintro");
+        }
+    }
+
+    public virtual void AutoForward()
+    {
+        UnityEngine.Application.LoadLevel("theintro");
+    }
+
+    public virtual void FixedUpdate()
+    {
+
+        if ((UnityEngine.Input.deviceOrientation == UnityEngine.DeviceOrientation.LandscapeLeft))
+        {
+            if ((UnityEngine.Screen.orientation != UnityEngine.ScreenOrientation.LandscapeLeft))
+            {
+                UnityEngine.Screen.orientation = UnityEngine.ScreenOrientation.LandscapeLeft;
+            }
+        }
+        if ((UnityEngine.Input.deviceOrientation == UnityEngine.DeviceOrientation.LandscapeRight))
+        {
+            if ((UnityEngine.Screen.orientation != UnityEngine.ScreenOrientation.LandscapeRight))
+            {
+                UnityEngine.Screen.orientation = UnityEngine.ScreenOrientation.LandscapeRight;
+            }
+        }
+    }
+
+    public virtual void PlayClip(AudioClip sound)
+    {
+        GameObject go = new GameObject("MenuMusic");
+        go.AddComponent(typeof(AudioSource));
+        AudioSource Asource = ((AudioSource)(go.GetComponent(typeof(AudioSource))));
+        Asource.clip = sound;
+        Asource.priority = 1;
+        Asource.volume = 0.33f;
+        Asource.Play();
+        Asource.loop = true;
+        DontDestroyOnLoad(go);
+    }
+
+    public virtual void Main()
+    {
+    }
+}

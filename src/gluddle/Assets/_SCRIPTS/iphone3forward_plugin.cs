@@ -1,0 +1,70 @@
+using UnityEngine;
+
+
+[System.Serializable]
+public class iphone3forward  : MonoBehaviour 
+{
+	
+	[System.NonSerialized]
+	public static int ScreenWidth = Screen.width;
+	[System.NonSerialized]
+	public static int ScreenHeight = Screen.height;
+	
+public AudioClip menumusic;
+
+	public void Awake () {
+	
+		GameObject obj = GameObject.Find("MenuMusic");
+		if (obj)
+		{
+		return;
+		}
+		
+		PlayClip(menumusic);
+		
+	}
+	
+	
+	public void Start()
+	{
+	
+		Invoke("AutoForward", 0.75f);
+	
+	}
+	
+	public void Update () {
+	
+
+		if(Input.GetButtonUp("Fire1")) {
+			Application.LoadLevel("theintro");
+		}
+	}
+	
+	public void AutoForward ()
+	{
+		Application.LoadLevel("startmenu");
+	}
+	
+	public void FixedUpdate ()
+	{
+		if(Input.deviceOrientation == DeviceOrientation.LandscapeLeft && Screen.orientation != ScreenOrientation.LandscapeLeft)
+			Screen.orientation = ScreenOrientation.LandscapeLeft;
+			
+		if(Input.deviceOrientation == DeviceOrientation.LandscapeRight && Screen.orientation != ScreenOrientation.LandscapeRight)
+			Screen.orientation = ScreenOrientation.LandscapeRight;
+	}
+	
+	public void PlayClip(AudioClip sound) {
+        GameObject obj= new GameObject("MenuMusic");
+        AudioSource source = obj.AddComponent<AudioSource>();
+        source.clip = sound;
+        source.priority = 1;
+        source.volume=0.33f;
+        source.Play();
+        source.loop = true;
+        DontDestroyOnLoad(obj);
+    }
+    
+    public void Main () {
+    }
+}

@@ -1531,7 +1531,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 								bulltouchflag = true;
 								bulltouch = true;
 								BullsEyeScript bullsEyeScript = (BullsEyeScript)objecthit.GetComponent(typeof(BullsEyeScript));
-								bullsEyeScript.LookAtPlayer = true;
+								bullsEyeScript.LookatPlayer = true;
 								bullsEyeScript.NegativeBull();
 								touchedBull = objecthit;
 								Invoke("resetBulltouch", bullDelay);
@@ -3390,7 +3390,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		{
 			BullsEyeScript bullsEyeScript = (BullsEyeScript)touchedBull.GetComponent(typeof(BullsEyeScript));
 			bullsEyeScript.PositiveBull();
-			bullsEyeScript.LookAtPlayer = false;
+			bullsEyeScript.LookatPlayer = false;
 		}
 	}
 	//PlayFreezeSound

@@ -112,7 +112,7 @@ public class PortalOrangeScript : MonoBehaviour {
 								PlayThisSound (PortalSounds [UnityEngine.Random.Range (0, PortalSounds.Length)], 1, UnityEngine.Random.Range (0.17f, 0.25f));
 								break;
 							case "stalker":
-								var stalkerScript = colliders [gs].GetComponent (typeof(StalkerScript)) as StalkerScript;
+								var stalkerScript = colliders [gs].GetComponent (typeof(Crawler)) as Crawler;
 								stalkerScript.StartGrow ();
 								break;
 							case "bullseye":

@@ -422,7 +422,7 @@ public class ad : MonoBehaviour
 						if (MainLevelScript_Clone.CamLaunchpadCenter == hc && !MainLevelScript_Clone.pinch)
 						{
 							MainLevelScript_Clone.CamWaitTrue();
-							Invoke("MainLevelScript_Clone.ReturnToInnocence", 0.1f);
+							MainLevelScript_Clone.Invoke("ReturnToInnocence", 0.1f);
 							if (MainLevelScript_Clone.DramaticZoomInAllowed)
 							{
 								MainLevelScript_Clone.DramaticZoom();

@@ -443,7 +443,7 @@ public class ESbullScript : MonoBehaviour
                                     if ((MainLevelScript_Clone.CamLaunchpadCenter == havecontrol) && !MainLevelScript_Clone.pinch)
                                     {
                                         MainLevelScript_Clone.CamWaitTrue();
-                                        Invoke("MainLevelScript_Clone.ReturnToInnocence", 0.1f);
+                                        MainLevelScript_Clone.Invoke("ReturnToInnocence", 0.1f);
                                         if ((MainLevelScript_Clone.DramaticZoomInAllowed)) MainLevelScript_Clone.DramaticZoom();
                                     }
 

@@ -473,7 +473,7 @@ public class BullsEyeScript : MonoBehaviour
 							if (this.MainLevelScript_Clone.CamLaunchpadCenter == isTrue && !this.MainLevelScript_Clone.pinch)
 							{
 								this.MainLevelScript_Clone.CamWaitTrue();
-								this.Invoke("MainLevelScript_Clone.ReturnToInnocence", 0.1f);
+								this.MainLevelScript_Clone.Invoke("ReturnToInnocence", 0.1f);
 								if (this.MainLevelScript_Clone.DramaticZoomInAllowed)
 								{
 									this.MainLevelScript_Clone.DramaticZoom();

@@ -129,6 +129,7 @@ public class askformorelevels2  : MonoBehaviour
 		
 		numofgluddlestored = PlayerPrefs.GetInt("numofgluddlestored");
 		numofbullstored =  PlayerPrefs.GetInt("numofbullstored");
+		numofoistored = PlayerPrefs.GetInt("numofoistored");
 		
 			
 		

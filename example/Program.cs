@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.StandIn;
+
+/// <summary>
+/// Starts Gluddle on the engine stand-in and plays the steps given on the command line:
+///   [--scene NAME|INDEX] [--screen WxH] [--platform Android|IPhonePlayer|Desktop] [--pref KEY=VALUE]... [--with KIND@X,Y]...
+///   then steps: frames:N seconds:S click:TEXT clickat:X,Y down:X,Y up:X,Y move:X,Y tap:X,Y drag:X,Y:X,Y tilt:X,Y pause resume show
+/// Points of down/up/move/tap/drag are screen pixels from the bottom left, as Unity's input; click points are GUI pixels from the top left.
+/// </summary>
+public static class Program
+{
+	public static int Main(string[] args)
+	{
+		Engine.Print = Console.WriteLine;
+		var steps = new List<string>();
+		string scene = "0";
+		var prefs = new Dictionary<string, string>();
+		for (int i = 0; i < args.Length; i++)
+		{
+			string a = args[i];
+			if (a == "--scene") scene = args[++i];
+			else if (a == "--screen") { var wh = args[++i].Split('x'); Screen.width = int.Parse(wh[0]); Screen.height = int.Parse(wh[1]); }
+			else if (a == "--platform") Application.platform = Platform(args[++i]);
+			else if (a == "--pref") { var kv = args[++i].Split('=', 2); prefs[kv[0]] = kv[1]; }
+			else if (a == "--with") { var kv = args[++i].Split('@'); Scenes.Extras.Add((kv[0], Point(kv[1]))); }
+			else steps.Add(a);
+		}
+		Host.Boot(prefs);
+		var before = PlayerPrefs.All.ToDictionary(kv => kv.Key, kv => kv.Value);
+		Host.Start(scene);
+		foreach (var step in steps.Count > 0 ? steps : new List<string> { "seconds:30" })
+		{
+			if (Engine.QuitRequested) break;
+			if (!Host.Step(step)) { Console.WriteLine($"[host] no control \"{step.Substring(6)}\" to click"); return 1; }
+		}
+		Host.ShowControls();
+		Console.WriteLine("[prefs changed]");
+		foreach (var kv in PlayerPrefs.All.Where(kv => !before.TryGetValue(kv.Key, out var old) || !Equals(old, kv.Value)).OrderBy(kv => kv.Key))
+			Console.WriteLine($"  {kv.Key} = {kv.Value}");
+		return 0;
+	}
+
+	static RuntimePlatform Platform(string name) => name == "Desktop" ? RuntimePlatform.WindowsPlayer : Enum.Parse<RuntimePlatform>(name);
+	internal static Vector3 Point(string xy)
+	{
+		var p = xy.Split(',').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
+		return new Vector3(p[0], p[1], 10);
+	}
+}
+
+/// <summary>What the host does for a run: install the scenes, preset prefs, start a scene and feed it steps.</summary>
+public static class Host
+{
+	public static void Boot(IDictionary<string, string> prefs = null)
+	{
+		Scenes.Install();
+		foreach (var kv in prefs ?? new Dictionary<string, string>())
+		{
+			if (int.TryParse(kv.Value, out int v)) PlayerPrefs.SetInt(kv.Key, v);
+			else PlayerPrefs.SetString(kv.Key, kv.Value);
+		}
+	}
+
+	public static void Start(string scene)
+	{
+		if (int.TryParse(scene, out int index)) Engine.Start(index);
+		else Engine.Start(scene);
+	}
+
+	/// <summary>Plays one step; false when a click names no control.</summary>
+	public static bool Step(string step)
+	{
+		var parts = step.Split(':', 2);
+		string arg = parts.Length > 1 ? parts[1] : "";
+		switch (parts[0])
+		{
+			case "frames": Engine.Run(int.Parse(arg)); break;
+			case "seconds": Engine.RunSeconds(float.Parse(arg, CultureInfo.InvariantCulture)); break;
+			case "click": if (!GUI.HostClick(arg)) return false; Engine.Frame(); break;
+			case "clickat": GUI.HostClick((Vector2)Program.Point(arg)); Engine.Frame(); break;
+			case "down": Input.HostMouse(Program.Point(arg), true); Engine.Frame(); break;
+			case "up": Input.HostMouse(Program.Point(arg), false); Engine.Frame(); break;
+			case "move": Input.HostMouse(Program.Point(arg), null); Engine.Frame(); break;
+			case "tap": Touch(TouchPhase.Began, Program.Point(arg), Vector2.zero); Touch(TouchPhase.Ended, Program.Point(arg), Vector2.zero); break;
+			case "drag":
+				var ends = arg.Split(':').Select(Program.Point).ToArray();
+				Vector2 from = ends[0], to = ends[1], delta = (to - from) / 10;
+				Touch(TouchPhase.Began, from, Vector2.zero);
+				Engine.RunSeconds(0.2f);
+				for (int i = 1; i <= 10; i++) Touch(TouchPhase.Moved, from + delta * i, delta);
+				Touch(TouchPhase.Ended, to, Vector2.zero);
+				break;
+			case "tilt": Input.acceleration = Program.Point(arg) - new Vector3(0, 0, 10); break;
+			case "pause": Engine.ApplicationPause(true); Engine.Frame(); break;
+			case "resume": Engine.ApplicationPause(false); Engine.Frame(); break;
+			case "show": ShowControls(); break;
+			default: throw new ArgumentException($"unknown step '{step}'");
+		}
+		return true;
+	}
+
+	static void Touch(TouchPhase phase, Vector2 at, Vector2 delta)
+	{
+		Input.HostTouch(phase, at, delta);
+		Engine.Frame();
+	}
+
+	public static void ShowControls()
+	{
+		Console.WriteLine("[controls]");
+		foreach (var c in GUI.Controls) Console.WriteLine($"  {c}");
+	}
+}

@@ -9,6 +9,8 @@ public static class Objects
 		switch (kind)
 		{
 			case "Bull": Scenes.Bull(at.x, at.y, 3); break;
+			case "CamScript": GameObject.Find("Main Camera").AddComponent(typeof(CamScript)); break;
+			case "BackgroundImage": Scenes.Add("BackgroundImage", typeof(MeshRenderer), typeof(BackgroundImageRatioScript)).transform.position = at; break;
 			default: throw new ArgumentException($"no level object '{kind}'");
 		}
 	}

@@ -32,7 +32,7 @@ public static class Placeholders
 		if (type == typeof(GUISkin)) return new GUISkin { name = name, customStyles = new[] { new GUIStyle("custom0"), new GUIStyle("custom1"), new GUIStyle("custom2") } };
 		if (!type.IsArray || Make(type.GetElementType(), name) == null) return null;
 		var array = System.Array.CreateInstance(type.GetElementType(), ArrayLength);
-		for (int i = 0; i < ArrayLength; i++) array.SetValue(Make(type.GetElementType(), name + i), i);
+		for (int i = 0; i < ArrayLength; i++) array.SetValue(Make(type.GetElementType(), $"{name}[{i}]"), i);
 		return array;
 	}
 

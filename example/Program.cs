@@ -80,12 +80,12 @@ public static class Host
 		{
 			case "frames": Engine.Run(int.Parse(arg)); break;
 			case "seconds": Engine.RunSeconds(float.Parse(arg, CultureInfo.InvariantCulture)); break;
-			case "click": if (!GUI.HostClick(arg)) return false; Engine.Frame(); break;
-			case "clickat": GUI.HostClick((Vector2)Program.Point(arg)); Engine.Frame(); break;
+			case "click": var control = GUI.Find(arg); if (control == null) return false; Click(control.Center); break;
+			case "clickat": Click(Program.Point(arg)); break;
 			case "down": Input.HostMouse(Program.Point(arg), true); Engine.Frame(); break;
-			case "up": Input.HostMouse(Program.Point(arg), false); Engine.Frame(); break;
+			case "up": Release(Program.Point(arg), () => Input.HostMouse(Program.Point(arg), false)); break;
 			case "move": Input.HostMouse(Program.Point(arg), null); Engine.Frame(); break;
-			case "tap": Touch(TouchPhase.Began, Program.Point(arg), Vector2.zero); Touch(TouchPhase.Ended, Program.Point(arg), Vector2.zero); break;
+			case "tap": Touch(TouchPhase.Began, Program.Point(arg), Vector2.zero); Release(Program.Point(arg), () => Input.HostTouch(TouchPhase.Ended, Program.Point(arg), Vector2.zero)); break;
 			case "drag":
 				var ends = arg.Split(':').Select(Program.Point).ToArray();
 				Vector2 from = ends[0], to = ends[1], delta = (to - from) / 10;
@@ -97,10 +97,28 @@ public static class Host
 			case "tilt": Input.acceleration = Program.Point(arg) - new Vector3(0, 0, 10); break;
 			case "pause": Engine.ApplicationPause(true); Engine.Frame(); break;
 			case "resume": Engine.ApplicationPause(false); Engine.Frame(); break;
-			case "show": ShowControls(); break;
+			case "show": ShowControls(); ShowObjects(); break;
 			default: throw new ArgumentException($"unknown step '{step}'");
 		}
 		return true;
+	}
+
+	/// <summary>A click at a GUI point (top left origin), as the player gives it: a touch on a phone, the mouse elsewhere.</summary>
+	static void Click(Vector2 gui)
+	{
+		var at = new Vector2(gui.x, Screen.height - gui.y);
+		bool phone = Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
+		if (phone) Touch(TouchPhase.Began, at, Vector2.zero);
+		else { Input.HostMouse(at, true); Engine.Frame(); }
+		Release(at, () => { if (phone) Input.HostTouch(TouchPhase.Ended, at, Vector2.zero); else Input.HostMouse(at, false); });
+	}
+
+	/// <summary>The press ends at a screen point (bottom left origin): the GUI control there is clicked too.</summary>
+	static void Release(Vector2 at, Action release)
+	{
+		release();
+		GUI.HostClick(new Vector2(at.x, Screen.height - at.y));
+		Engine.Frame();
 	}
 
 	static void Touch(TouchPhase phase, Vector2 at, Vector2 delta)
@@ -108,6 +126,17 @@ public static class Host
 		Input.HostTouch(phase, at, delta);
 		Engine.Frame();
 	}
+
+	/// <summary>The scene's objects that have a body or a script, with where they are, and the sounds started since the last look.</summary>
+	public static void ShowObjects()
+	{
+		Console.WriteLine("[objects]");
+		foreach (var go in UnityEngine.Object.FindObjectsOfType(typeof(GameObject)).Cast<GameObject>().Where(go => go.rigidbody || go.GetComponent<MonoBehaviour>()))
+			Console.WriteLine($"  {go.name} [{go.tag}] at {go.transform.position}");
+		Console.WriteLine("[sounds] " + string.Join(", ", Engine.Sounds.Skip(soundsShown)));
+		soundsShown = Engine.Sounds.Count;
+	}
+	static int soundsShown;
 
 	public static void ShowControls()
 	{

@@ -30,6 +30,9 @@ public static class Scenes
 	/// <summary>Objects the host adds to every level it builds (the command line's --with).</summary>
 	public static readonly List<(string kind, Vector3 at)> Extras = new List<(string, Vector3)>();
 
+	/// <summary>Scene data a test sets once the objects are made, before they wake.</summary>
+	public static Action Adjust;
+
 	static readonly List<GameObject> made = new List<GameObject>();
 
 	public static void Install()
@@ -69,6 +72,7 @@ public static class Scenes
 			default: Level(); break;
 		}
 		foreach (var go in made) Placeholders.Fill(go);
+		Adjust?.Invoke();
 	}
 
 	static GameObject Obj(string name, params Type[] components)

@@ -11,6 +11,7 @@ public abstract class Play
 	{
 		Engine.Reset();
 		Scenes.Extras.Clear();
+		Scenes.Adjust = null;
 	}
 
 	protected static void Start(string scene, Dictionary<string, string> prefs = null, RuntimePlatform platform = RuntimePlatform.LinuxPlayer)
@@ -21,10 +22,37 @@ public abstract class Play
 		Engine.Run(2);
 	}
 
+	protected static void RunUntil(System.Func<bool> done, float seconds = 10)
+	{
+		for (int i = 0; i < seconds * 60 && !done(); i++) Engine.Frame();
+		Assert.True(done(), "waited in vain");
+	}
+
 	protected static void Step(params string[] steps)
 	{
 		foreach (var s in steps) Assert.True(Host.Step(s), $"no control for {s}");
 	}
 
 	protected static void NoErrors() => Assert.Empty(Engine.Errors);
+
+	/// <summary>Starts level N (build index 5+N) and lets its first gluddle spawn.</summary>
+	protected static MainLevelScript Level(int n, RuntimePlatform platform = RuntimePlatform.LinuxPlayer, Dictionary<string, string> prefs = null)
+	{
+		Start(Scenes.List[Scenes.LevelOffset + n], prefs, platform);
+		Engine.RunSeconds(1);
+		return Ml;
+	}
+	protected static MainLevelScript Ml => GameObject.Find("Launchpad").GetComponent<MainLevelScript>();
+	protected static BullsEyeScript Bull => GameObject.Find("BullsEye")?.GetComponent<BullsEyeScript>();
+
+	/// <summary>Aims with the mouse at a screen point and releases it there, as a player on the desktop.</summary>
+	protected static void Launch(string at = "400,480") => Step("move:" + at, "frames:2", "down:" + at, "up:" + at);
+
+	/// <summary>The level's bulls are gone: the end menu comes up, and its button is clicked.</summary>
+	protected static void FinishLevelAnd(string button)
+	{
+		foreach (var bull in GameObject.FindGameObjectsWithTag("bullseye")) Object.Destroy(bull);
+		RunUntil(() => GUI.Find(button) != null);
+		Step("click:" + button, "seconds:1");
+	}
 }

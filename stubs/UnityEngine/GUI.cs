@@ -73,17 +73,11 @@ namespace UnityEngine
 		/// <summary>The controls drawn in the last frame.</summary>
 		public static IReadOnlyList<GUIControl> Controls { get; private set; } = new List<GUIControl>();
 
-		/// <summary>The host clicks at a point of the screen (top-left origin) in the next frame.</summary>
+		/// <summary>A press is released at this point of the screen (top-left origin) in the next frame.</summary>
 		public static void HostClick(Vector2 point) => nextClick = point;
-		/// <summary>The host clicks the control of the last frame whose text (or, when it has none, style) is given.</summary>
-		public static bool HostClick(string text)
-		{
-			var c = Controls.Where(x => x.Kind == "Button" || x.Kind == "Toggle")
-				.FirstOrDefault(x => x.Text == text || string.IsNullOrEmpty(x.Text) && x.Style == text);
-			if (c == null) return false;
-			nextClick = c.Center;
-			return true;
-		}
+		/// <summary>The button or toggle of the last frame whose text (or, when it has none, style) is given.</summary>
+		public static GUIControl Find(string text) => Controls.Where(x => x.Kind == "Button" || x.Kind == "Toggle")
+			.FirstOrDefault(x => x.Text == text || string.IsNullOrEmpty(x.Text) && x.Style == text);
 
 		internal static void Reset() { Controls = new List<GUIControl>(); drawing = new List<GUIControl>(); click = nextClick = null; current = defaultSkin; }
 		internal static void BeginFrame() { drawing = new List<GUIControl>(); click = nextClick; nextClick = null; }

@@ -1,0 +1,97 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.StandIn;
+using Xunit;
+
+public class MusicTests : Play
+{
+	[Fact]
+	public void TheLevelsCompositionPlaysOnTheBeatAfterTheFirstLaunch()
+	{
+		Level(7);
+		var music = Camera.main.GetComponent<MusicScript>();
+		Assert.Equal("1,1,3,4,5,5,2,3,3,5,5", music.Composition.ToString());
+		Assert.Equal(1, music.MusicState);
+		Launch("400,330");
+		Assert.Equal(2, music.MusicState);
+		Engine.Sounds.Clear();
+		Engine.RunSeconds(2.3f * 4);
+		var bars = Engine.Sounds.Where(s => s.StartsWith("Music Clip: Stuiter")).ToList();
+		Assert.InRange(bars.Count, 3, 5);
+		Assert.All(bars, s => Assert.Matches(@"Stuiter[13]\[\d\]", s));
+	}
+
+	[Fact]
+	public void StingersFollowTheMusicState()
+	{
+		Level(7);
+		var music = Camera.main.GetComponent<MusicScript>();
+		Launch("400,330");
+		music.MusicState = 3;
+		Engine.RunSeconds(2.4f);
+		Assert.Contains("Music Clip: Bullseye", Engine.Sounds);
+		Engine.RunSeconds(1.6f);
+		Assert.Equal(2, music.MusicState);
+		music.MusicState = 9;
+		Engine.RunSeconds(5);
+		Assert.Contains("Music Clip: EndLevel[0]", Engine.Sounds);
+		Assert.True(music.EndlevelAlreadyStarted);
+	}
+}
+
+public class CameraTests : Play
+{
+	[Fact]
+	public void InAFollowLevelTheCameraFollowsTheGluddle()
+	{
+		var ml = Level(60);
+		Assert.False(ml.StaticCamera);
+		Launch("700,600");
+		Engine.RunSeconds(0.8f);
+		Vector3 cam = Camera.main.transform.position, gluddle = ml.gluddleClone.position;
+		Assert.True(Mathf.Abs(cam.y - gluddle.y) < Mathf.Abs(-6 - gluddle.y), $"camera {cam} gluddle {gluddle}");
+	}
+
+	[Fact]
+	public void AShakeMovesTheCameraAndDiesDown()
+	{
+		Level(7);
+		Vector3 still = Camera.main.transform.position;
+		MainLevelScript.shakeInt = 0.5f;
+		Engine.Frame();
+		Assert.NotEqual(still, Camera.main.transform.position);
+		Engine.RunSeconds(3);
+		Assert.True(MainLevelScript.shakeInt < 0.001f);
+	}
+
+	[Fact]
+	public void CamScriptLiftsTheCameraToAGluddleAboveIt()
+	{
+		Scenes.Extras.Add(("CamScript", Vector3.zero));
+		var ml = Level(7);
+		Assert.Equal(-1.5f, Camera.main.transform.position.y);
+		Launch("200,620");
+		Engine.RunSeconds(0.5f);
+		Assert.True(ml.gluddleClone.position.y > 0);
+		Assert.Equal(ml.gluddleClone.position.y, Camera.main.transform.position.y, 2);
+	}
+
+	[Fact]
+	public void TheBackgroundTakesItsImageAndItChoosesThePauseButton()
+	{
+		Scenes.Adjust = () => GameObject.Find("Background").GetComponent<backgroundcamscript>().BG = new Texture2D("Background_Yellow_new");
+		Level(7);
+		var bg = GameObject.Find("Background");
+		Assert.Equal("Background_Yellow_new", bg.guiTexture.texture.name);
+		Assert.Equal("Pausebuttondark", Ml.PausebuttonStyle);
+	}
+
+	[Fact]
+	public void ABackgroundImageIsStretchedToTheScreensAspect()
+	{
+		Scenes.Extras.Add(("BackgroundImage", new Vector3(0, 0, 20)));
+		Level(7);
+		Assert.Equal(1.125f, GameObject.Find("BackgroundImage").transform.localScale.y, 3);
+	}
+}

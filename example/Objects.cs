@@ -1,17 +1,30 @@
 using System;
 using UnityEngine;
 
-/// <summary>The level objects the host can add to a level (the command line's --with kind@x,y).</summary>
-public static class Objects
+/// <summary>The level objects the host can add to a level (the command line's --with KIND@X,Y), each with its prefabs.</summary>
+public static partial class Objects
 {
 	public static void Add(string kind, Vector3 at)
 	{
+		if ((Stage(kind, at) ?? Balls(kind, at) ?? Forces(kind, at) ?? Helpers(kind, at)) == null)
+			throw new ArgumentException($"no level object '{kind}'");
+	}
+
+	static GameObject Stage(string kind, Vector3 at)
+	{
 		switch (kind)
 		{
-			case "Bull": Scenes.Bull(at.x, at.y, 3); break;
-			case "CamScript": GameObject.Find("Main Camera").AddComponent(typeof(CamScript)); break;
-			case "BackgroundImage": Scenes.Add("BackgroundImage", typeof(MeshRenderer), typeof(BackgroundImageRatioScript)).transform.position = at; break;
-			default: throw new ArgumentException($"no level object '{kind}'");
+			case "Bull": return Scenes.Bull(at.x, at.y, 3);
+			case "CamScript": return GameObject.Find("Main Camera").AddComponent(typeof(CamScript)).gameObject;
+			case "BackgroundImage": return Place(Scenes.Add("BackgroundImage", typeof(MeshRenderer), typeof(BackgroundImageRatioScript)), at);
+			default: return null;
 		}
+	}
+
+	static GameObject Place(GameObject go, Vector3 at, float scale = 1)
+	{
+		go.transform.position = at;
+		go.transform.localScale = new Vector3(scale, scale, scale);
+		return go;
 	}
 }

@@ -7,8 +7,12 @@ using Xunit;
 /// <summary>Each test starts the player afresh and drives the example's scenes as a player would.</summary>
 public abstract class Play
 {
+	/// <summary>A port of this machine where nothing listens: the game's server is down unless a test starts one.</summary>
+	static readonly int nowhere = FreePort();
+
 	protected Play()
 	{
+		System.Net.Http.HttpClient.DefaultProxy = new System.Net.WebProxy("http://127.0.0.1:" + nowhere);
 		Engine.Reset();
 		Scenes.Extras.Clear();
 		Scenes.Adjust = null;
@@ -31,6 +35,23 @@ public abstract class Play
 	protected static void Step(params string[] steps)
 	{
 		foreach (var s in steps) Assert.True(Host.Step(s), $"no control for {s}");
+	}
+
+	protected static int FreePort()
+	{
+		var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		l.Start();
+		int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+		l.Stop();
+		return port;
+	}
+
+	/// <summary>Starts the message-server stand-in on this machine and points the game's HTTP proxy at it.</summary>
+	protected static MessageServer Server(string message)
+	{
+		var server = new MessageServer(0, message);
+		System.Net.Http.HttpClient.DefaultProxy = new System.Net.WebProxy("http://127.0.0.1:" + server.Port);
+		return server;
 	}
 
 	protected static void NoErrors() => Assert.Empty(Engine.Errors);

@@ -171,15 +171,25 @@ namespace UnityEngine
 		public static void Vibrate() => Engine.Note("[vibrate]");
 	}
 
-	/// <summary>An HTTP GET of the URL. Its proxy is the machine's setting (http_proxy), so a stand-in server can answer it.</summary>
+	/// <summary>An HTTP GET of the URL. Its proxy is the machine's setting (http_proxy, or HttpClient.DefaultProxy
+	/// when the host sets it), so a stand-in server on this machine can answer the game's URLs as they are written.</summary>
 	public sealed class WWW
 	{
-		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+		static readonly List<System.Threading.Tasks.Task> pending = new List<System.Threading.Tasks.Task>();
 		readonly System.Threading.Tasks.Task<string> request;
 		public WWW(string url)
 		{
 			this.url = url;
+			var client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 			request = client.GetStringAsync(url);
+			request.ContinueWith(_ => client.Dispose());
+			pending.Add(request);
+		}
+		/// <summary>A frame lasts its real time while a request is out, as in a player running in real time.</summary>
+		internal static void Pace(float seconds)
+		{
+			pending.RemoveAll(t => t.IsCompleted);
+			if (pending.Count > 0) System.Threading.Tasks.Task.WaitAny(pending.ToArray(), TimeSpan.FromSeconds(seconds));
 		}
 		public string url { get; }
 		public bool isDone => request.IsCompleted;

@@ -80,7 +80,9 @@ namespace UnityEngine
 			.FirstOrDefault(x => x.Text == text || string.IsNullOrEmpty(x.Text) && x.Style == text);
 
 		internal static void Reset() { Controls = new List<GUIControl>(); drawing = new List<GUIControl>(); click = nextClick = null; current = defaultSkin; }
-		internal static void BeginFrame() { drawing = new List<GUIControl>(); click = nextClick; nextClick = null; }
+		/// <summary>A frame's GUI: with a click, an input event pass (controls react) comes before the repaint pass (controls recorded).</summary>
+		internal static bool BeginFrame() { drawing = new List<GUIControl>(); click = nextClick; nextClick = null; return click != null; }
+		internal static void EndEvent() { drawing = new List<GUIControl>(); click = null; }
 		internal static void BeginCall() { current = defaultSkin; contentColor = Color.white; areas.Clear(); }
 		internal static void EndFrame() { Controls = drawing; click = null; }
 

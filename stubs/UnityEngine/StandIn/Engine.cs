@@ -336,6 +336,7 @@ namespace UnityEngine.StandIn
 		{
 			frame++;
 			RealTime += FrameTime;
+			WWW.Pace(FrameTime);
 			Time.Advance(FrameTime);
 			Input.BeginFrame();
 			StartPending();
@@ -353,14 +354,19 @@ namespace UnityEngine.StandIn
 			Broadcast("LateUpdate");
 			foreach (var e in Live.Select(go => go.particleEmitter).Where(e => e).ToList()) e.Tick(Time.deltaTime);
 			AudioSource.AdvanceAll(AudioListener.pause ? 0 : FrameTime);
-			GUI.BeginFrame();
-			foreach (var go in Live.ToList())
-				foreach (var b in Behaviours(go))
-					if (!b.destroyed && b.enabled && b.started && Method(b.GetType(), "OnGUI", 0) != null) { GUI.BeginCall(); Send(b, "OnGUI"); }
+			if (GUI.BeginFrame()) { OnGUI(); GUI.EndEvent(); }
+			OnGUI();
 			GUI.EndFrame();
 			Input.EndFrame();
 			DestroyDue();
 			if (pendingLevel is int level) { pendingLevel = null; LoadNow(level); }
+		}
+
+		static void OnGUI()
+		{
+			foreach (var go in Live.ToList())
+				foreach (var b in Behaviours(go))
+					if (!b.destroyed && b.enabled && b.started && Method(b.GetType(), "OnGUI", 0) != null) { GUI.BeginCall(); Send(b, "OnGUI"); }
 		}
 
 		static void StartPending()

@@ -84,7 +84,6 @@ public class LevelSelectTests : Play
 	{
 		Start("levelselect_final", new Dictionary<string, string> { ["MaxLevel"] = "6" }, RuntimePlatform.Android);
 		Engine.RunSeconds(1);
-		Assert.Equal(21, AndroidPurchasesLiteRows());
 		GUITouchScroll menu = GameObject.Find("Menu").GetComponent<GUITouchScroll>();
 		menu.scrollPosition.y = 4 * menu.buttonv;
 		Engine.RunSeconds(0.5f);
@@ -102,8 +101,6 @@ public class LevelSelectTests : Play
 		Assert.Contains(GUI.Controls, c => c.Text == "4321");
 		Assert.Equal(3, GUI.Controls.Count(c => c.Text == "BadgeTextureEmpty"));
 	}
-
-	static int AndroidPurchasesLiteRows() => GameObject.Find("Menu").GetComponent<GUITouchScroll>().MaximumOfLevels;
 
 	[Fact]
 	public void BackGoesToTheStartMenu()

@@ -137,7 +137,8 @@ namespace UnityEngine
 		public static Object Load(string path) => Load(path, typeof(Object));
 		public static Object Load(string path, Type systemTypeInstance) =>
 			Engine.Resources.TryGetValue(path, out var o) && systemTypeInstance.IsInstanceOfType(o) ? o : Engine.ResourceFallback(path, systemTypeInstance);
-		public static Object[] FindObjectsOfTypeAll(Type type) => Object.FindObjectsOfType(type);
+		/// <summary>The scene's objects and the loaded assets (prefabs) of that type.</summary>
+		public static Object[] FindObjectsOfTypeAll(Type type) => Object.Find(Engine.LiveAndAssets, type);
 		public static void UnloadUnusedAssets() { }
 	}
 

@@ -32,7 +32,8 @@ namespace UnityEngine
 			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
 			if (go) go.transform.Root().gameObject.keepOnLoad = true;
 		}
-		public static Object[] FindObjectsOfType(Type type) => Engine.Typed(Engine.Live.SelectMany(go => go.components.Prepend<Object>(go)).Where(o => !o.destroyed && type.IsInstanceOfType(o)), type);
+		public static Object[] FindObjectsOfType(Type type) => Find(Engine.Live, type);
+		internal static Object[] Find(IEnumerable<GameObject> among, Type type) => Engine.Typed(among.SelectMany(go => go.components.Prepend<Object>(go)).Where(o => !o.destroyed && type.IsInstanceOfType(o)), type);
 	}
 
 	public sealed class GameObject : Object

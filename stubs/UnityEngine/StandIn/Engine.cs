@@ -37,6 +37,7 @@ namespace UnityEngine.StandIn
 		public static double RealTime { get; private set; }
 
 		internal static IEnumerable<GameObject> Live => objects.Where(go => !go.destroyed && !go.isAsset);
+		internal static IEnumerable<GameObject> LiveAndAssets => objects.Where(go => !go.destroyed);
 
 		/// <summary>Clears every object, time, input and record, as a fresh start of the player.</summary>
 		public static void Reset()

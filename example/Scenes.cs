@@ -160,22 +160,27 @@ public static class Scenes
 	internal static ParticleAnimator Effect(string name, params Type[] more) =>
 		Prefab<ParticleAnimator>(name, new[] { typeof(ParticleEmitter), typeof(ParticleAnimator), typeof(AudioSource) }.Concat(more).ToArray());
 
-	/// <summary>A bull ("BullsEye", tag "bullseye") with its effects.</summary>
-	internal static GameObject Bull(float x, float y, float size)
+	/// <summary>A bull (tag "bullseye") with its effects: BullsEyeScript on "BullsEye", or one of its copies (ad, ESbullScript).</summary>
+	internal static GameObject Bull(float x, float y, float size, Type script = null, string name = "BullsEye")
 	{
-		var bull = Obj("BullsEye", typeof(Rigidbody), typeof(SphereCollider), typeof(MeshRenderer), typeof(AudioSource), typeof(BullsEyeScript)).At(x, y, size);
+		var bull = Obj(name, typeof(Rigidbody), typeof(SphereCollider), typeof(MeshRenderer), typeof(AudioSource), script ?? typeof(BullsEyeScript)).At(x, y, size);
 		bull.tag = "bullseye";
 		bull.rigidbody.useGravity = false;
 		bull.audio.playOnAwake = false;
-		var b = bull.GetComponent<BullsEyeScript>();
-		b.Bullsuck = Effect("Bullsuck", typeof(ParticleAttractor_Script));
-		b.Bullsuck3 = Effect("Bullsuck3", typeof(ParticleAttractor_Script));
-		b.Bullsuck4 = Effect("Bullsuck4", typeof(ParticleAttractor_Script));
-		b.bullburst = Effect("BullBurst");
-		b.Flash = Effect("Flash");
-		b.BurningBull = Effect("BurningBull");
-		b.BullDestroy = Prefab<AudioSource>("BullDestroy", typeof(AudioSource), typeof(BullDestroyScript));
-		b.FreezeLine = Prefab<LineRenderer>("FreezeLine", typeof(LineRenderer), typeof(FreezeLineScript));
+		var b = bull.GetComponent(script ?? typeof(BullsEyeScript));
+		void Set(string field, object value) => b.GetType().GetField(field).SetValue(b, value);
+		Set("Bullsuck", Effect("Bullsuck", typeof(ParticleAttractor_Script)));
+		Set("Bullsuck3", Effect("Bullsuck3", typeof(ParticleAttractor_Script)));
+		Set("Bullsuck4", Effect("Bullsuck4", typeof(ParticleAttractor_Script)));
+		Set("bullburst", Effect("BullBurst"));
+		Set("Flash", Effect("Flash"));
+		Set("BurningBull", Effect("BurningBull"));
+		Set("BullDestroy", Prefab<AudioSource>("BullDestroy", typeof(AudioSource), typeof(BullDestroyScript)));
+		var line = Prefab<LineRenderer>("FreezeLine", typeof(LineRenderer), typeof(FreezeLineScript));
+		var pulse = line.GetComponent<FreezeLineScript>();
+		pulse.colorStart = new Color(0.4f, 0.8f, 1, 1);
+		pulse.colorEnd = new Color(1, 1, 1, 0.3f);
+		Set("FreezeLine", line);
 		return bull;
 	}
 

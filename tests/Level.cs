@@ -95,6 +95,11 @@ public class BullTests : Play
 		Assert.True(script.RedEye);
 		Assert.NotSame(caught, ml.gluddleClone);
 		Assert.Contains(Engine.Sounds, s => s.Contains("SnapshotSounds"));
+		var line = GameObject.Find("FreezeLine(Clone)");
+		Assert.Same(Bull.transform, line.transform.parent);
+		Color before = line.renderer.material.color;
+		Engine.RunSeconds(0.3f);
+		Assert.NotEqual(before, line.renderer.material.color);
 	}
 
 	[Fact]

@@ -352,8 +352,8 @@ namespace UnityEngine.StandIn
 			Broadcast("Update");
 			RunInvokes();
 			RunRoutines();
-			Broadcast("LateUpdate");
 			foreach (var e in Live.Select(go => go.particleEmitter).Where(e => e).ToList()) e.Tick(Time.deltaTime);
+			Broadcast("LateUpdate");
 			AudioSource.AdvanceAll(AudioListener.pause ? 0 : FrameTime);
 			if (GUI.BeginFrame()) { OnGUI(); GUI.EndEvent(); }
 			OnGUI();

@@ -6,6 +6,78 @@ public static partial class Objects
 	{
 		switch (kind)
 		{
+			case "Pickup":
+			{
+				var go = Place(Scenes.Add("Pickup", typeof(SphereCollider), typeof(MeshRenderer), typeof(AudioSource), typeof(PickupScript)), at, 1.5f);
+				go.collider.isTrigger = true;
+				go.audio.clip = new AudioClip("pickup loop", 2);
+				go.audio.playOnAwake = false;
+				var p = go.GetComponent<PickupScript>();
+				p.PickupType = 3;
+				p.ParticlePickUp = Scenes.AddPrefab<ParticleSystem>("ParticlePickUp", typeof(ParticleSystem));
+				return go;
+			}
+			case "Spiral": return Place(Scenes.Add("Spiral", typeof(MeshRenderer), typeof(SpiralScript)), at, 3);
+			case "AntiGravity":
+			{
+				var go = Place(Scenes.Add("AntiGravity", typeof(BoxCollider), typeof(AntiGravityScript)), at);
+				go.collider.isTrigger = true;
+				((BoxCollider)go.collider).size = new Vector3(40, 28, 40);
+				return go;
+			}
+			case "Backgrounder":
+			{
+				var go = Place(Scenes.Add("Backgrounder", typeof(Rigidbody), typeof(SphereCollider), typeof(MeshRenderer), typeof(BackgrounderScript)), at, 3);
+				go.rigidbody.useGravity = false;
+				return go;
+			}
+			case "GlueBall":
+			{
+				var go = Place(Scenes.Add("GlueBall", typeof(SphereCollider), typeof(MeshRenderer), typeof(GlueBallScript)), at, 3);
+				var g = go.GetComponent<GlueBallScript>();
+				g.speed = 30;
+				g.jumpspeed = 200;
+				return go;
+			}
+			case "GravityshiftBall": return Place(Scenes.Add("GravityshiftBall", typeof(SphereCollider), typeof(MeshRenderer), typeof(GravityshiftBallScript)), at, 3);
+			case "TutorialBlock":
+			{
+				var go = Place(Scenes.Add("TutorialBlock", typeof(MeshRenderer), typeof(TutorialBlockScript)), at, 6);
+				var t = go.GetComponent<TutorialBlockScript>();
+				t.Timer = 2;
+				t.Hide = 6;
+				return go;
+			}
+			case "ZwelBall": return Place(Scenes.Add("ZwelBall", typeof(SphereCollider), typeof(MeshRenderer), typeof(ZwelBallScript)), at, 2);
+			case "Crawler":
+			{
+				var go = Place(Scenes.Add("Crawler", typeof(Rigidbody), typeof(SphereCollider), typeof(MeshRenderer), typeof(Crawler)), at, 2);
+				go.tag = "stalker";
+				go.rigidbody.useGravity = false;
+				var c = go.GetComponent<Crawler>();
+				c.range = 10;
+				c.speed = 5;
+				c.escapeDurationMax = 2;
+				return go;
+			}
+			case "Eye": return Place(Scenes.Add("Eye", typeof(MeshRenderer), typeof(test)), at, 2);
+			case "GUIpopup":
+			{
+				var go = Scenes.Add("GUIpopup", typeof(GUIpopupscript));
+				var p = go.GetComponent<GUIpopupscript>();
+				p.GUIPopupMessage = "Press while the gluddle flies to freeze it";
+				p.GUIPopupButton1 = "OK";
+				return go;
+			}
+			case "SwitchBall":
+			{
+				var go = Place(Scenes.Add("SwitchBall", typeof(SphereCollider), typeof(MeshRenderer), typeof(SwitchBallScript)), at, 2);
+				go.tag = "switchball";
+				go.GetComponent<SwitchBallScript>().puff = Scenes.Effect("SwitchPuff");
+				return go;
+			}
+			case "MovingBullsEye": return Scenes.Bull(at.x, at.y, 3).AddComponent(typeof(MovingBullsEye)).gameObject;
+			case "TransferAndroid": return Scenes.Add("TransferAndroid", typeof(TransferAndroid));
 			default: return null;
 		}
 	}

@@ -43,7 +43,8 @@ namespace UnityEngine
 		internal static void Advance(float real) { frameDelta = real * timeScale; now += frameDelta; }
 		internal static void BeginFixedStep() { fixedNow += fixedDeltaTime; inFixed = true; }
 		internal static void EndFixedStep() => inFixed = false;
-		internal static void Reset() { now = fixedNow = 0; frameDelta = 0; inFixed = false; timeScale = 1; fixedDeltaTime = 0.02f; }
+		/// <summary>Time runs on across a reset, as the scripts' static clocks (MusicScript's beat) outlive it.</summary>
+		internal static void Reset() { frameDelta = 0; inFixed = false; timeScale = 1; fixedDeltaTime = 0.02f; }
 	}
 
 	public static class Screen

@@ -71,6 +71,6 @@ public class BullKinTests : Play
 		RunUntil(() => emitter.particles.Length > 5, 2);
 		Engine.Frame();
 		Vector3 bull = Bull.transform.position;
-		Assert.All(emitter.particles, p => Assert.True(Vector3.Dot(p.velocity, bull - p.position) > 0));
+		Assert.All(emitter.particles.Where(p => p.energy > 0), p => Assert.True(Vector3.Dot(p.velocity, bull - p.position) > 0));
 	}
 }

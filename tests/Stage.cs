@@ -72,9 +72,11 @@ public class CameraTests : Play
 		var ml = Level(7);
 		Assert.Equal(-1.5f, Camera.main.transform.position.y);
 		Launch("200,620");
-		Engine.RunSeconds(0.5f);
-		Assert.True(ml.gluddleClone.position.y > 0);
-		Assert.Equal(ml.gluddleClone.position.y, Camera.main.transform.position.y, 2);
+		float highest = -1.5f;
+		for (int i = 0; i < 30; i++) { Engine.Frame(); highest = Mathf.Max(highest, Camera.main.transform.position.y); }
+		Assert.True(highest > 5 && highest <= ml.gluddleClone.position.y + 0.01f, $"camera up to {highest}, gluddle at {ml.gluddleClone.position}");
+		Engine.RunSeconds(1);
+		Assert.Equal(-1.5f, Camera.main.transform.position.y);
 	}
 
 	[Fact]

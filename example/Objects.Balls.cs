@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using UnityEngine;
 
 public static partial class Objects
@@ -6,7 +8,65 @@ public static partial class Objects
 	{
 		switch (kind)
 		{
+			case "Bumper":
+				var bumper = Ball("Bumper", "bumper", 3, typeof(BumperScript));
+				bumper.rigidbody.isKinematic = true;
+				return bumper;
+			case "CoinBall":
+				var coin = Place(Scenes.Add("CoinBall", typeof(SphereCollider), typeof(MeshRenderer), typeof(ParticleSystem), typeof(CoinBallScript)), at, 2);
+				coin.GetComponent<CoinBallScript>().coinCount = 3;
+				return coin;
+			case "GigaGluddle":
+				var giga = Ball("GigaGluddle", "Untagged", 6, typeof(GigegluddleScript));
+				giga.GetComponent<GigegluddleScript>().GigaSpeedSensitivityForMusic = 50;
+				return giga;
+			case "FrozenGluddle": return Ball("FrozenGluddle", "gluddle", 2, typeof(FrozenGluddleScript));
+			case "FrozenGluddletron": return Ball("FrozenGluddletron", "gluddle", 2, typeof(FrozenGluddletronScript));
+			case "Egg": return Ball("Egg", "egg", 3, typeof(EggScript));
+			case "Accelerator": return Ball("Accelerator", "egg", 3, typeof(AcceleratorScript));
+			case "Duplicator":
+				var duplicator = Duplicator(typeof(DuplicatorScript)).GetComponent<DuplicatorScript>();
+				duplicator.DuplicatorBurst = Scenes.Effect("DuplicatorBurst").gameObject;
+				duplicator.DuplicatorBall = Prefab("DuplicatorBall", "Untagged", typeof(DuplicatorBallScript));
+				return duplicator.gameObject;
+			case "DuplicatorOi":
+				var oi = Duplicator(typeof(DuplicatorOiScript)).GetComponent<DuplicatorOiScript>();
+				oi.DuplicatorBurst = Scenes.Effect("DuplicatorBurst").gameObject;
+				oi.DuplicatorBall = Prefab("DuplicatorBallOi", "duplicatorballladyoi", typeof(AudioSource), typeof(DuplicatorBallScriptOi));
+				return oi.gameObject;
+			case "BirthBall":
+				// The prefab holds itself: a ball born of it gives birth to its like.
+				var born = Prefab("BirthBall", "birthball", typeof(BirthBallScript));
+				born.GetComponent<BirthBallScript>().BirthBall = born;
+				var birth = Ball("BirthBall", "birthball", 1, typeof(BirthBallScript));
+				birth.GetComponent<BirthBallScript>().BirthBall = born;
+				return birth;
 			default: return null;
+		}
+
+		// The level's balls float: a body without gravity, its sphere and its renderer.
+		GameObject Ball(string name, string tag, float scale, params Type[] scripts)
+		{
+			var go = Place(Scenes.Add(name, Body(scripts)), at, scale);
+			go.tag = tag;
+			go.rigidbody.useGravity = false;
+			return go;
+		}
+		GameObject Prefab(string name, string tag, params Type[] scripts)
+		{
+			var go = Scenes.AddPrefab<GameObject>(name, Body(scripts));
+			go.tag = tag;
+			go.rigidbody.useGravity = false;
+			go.transform.localScale = new Vector3(2, 2, 2);
+			return go;
+		}
+		static Type[] Body(Type[] scripts) => new[] { typeof(Rigidbody), typeof(SphereCollider), typeof(MeshRenderer) }.Concat(scripts).ToArray();
+		// A duplicator is a trigger: a touch bursts it.
+		GameObject Duplicator(Type script)
+		{
+			var go = Place(Scenes.Add("Duplicator", typeof(SphereCollider), typeof(MeshRenderer), script), at, 2);
+			go.collider.isTrigger = true;
+			return go;
 		}
 	}
 }

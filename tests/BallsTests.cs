@@ -146,9 +146,11 @@ public class BallsTests : Play
 		Assert.Equal(new Vector3(0, -3, 10), Find(ball).transform.position);
 		RunUntil(() => Engine.Sounds.Any(s => Regex.IsMatch(s, sound)));
 		var tumbling = Find(ball).transform;
+		var spin = tumbling.GetComponent<MonoBehaviour>();
+		bool still = new[] { "rx", "ry", "rz" }.All(f => (int)spin.GetType().GetField(f).GetValue(spin) == 0); // its random spin may be none
 		Vector3 turned = tumbling.eulerAngles;
 		Engine.Frame();
-		Assert.NotEqual(turned, tumbling.eulerAngles);
+		Assert.True(still || turned != tumbling.eulerAngles);
 		Engine.RunSeconds(1);
 		Assert.False(duplicator);
 		NoErrors();

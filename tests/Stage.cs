@@ -73,7 +73,7 @@ public class CameraTests : Play
 		Assert.Equal(-1.5f, Camera.main.transform.position.y);
 		Launch("200,620");
 		float highest = -1.5f;
-		for (int i = 0; i < 30; i++) { Engine.Frame(); highest = Mathf.Max(highest, Camera.main.transform.position.y); }
+		for (int i = 0; i < 30; i++) { Engine.Frame(); highest = System.Math.Max(highest, Camera.main.transform.position.y); }
 		Assert.True(highest > 5 && highest <= ml.gluddleClone.position.y + 0.01f, $"camera up to {highest}, gluddle at {ml.gluddleClone.position}");
 		Engine.RunSeconds(1);
 		Assert.Equal(-1.5f, Camera.main.transform.position.y);

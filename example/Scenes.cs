@@ -141,6 +141,7 @@ public static class Scenes
 		ml.disappear = Effect("Disappear");
 		ml.Bullet = Prefab<GameObject>("Bullet", typeof(Rigidbody), typeof(SphereCollider), typeof(AudioSource), typeof(ShootBulletScript));
 		ml.Bullet.collider.isTrigger = true;
+		ml.Bullet.audio.clip = new AudioClip("bullet impact", Placeholders.ClipLength);
 		ml.BullBadge = Prefab<GameObject>("BullBadge", typeof(MeshRenderer), typeof(BullBadgeScript));
 
 		Obj("Arrow", typeof(MeshRenderer), typeof(ArrowScript)).At(-15, -6);

@@ -97,6 +97,20 @@ public class PortalTests : Play
 	}
 
 	[Fact]
+	public void AStalkerSuckedInRegrowsAtTheBluePortal()
+	{
+		Scenes.Extras.Add(("Portal_Orange", new Vector3(0, 0, 10)));
+		Scenes.Extras.Add(("Portal_Blue", new Vector3(8, 8, 10)));
+		Scenes.Extras.Add(("Crawler", new Vector3(1.5f, 0, 10)));
+		Start("level7");
+		var stalker = GameObject.Find("Crawler").transform;
+		RunUntil(() => stalker.localScale.x < 0.1f, 3);
+		Assert.True((stalker.position - new Vector3(8, 8, 10)).magnitude < 0.1f);
+		RunUntil(() => stalker.localScale.x >= 2, 3);
+		NoErrors();
+	}
+
+	[Fact]
 	public void TheBluePortalBlowsBodiesAway()
 	{
 		Scenes.Extras.Add(("Portal_Blue", new Vector3(0, 0, 10)));

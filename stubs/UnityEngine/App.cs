@@ -12,7 +12,7 @@ namespace UnityEngine
 	public enum DeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, FaceUp, FaceDown }
 	public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public enum KeyCode { None = 0, Escape = 27, Mouse0 = 323, Mouse1 = 324 }
+	public enum KeyCode { None = 0, Mouse0 = 323 }
 
 	public static class Application
 	{
@@ -67,16 +67,16 @@ namespace UnityEngine
 	public static class Input
 	{
 		static Vector3 mouse;
-		static bool[] down = new bool[2], up = new bool[2];
+		static bool down, up;
 		static readonly Queue<Action> queued = new Queue<Action>();
 		static Touch[] frameTouches = new Touch[0];
 		static List<Touch> nextTouches = new List<Touch>();
 		static float scroll, nextScroll;
 
 		public static Vector3 mousePosition => mouse;
-		public static bool GetKeyDown(KeyCode key) => key == KeyCode.Mouse0 ? down[0] : key == KeyCode.Mouse1 && down[1];
-		public static bool GetKeyUp(KeyCode key) => key == KeyCode.Mouse0 ? up[0] : key == KeyCode.Mouse1 && up[1];
-		public static bool GetButtonUp(string buttonName) => buttonName == "Fire1" && up[0];
+		public static bool GetKeyDown(KeyCode key) => key == KeyCode.Mouse0 && down;
+		public static bool GetKeyUp(KeyCode key) => key == KeyCode.Mouse0 && up;
+		public static bool GetButtonUp(string buttonName) => buttonName == "Fire1" && up;
 		public static float GetAxis(string axisName) => axisName == "Mouse ScrollWheel" ? scroll : 0;
 		public static Touch[] touches => (Touch[])frameTouches.Clone();
 		public static int touchCount => frameTouches.Length;
@@ -90,8 +90,8 @@ namespace UnityEngine
 			queued.Enqueue(() =>
 			{
 				mouse = new Vector3(position.x, position.y, 0);
-				if (pressed == true) down[0] = true;
-				if (pressed == false) up[0] = true;
+				if (pressed == true) down = true;
+				if (pressed == false) up = true;
 			});
 		}
 		/// <summary>A touch in the next frame; touches simulate the mouse, as on a phone.</summary>
@@ -104,16 +104,15 @@ namespace UnityEngine
 
 		internal static void BeginFrame()
 		{
-			down = new bool[2]; up = new bool[2];
+			down = up = false;
 			while (queued.Count > 0) queued.Dequeue()();
 			frameTouches = nextTouches.ToArray();
 			nextTouches = new List<Touch>();
 			scroll = nextScroll; nextScroll = 0;
 		}
-		internal static void EndFrame() { }
 		internal static void Reset()
 		{
-			queued.Clear(); nextTouches.Clear(); frameTouches = new Touch[0]; down = new bool[2]; up = new bool[2];
+			queued.Clear(); nextTouches.Clear(); frameTouches = new Touch[0]; down = up = false;
 			mouse = Vector3.zero; scroll = nextScroll = 0; acceleration = Vector3.zero; deviceOrientation = DeviceOrientation.LandscapeLeft;
 		}
 	}

@@ -26,7 +26,6 @@ namespace UnityEngine
 		public float spread { get; set; }
 		public float minDistance { get; set; } = 1;
 		public bool isPlaying => playing && !destroyed;
-		public float time => played;
 
 		public void Play()
 		{

@@ -29,7 +29,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0) { }
 		public static Vector3 zero => new Vector3(0, 0, 0);
 		public static Vector3 one => new Vector3(1, 1, 1);
 		public static Vector3 up => new Vector3(0, 1, 0);
@@ -249,7 +248,6 @@ namespace UnityEngine
 	public static class Random
 	{
 		static readonly System.Random rng = new System.Random();
-		public static float value => (float)rng.NextDouble();
 		/// <summary>A float in [min, max].</summary>
 		public static float Range(float min, float max) => min + (max - min) * (float)rng.NextDouble();
 		/// <summary>An int in [min, max), the upper bound excluded.</summary>

@@ -153,7 +153,6 @@ namespace UnityEngine
 			}
 		}
 		internal Transform Root() => parentTransform ? parentTransform.Root() : this;
-		public int childCount => children.Count;
 		public Transform Find(string name) => children.FirstOrDefault(c => c.name == name);
 
 		public void Rotate(Vector3 eulerAngles) => worldRotation = worldRotation * Quaternion.Euler(eulerAngles);

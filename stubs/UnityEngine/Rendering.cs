@@ -9,7 +9,6 @@ namespace UnityEngine
 {
 	public class Texture : Object
 	{
-		public Texture() : this("Texture") { }
 		public Texture(string name) { this.name = name; }
 	}
 	public class Texture2D : Texture
@@ -67,7 +66,6 @@ namespace UnityEngine
 		public Color endColor { get; private set; } = Color.white;
 		public void SetVertexCount(int count) => System.Array.Resize(ref positions, count);
 		public void SetPosition(int index, Vector3 position) => positions[index] = position;
-		public Vector3 GetPosition(int index) => positions[index];
 		public void SetColors(Color start, Color end) { startColor = start; endColor = end; }
 		internal override Component CloneComponent() { var r = (LineRenderer)base.CloneComponent(); r.positions = (Vector3[])positions.Clone(); return r; }
 	}

@@ -34,7 +34,6 @@ namespace UnityEngine.StandIn
 		public static readonly List<string> Sounds = new List<string>();
 		public static Action<string> Print = line => { };
 		public static bool QuitRequested { get; internal set; }
-		public static double RealTime { get; private set; }
 
 		internal static IEnumerable<GameObject> Live => objects.Where(go => !go.destroyed && !go.isAsset);
 		internal static IEnumerable<GameObject> LiveAndAssets => objects.Where(go => !go.destroyed);
@@ -44,7 +43,7 @@ namespace UnityEngine.StandIn
 		{
 			objects.Clear(); doomed.Clear(); invocations.Clear(); routines.Clear(); Physics.ClearContacts();
 			Lines.Clear(); Errors.Clear(); UrlsOpened.Clear(); Sounds.Clear(); Resources.Clear();
-			pendingLevel = null; frame = 0; RealTime = 0; QuitRequested = false; building = false;
+			pendingLevel = null; frame = 0; QuitRequested = false; building = false;
 			Time.Reset(); Input.Reset(); GUI.Reset(); PlayerPrefs.DeleteAll(); Application.Reset();
 			Physics.gravity = new Vector3(0, -9.81f, 0);
 			AudioListener.pause = false; AudioListener.volume = 1;
@@ -336,7 +335,6 @@ namespace UnityEngine.StandIn
 		public static void Frame()
 		{
 			frame++;
-			RealTime += FrameTime;
 			WWW.Pace(FrameTime);
 			Time.Advance(FrameTime);
 			Input.BeginFrame();
@@ -358,7 +356,6 @@ namespace UnityEngine.StandIn
 			if (GUI.BeginFrame()) { OnGUI(); GUI.EndEvent(); }
 			OnGUI();
 			GUI.EndFrame();
-			Input.EndFrame();
 			DestroyDue();
 			if (pendingLevel is int level) { pendingLevel = null; LoadNow(level); }
 		}

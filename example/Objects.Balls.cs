@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using UnityEngine;
 
 public static partial class Objects
@@ -9,7 +8,7 @@ public static partial class Objects
 		switch (kind)
 		{
 			case "Bumper":
-				var bumper = Ball("Bumper", "bumper", 3, typeof(BumperScript));
+				var bumper = Ball("Bumper", "bumper", at, 3, typeof(BumperScript));
 				bumper.rigidbody.isKinematic = true;
 				return bumper;
 			case "CoinBall":
@@ -17,13 +16,13 @@ public static partial class Objects
 				coin.GetComponent<CoinBallScript>().coinCount = 3;
 				return coin;
 			case "GigaGluddle":
-				var giga = Ball("GigaGluddle", "Untagged", 6, typeof(GigegluddleScript));
+				var giga = Ball("GigaGluddle", "Untagged", at, 6, typeof(GigegluddleScript));
 				giga.GetComponent<GigegluddleScript>().GigaSpeedSensitivityForMusic = 50;
 				return giga;
-			case "FrozenGluddle": return Ball("FrozenGluddle", "gluddle", 2, typeof(FrozenGluddleScript));
-			case "FrozenGluddletron": return Ball("FrozenGluddletron", "gluddle", 2, typeof(FrozenGluddletronScript));
-			case "Egg": return Ball("Egg", "egg", 3, typeof(EggScript));
-			case "Accelerator": return Ball("Accelerator", "egg", 3, typeof(AcceleratorScript));
+			case "FrozenGluddle": return Ball("FrozenGluddle", "gluddle", at, 2, typeof(FrozenGluddleScript));
+			case "FrozenGluddletron": return Ball("FrozenGluddletron", "gluddle", at, 2, typeof(FrozenGluddletronScript));
+			case "Egg": return Ball("Egg", "egg", at, 3, typeof(EggScript));
+			case "Accelerator": return Ball("Accelerator", "egg", at, 3, typeof(AcceleratorScript));
 			case "Duplicator":
 				var duplicator = Duplicator(typeof(DuplicatorScript)).GetComponent<DuplicatorScript>();
 				duplicator.DuplicatorBurst = Scenes.Effect("DuplicatorBurst").gameObject;
@@ -38,20 +37,12 @@ public static partial class Objects
 				// The prefab holds itself: a ball born of it gives birth to its like.
 				var born = Prefab("BirthBall", "birthball", typeof(BirthBallScript));
 				born.GetComponent<BirthBallScript>().BirthBall = born;
-				var birth = Ball("BirthBall", "birthball", 1, typeof(BirthBallScript));
+				var birth = Ball("BirthBall", "birthball", at, 1, typeof(BirthBallScript));
 				birth.GetComponent<BirthBallScript>().BirthBall = born;
 				return birth;
 			default: return null;
 		}
 
-		// The level's balls float: a body without gravity, its sphere and its renderer.
-		GameObject Ball(string name, string tag, float scale, params Type[] scripts)
-		{
-			var go = Place(Scenes.Add(name, Body(scripts)), at, scale);
-			go.tag = tag;
-			go.rigidbody.useGravity = false;
-			return go;
-		}
 		GameObject Prefab(string name, string tag, params Type[] scripts)
 		{
 			var go = Scenes.AddPrefab<GameObject>(name, Body(scripts));
@@ -60,7 +51,6 @@ public static partial class Objects
 			go.transform.localScale = new Vector3(2, 2, 2);
 			return go;
 		}
-		static Type[] Body(Type[] scripts) => new[] { typeof(Rigidbody), typeof(SphereCollider), typeof(MeshRenderer) }.Concat(scripts).ToArray();
 		// A duplicator is a trigger: a touch bursts it.
 		GameObject Duplicator(Type script)
 		{

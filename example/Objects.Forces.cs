@@ -65,9 +65,9 @@ public static partial class Objects
 				Sound(go, true);
 				return go;
 			case "MagnetBlue":
-				return Magnet(Scenes.Add("MagnetBlue", typeof(Rigidbody), typeof(SphereCollider), typeof(MeshRenderer), typeof(MagnetBlueScript)), at, "magnetblue");
+				return Ball("MagnetBlue", "magnetblue", at, 1, typeof(MagnetBlueScript));
 			case "MagnetRed":
-				return Magnet(Scenes.Add("MagnetRed", typeof(Rigidbody), typeof(SphereCollider), typeof(MeshRenderer), typeof(MagnetRedScript)), at, "magnetred");
+				return Ball("MagnetRed", "magnetred", at, 1, typeof(MagnetRedScript));
 			case "MushroomBall":
 				go = Place(Scenes.Add("MushroomBall", typeof(Rigidbody), typeof(SphereCollider), typeof(MeshRenderer), typeof(MushroomBallScript)), at, 2);
 				go.rigidbody.isKinematic = true;
@@ -104,13 +104,5 @@ public static partial class Objects
 		go.audio.clip = new AudioClip(go.name + " sound", Placeholders.ClipLength);
 		go.audio.loop = loop;
 		go.audio.playOnAwake = false;
-	}
-
-	static GameObject Magnet(GameObject go, Vector3 at, string tag)
-	{
-		Place(go, at);
-		go.tag = tag;
-		go.rigidbody.useGravity = false;
-		return go;
 	}
 }

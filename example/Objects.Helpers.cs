@@ -25,12 +25,7 @@ public static partial class Objects
 				((BoxCollider)go.collider).size = new Vector3(40, 28, 40);
 				return go;
 			}
-			case "Backgrounder":
-			{
-				var go = Place(Scenes.Add("Backgrounder", typeof(Rigidbody), typeof(SphereCollider), typeof(MeshRenderer), typeof(BackgrounderScript)), at, 3);
-				go.rigidbody.useGravity = false;
-				return go;
-			}
+			case "Backgrounder": return Ball("Backgrounder", "Untagged", at, 3, typeof(BackgrounderScript));
 			case "GlueBall":
 			{
 				var go = Place(Scenes.Add("GlueBall", typeof(SphereCollider), typeof(MeshRenderer), typeof(GlueBallScript)), at, 3);
@@ -51,9 +46,7 @@ public static partial class Objects
 			case "ZwelBall": return Place(Scenes.Add("ZwelBall", typeof(SphereCollider), typeof(MeshRenderer), typeof(ZwelBallScript)), at, 2);
 			case "Crawler":
 			{
-				var go = Place(Scenes.Add("Crawler", typeof(Rigidbody), typeof(SphereCollider), typeof(MeshRenderer), typeof(Crawler)), at, 2);
-				go.tag = "stalker";
-				go.rigidbody.useGravity = false;
+				var go = Ball("Crawler", "stalker", at, 2, typeof(Crawler));
 				var c = go.GetComponent<Crawler>();
 				c.range = 10;
 				c.speed = 5;

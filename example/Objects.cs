@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>The level objects the host can add to a level (the command line's --with KIND@X,Y), each with its prefabs.</summary>
@@ -22,6 +23,16 @@ public static partial class Objects
 			default: return null;
 		}
 	}
+
+	/// <summary>A ball that floats: a body without gravity, its sphere, its renderer and its scripts.</summary>
+	static GameObject Ball(string name, string tag, Vector3 at, float scale, params Type[] scripts)
+	{
+		var go = Place(Scenes.Add(name, Body(scripts)), at, scale);
+		go.tag = tag;
+		go.rigidbody.useGravity = false;
+		return go;
+	}
+	static Type[] Body(Type[] scripts) => new[] { typeof(Rigidbody), typeof(SphereCollider), typeof(MeshRenderer) }.Concat(scripts).ToArray();
 
 	static GameObject Place(GameObject go, Vector3 at, float scale = 1)
 	{

@@ -31,6 +31,7 @@ public sealed class MessageServer : IDisposable
 		thread.Start();
 	}
 
+	/// <summary>Answers until the server is disposed (then the listener stops, and Accept throws one of the three).</summary>
 	void Serve()
 	{
 		try
@@ -42,6 +43,7 @@ public sealed class MessageServer : IDisposable
 		}
 		catch (SocketException) { }
 		catch (ObjectDisposedException) { }
+		catch (InvalidOperationException) { }
 	}
 
 	void Answer(Stream stream)

@@ -212,6 +212,7 @@ public class BallsTests : Play
 		Assert.False(mother.Split);
 		Engine.RunSeconds(0.2f);
 		Assert.True(mother.Split);
-		Assert.Single(All<BirthBallScript>(), b => b.name == "BirthBall(Clone)");
+		// One birth in the 3 s (a newborn may itself be knocked away and shrink, so births are counted by their sound).
+		Assert.Single(Engine.Sounds, s => s == "BirthballSound: ThisSound");
 	}
 }

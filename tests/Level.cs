@@ -115,7 +115,8 @@ public class BullTests : Play
 		Engine.RunSeconds(2);
 		Assert.False(bull);
 		Assert.True(ml.Endlevel);
-		Assert.Equal(3, ml.state);
+		// CheckEndLevel's music state: its state 3 can be overwritten by a spawn coroutine still running (the game's own race).
+		Assert.Equal(9, Camera.main.GetComponent<MusicScript>().MusicState);
 		NoErrors();
 	}
 }

@@ -94,11 +94,12 @@ public class LevelSelectTests : Play
 	}
 
 	[Fact]
-	public void APlayedRowShowsItsHiScoreAndBadges()
+	public void APlayedRowShowsItsHiScoreAndBadgesForFewGluddles()
 	{
-		Start("levelselect_final", new Dictionary<string, string> { ["MaxLevel"] = "6", ["LastPlayed"] = "5", ["min5"] = "1", ["HighestScore5"] = "4321" });
+		Start("levelselect_final", new Dictionary<string, string> { ["MaxLevel"] = "9", ["LastPlayed"] = "7", ["min7"] = "1", ["min6"] = "5", ["HighestScore7"] = "4321" });
 		Engine.RunSeconds(1);
 		Assert.Contains(GUI.Controls, c => c.Text == "4321");
+		Assert.Equal(new[] { "BadgeTexture1", "BadgeTexture2", "BadgeTexture3" }, GUI.Controls.Where(c => c.Text.StartsWith("BadgeTexture") && c.Text != "BadgeTextureEmpty").Select(c => c.Text));
 		Assert.Equal(3, GUI.Controls.Count(c => c.Text == "BadgeTextureEmpty"));
 	}
 

@@ -1,8 +1,9 @@
 using UnityEngine;
 using Array = UnityScript.Lang.Array;
 
-// The title and the challenge figures of each level, indexed by level number (0 to 117).
-// The real titles and figures were never in these files: every entry is a blank placeholder.
+// The title and the challenge time of each level, indexed by level number (0 to 117).
+// The real titles and figures were never in these files: every entry is a blank placeholder, and the
+// challenge numbers are left empty, so that GUITouchScroll uses its own (1, 2 and 3).
 [System.Serializable]
 public class LevelTitles : MonoBehaviour {
 	public Array levelnames = new Array ();
@@ -16,9 +17,6 @@ public class LevelTitles : MonoBehaviour {
 		for (int i = 0; i <= 117; i++) {
 			levelnames.Push ("");
 			levelchallengetime.Push (0);
-			levelchallengenumber1.Push (0);
-			levelchallengenumber2.Push (0);
-			levelchallengenumber3.Push (0);
 		}
 	}
 }

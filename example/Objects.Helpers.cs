@@ -69,8 +69,6 @@ public static partial class Objects
 				go.GetComponent<SwitchBallScript>().puff = Scenes.Effect("SwitchPuff");
 				return go;
 			}
-			case "MovingBullsEye": return Scenes.Bull(at.x, at.y, 3).AddComponent(typeof(MovingBullsEye)).gameObject;
-			case "TransferAndroid": return Scenes.Add("TransferAndroid", typeof(TransferAndroid));
 			default: return null;
 		}
 	}

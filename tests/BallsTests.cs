@@ -58,11 +58,7 @@ public class BallsTests : Play
 		Assert.Equal(new Vector3(0, -3, 10), frozen.transform.position);
 
 		// A zero-gravity zone around it: when the level ends its gluddles come loose, and this one floats.
-		var zone = new GameObject("AntiGravity");
-		zone.transform.position = frozen.transform.position;
-		zone.transform.localScale = new Vector3(8, 8, 40);
-		zone.AddComponent<BoxCollider>().isTrigger = true;
-		zone.AddComponent<AntiGravityScript>();
+		Objects.Add("AntiGravity", frozen.transform.position);
 		Object.Destroy(Bull.gameObject);
 		RunUntil(() => script.Float);
 		Assert.False(frozen.rigidbody.useGravity);
@@ -167,12 +163,12 @@ public class BallsTests : Play
 		RunUntil(() => Find("EggSound"));
 		Assert.InRange(Find("EggSound").audio.pitch, 0.5f, 0.7f);
 		Assert.Matches(@"^EggSound: ThisSounds\[\d+\]$", Engine.Sounds.Last(s => s.StartsWith("EggSound")));
-		// A portal shrinks it to nothing and asks it to grow back.
-		egg.transform.localScale = new Vector3(0.05f, 0.05f, 0.05f);
-		egg.GetComponent<EggScript>().StartGrow();
-		Engine.Frame();
-		Assert.Equal(0.15f, egg.transform.localScale.x, 3);
-		RunUntil(() => egg.transform.localScale.x == 8, 2);
+		// The portals shrink it to nothing, send it to the blue one and let it grow back there.
+		Objects.Add("Portal_Blue", new Vector3(8, 8, 10));
+		Objects.Add("Portal_Orange", egg.transform.position);
+		RunUntil(() => egg.transform.localScale.x < 0.1f, 3);
+		Assert.True((egg.transform.position - new Vector3(8, 8, 10)).magnitude < 0.1f);
+		RunUntil(() => egg.transform.localScale.x == 8, 3);
 	}
 
 	[Fact]

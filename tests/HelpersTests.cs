@@ -239,18 +239,4 @@ public class HelpersTests : Play
 		Assert.Equal(5000, ml.SceneryPoints);
 		NoErrors();
 	}
-
-	[Fact]
-	public void TheEmptyMovingBullsEyeAndTransferAndroidLoadInALevel()
-	{
-		Scenes.Extras.Add(("MovingBullsEye", At(0, 8)));
-		Scenes.Extras.Add(("TransferAndroid", At(0, 0)));
-		var ml = Level(7);
-		Assert.NotNull(GameObject.FindGameObjectsWithTag("bullseye").Select(b => b.GetComponent<MovingBullsEye>()).Single(m => m));
-		Assert.NotNull(GameObject.Find("TransferAndroid").GetComponent<TransferAndroid>());
-		Launch();
-		Engine.RunSeconds(1);
-		Assert.Equal(2, ml.state);
-		NoErrors();
-	}
 }

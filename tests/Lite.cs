@@ -9,7 +9,7 @@ public class LiteTests : Play
 	static Dictionary<string, string> Lite(int lite) => new Dictionary<string, string> { ["LiteVersion"] = lite.ToString() };
 
 	[Fact]
-	public void OnAndroidTheLiteOfferAsksToBuyAndRestoreAndStaysLite()
+	public void OnAndroidTheLiteOfferAsksToBuyAndRestoreAndAnUnpaidPlayerStaysLite()
 	{
 		Start("askformorelevels2", Lite(1), RuntimePlatform.Android);
 		Engine.RunSeconds(1);
@@ -17,6 +17,7 @@ public class LiteTests : Play
 		Assert.Equal(new[] { "levelupg" }, AndroidPurchases.Requested);
 		Assert.Contains("[billing] restore: nothing bought", Engine.Lines);
 		Engine.RunSeconds(2);
+		Assert.Contains("Set LiteVersion ON!", Engine.Lines);
 		Assert.Equal(1, PlayerPrefs.GetInt("LiteVersion"));
 		Assert.Equal("askformorelevels2", Application.loadedLevelName);
 	}
@@ -58,16 +59,6 @@ public class LiteTests : Play
 		Assert.Equal("[message server] internetmessage.php: 3 gluddles, 7 bulls/ois played", server.Log.Single());
 		Assert.Equal(0, PlayerPrefs.GetInt("numofoistored"));
 		Assert.Equal("5", PlayerPrefs.GetString("siteData4"));
-	}
-
-	[Fact]
-	public void CheckIfBoughtKeepsAnUnpaidPlayerLiteAndLoadsNothing()
-	{
-		Start("askformorelevels2", Lite(0), RuntimePlatform.Android);
-		Engine.RunSeconds(2);
-		Assert.True(AndroidPurchases.Loaded);
-		Assert.Equal(1, PlayerPrefs.GetInt("LiteVersion"));
-		Assert.Equal("askformorelevels2", Application.loadedLevelName);
 	}
 
 	[Theory]

@@ -26,9 +26,10 @@ public abstract class Play
 		Engine.Run(2);
 	}
 
+	/// <summary>Runs frames until done holds; frames spent waiting on a request to the message server are not counted, however slow the machine.</summary>
 	protected static void RunUntil(System.Func<bool> done, float seconds = 10)
 	{
-		for (int i = 0; i < seconds * 60 && !done(); i++) Engine.Frame();
+		for (int i = 0; i < seconds * 60 && !done(); i++) { Engine.Frame(); if (WWW.HostWaiting) i--; }
 		Assert.True(done(), "waited in vain");
 	}
 

@@ -192,6 +192,8 @@ namespace UnityEngine
 			pending.RemoveAll(t => t.IsCompleted);
 			if (pending.Count > 0) System.Threading.Tasks.Task.WaitAny(pending.ToArray(), TimeSpan.FromSeconds(seconds));
 		}
+		/// <summary>For the host: a request is still out, and the game waits on it.</summary>
+		public static bool HostWaiting { get { pending.RemoveAll(t => t.IsCompleted); return pending.Count > 0; } }
 		public string url { get; }
 		public bool isDone => request.IsCompleted;
 		public string text => request.IsCompletedSuccessfully ? request.Result : "";

@@ -8,8 +8,8 @@ using UnityEngine.StandIn;
 /// <summary>
 /// Starts Gluddle on the engine stand-in and plays the steps given on the command line:
 ///   [--scene NAME|INDEX] [--screen WxH] [--platform Android|IPhonePlayer|Desktop] [--pref KEY=VALUE]... [--with KIND@X,Y]...
-///   then steps: frames:N seconds:S click:TEXT clickat:X,Y down:X,Y up:X,Y move:X,Y tap:X,Y drag:X,Y:X,Y tilt:X,Y pause resume show
-/// Points of down/up/move/tap/drag are screen pixels from the bottom left, as Unity's input; click points are GUI pixels from the top left.
+///   then steps: frames:N seconds:S click:TEXT clickat:X,Y down:X,Y up:X,Y move:X,Y tap:X,Y drag:X,Y:X,Y drag3:X,Y:X,Y pinch:GAP:GAP scroll:AMOUNT tilt:X,Y pause resume show
+/// Points of down/up/move/tap/drag/drag3 are screen pixels from the bottom left, as Unity's input; click points are GUI pixels from the top left.
 /// </summary>
 public static class Program
 {
@@ -86,14 +86,17 @@ public static class Host
 			case "up": Release(Program.Point(arg), () => Input.HostMouse(Program.Point(arg), false)); break;
 			case "move": Input.HostMouse(Program.Point(arg), null); Engine.Frame(); break;
 			case "tap": Touch(TouchPhase.Began, Program.Point(arg), Vector2.zero); Release(Program.Point(arg), () => Input.HostTouch(TouchPhase.Ended, Program.Point(arg), Vector2.zero)); break;
-			case "drag":
+			case "drag": case "drag3":
 				var ends = arg.Split(':').Select(Program.Point).ToArray();
-				Vector2 from = ends[0], to = ends[1], delta = (to - from) / 10;
-				Touch(TouchPhase.Began, from, Vector2.zero);
-				Engine.RunSeconds(0.2f);
-				for (int i = 1; i <= 10; i++) Touch(TouchPhase.Moved, from + delta * i, delta);
-				Touch(TouchPhase.Ended, to, Vector2.zero);
+				var side = Enumerable.Range(0, parts[0] == "drag" ? 1 : 3).Select(f => new Vector2(60 * f, 0)).ToArray();
+				Drag(side.Select(f => (Vector2)ends[0] + f).ToArray(), side.Select(f => (Vector2)ends[1] + f).ToArray());
 				break;
+			case "pinch":
+				var gaps = arg.Split(':').Select(g => new Vector2(float.Parse(g, CultureInfo.InvariantCulture) / 2, 0)).ToArray();
+				var mid = new Vector2(Screen.width / 2, Screen.height / 2);
+				Drag(new[] { mid - gaps[0], mid + gaps[0] }, new[] { mid - gaps[1], mid + gaps[1] });
+				break;
+			case "scroll": Input.HostScroll(float.Parse(arg, CultureInfo.InvariantCulture)); Engine.Frame(); break;
 			case "tilt": Input.acceleration = Program.Point(arg) - new Vector3(0, 0, 10); break;
 			case "pause": Engine.ApplicationPause(true); Engine.Frame(); break;
 			case "resume": Engine.ApplicationPause(false); Engine.Frame(); break;
@@ -127,12 +130,30 @@ public static class Host
 		Engine.Frame();
 	}
 
+	/// <summary>Fingers pressed at their points, moved together to their ends in ten frames and lifted.</summary>
+	static void Drag(Vector2[] from, Vector2[] to)
+	{
+		void All(TouchPhase phase, int step)
+		{
+			for (int f = 0; f < from.Length; f++)
+			{
+				var delta = (to[f] - from[f]) / 10;
+				Input.HostTouch(phase, from[f] + delta * step, phase == TouchPhase.Moved ? delta : Vector2.zero, f);
+			}
+			Engine.Frame();
+		}
+		All(TouchPhase.Began, 0);
+		Engine.RunSeconds(0.2f);
+		for (int i = 1; i <= 10; i++) All(TouchPhase.Moved, i);
+		All(TouchPhase.Ended, 10);
+	}
+
 	/// <summary>The scene's objects that have a body or a script, with where they are, and the sounds started since the last look.</summary>
 	public static void ShowObjects()
 	{
 		Console.WriteLine("[objects]");
 		foreach (var go in UnityEngine.Object.FindObjectsOfType(typeof(GameObject)).Cast<GameObject>().Where(go => go.rigidbody || go.GetComponent<MonoBehaviour>()))
-			Console.WriteLine($"  {go.name} [{go.tag}] at {go.transform.position}");
+			Console.WriteLine($"  {go.name} [{go.tag}] at {go.transform.position}" + (go.GetComponent<Camera>() is Camera cam ? $" size {cam.orthographicSize:F1}" : ""));
 		Console.WriteLine("[sounds] " + string.Join(", ", Engine.Sounds.Skip(soundsShown)));
 		soundsShown = Engine.Sounds.Count;
 	}

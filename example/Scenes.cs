@@ -129,7 +129,10 @@ public static class Scenes
 		ml.EndMenuDelay = 1;
 		ml.CamXYFollowSpeed = 5;
 		ml.CamZoomBackTime = 1;
-		ml.CamFollowX = ml.CamFollowY = Application.loadedLevel - LevelOffset > 55;
+		ml.CamFollowX = ml.CamFollowY = ml.CamCanZoomBig = ml.DramaticZoomInAllowed = Application.loadedLevel - LevelOffset > 55;
+		ml.CamZoomDepthBig = 6;
+		ml.DramaticZoomInDepth = 3;
+		ml.DramaticZoomInReturnTime = 1;
 		ml.gluddletypes = new[] { new Material("gluddle red"), new Material("gluddle blue"), new Material("gluddle green") };
 		ml.gluddle = Prefab<Rigidbody>("Gluddle", typeof(Rigidbody), typeof(SphereCollider), typeof(MeshRenderer), typeof(GluddleScript));
 		ml.gluddle.transform.localScale = new Vector3(2, 2, 2);

@@ -54,6 +54,14 @@ public class CameraTests : Play
 	}
 
 	[Fact]
+	public void InAFollowLevelTwoFingersPinchedTogetherZoomOut()
+	{
+		Level(60, RuntimePlatform.Android);
+		Step("pinch:400:100");
+		Assert.Equal(20f, Camera.main.orthographicSize, 1);
+	}
+
+	[Fact]
 	public void AShakeMovesTheCameraAndDiesDown()
 	{
 		Level(7);

@@ -8,8 +8,8 @@ using UnityEngine.StandIn;
 
 namespace UnityEngine
 {
-	public enum RuntimePlatform { OSXPlayer = 1, WindowsPlayer = 2, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
-	public enum DeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, FaceUp, FaceDown }
+	public enum RuntimePlatform { WindowsPlayer = 2, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+	public enum DeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight }
 	public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 	public enum KeyCode { None = 0, Mouse0 = 323 }
@@ -57,7 +57,6 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
 		public Vector2 deltaPosition { get; set; }
 		public float deltaTime { get; set; }
@@ -97,7 +96,7 @@ namespace UnityEngine
 		/// <summary>A touch in the next frame; touches simulate the mouse, as on a phone.</summary>
 		public static void HostTouch(TouchPhase phase, Vector2 position, Vector2 delta, int finger = 0)
 		{
-			nextTouches.Add(new Touch { phase = phase, position = position, deltaPosition = delta, fingerId = finger, deltaTime = Engine.FrameTime });
+			nextTouches.Add(new Touch { phase = phase, position = position, deltaPosition = delta, deltaTime = Engine.FrameTime });
 			if (finger == 0) HostMouse(position, phase == TouchPhase.Began ? true : phase == TouchPhase.Ended ? false : (bool?)null);
 		}
 		public static void HostScroll(float value) => nextScroll = value;
@@ -180,7 +179,6 @@ namespace UnityEngine
 		readonly System.Threading.Tasks.Task<string> request;
 		public WWW(string url)
 		{
-			this.url = url;
 			var client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 			request = client.GetStringAsync(url);
 			request.ContinueWith(_ => client.Dispose());
@@ -194,9 +192,7 @@ namespace UnityEngine
 		}
 		/// <summary>For the host: a request is still out, and the game waits on it.</summary>
 		public static bool HostWaiting { get { pending.RemoveAll(t => t.IsCompleted); return pending.Count > 0; } }
-		public string url { get; }
 		public bool isDone => request.IsCompleted;
 		public string text => request.IsCompletedSuccessfully ? request.Result : "";
-		public string error => request.IsFaulted ? request.Exception.InnerException.Message : null;
 	}
 }

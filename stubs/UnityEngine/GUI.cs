@@ -8,12 +8,11 @@ using UnityEngine.StandIn;
 
 namespace UnityEngine
 {
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+	public enum ScaleMode { StretchToFill, ScaleToFit }
 
 	public class GUIStyleState
 	{
 		public Texture2D background { get; set; }
-		public Color textColor { get; set; } = Color.white;
 	}
 
 	public class GUIStyle
@@ -36,14 +35,13 @@ namespace UnityEngine
 		public GUIStyle box { get; set; } = new GUIStyle("box");
 		public GUIStyle button { get; set; } = new GUIStyle("button");
 		public GUIStyle toggle { get; set; } = new GUIStyle("toggle");
-		public GUIStyle label { get; set; } = new GUIStyle("label");
 		public GUIStyle window { get; set; } = new GUIStyle("window");
 		public GUIStyle verticalScrollbar { get; set; } = new GUIStyle("verticalscrollbar");
 		public GUIStyle verticalScrollbarThumb { get; set; } = new GUIStyle("verticalscrollbarthumb");
 		public GUIStyle[] customStyles { get; set; } = new GUIStyle[0];
 		/// <summary>The style of that name; a blank one of that name where the skin has none.</summary>
 		public GUIStyle GetStyle(string styleName) =>
-			new[] { box, button, toggle, label, window, verticalScrollbar, verticalScrollbarThumb }.Concat(customStyles)
+			new[] { box, button, toggle, window, verticalScrollbar, verticalScrollbarThumb }.Concat(customStyles)
 				.FirstOrDefault(s => s != null && string.Equals(s.name, styleName, StringComparison.OrdinalIgnoreCase)) ?? new GUIStyle(styleName);
 	}
 

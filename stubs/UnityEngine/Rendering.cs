@@ -62,11 +62,9 @@ namespace UnityEngine
 	public class LineRenderer : Renderer
 	{
 		Vector3[] positions = new Vector3[2];
-		public Color startColor { get; private set; } = Color.white;
-		public Color endColor { get; private set; } = Color.white;
 		public void SetVertexCount(int count) => System.Array.Resize(ref positions, count);
 		public void SetPosition(int index, Vector3 position) => positions[index] = position;
-		public void SetColors(Color start, Color end) { startColor = start; endColor = end; }
+		public void SetColors(Color start, Color end) { }
 		internal override Component CloneComponent() { var r = (LineRenderer)base.CloneComponent(); r.positions = (Vector3[])positions.Clone(); return r; }
 	}
 
@@ -79,7 +77,6 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		float? fixedAspect;
-		public bool orthographic { get; set; } = true;
 		public float orthographicSize { get; set; } = 5;
 		public float aspect { get => fixedAspect ?? (float)Screen.width / Screen.height; set => fixedAspect = value; }
 		public int pixelWidth => Screen.width;

@@ -1,5 +1,5 @@
-// Stand-in of Game Center (a sign-in service, not rebuilt): Social signs in the local player, keeps what the
-// game reports and answers its callbacks; the native screens are only printed.
+// Stand-in of Game Center (a sign-in service, not rebuilt): Social signs in the local player and answers the
+// callbacks of what the game reports; the native screens are only printed.
 using System;
 using System.Collections.Generic;
 using UnityEngine.SocialPlatforms;
@@ -7,7 +7,7 @@ using UnityEngine.StandIn;
 
 namespace UnityEngine.SocialPlatforms
 {
-	public interface IAchievement { string id { get; } double percentCompleted { get; } }
+	public interface IAchievement { }
 
 	public interface ILocalUser
 	{
@@ -40,20 +40,13 @@ namespace UnityEngine
 		}
 
 		static LocalUser user = new LocalUser();
-		/// <summary>What the game reported: "score Total 12345", "progress Occupy 100".</summary>
-		public static readonly List<string> Reported = new List<string>();
 
 		public static ILocalUser localUser => user;
-		public static void ReportScore(long score, string board, Action<bool> callback) => Report($"score {board} {score}", callback);
-		public static void ReportProgress(string achievementID, double progress, Action<bool> callback) => Report($"progress {achievementID} {progress}", callback);
+		public static void ReportScore(long score, string board, Action<bool> callback) => callback(user.authenticated);
+		public static void ReportProgress(string achievementID, double progress, Action<bool> callback) => callback(user.authenticated);
 		public static void ShowLeaderboardUI() => Engine.Note("[game center] leaderboard shown");
 		public static void ShowAchievementsUI() => Engine.Note("[game center] achievements shown");
 
-		static void Report(string what, Action<bool> callback)
-		{
-			Reported.Add(what);
-			callback(user.authenticated);
-		}
-		internal static void Reset() { user = new LocalUser(); Reported.Clear(); }
+		internal static void Reset() => user = new LocalUser();
 	}
 }

@@ -38,7 +38,7 @@ namespace UnityEngine.StandIn
 		internal static IEnumerable<GameObject> Live => objects.Where(go => !go.destroyed && !go.isAsset);
 		internal static IEnumerable<GameObject> LiveAndAssets => objects.Where(go => !go.destroyed);
 
-		/// <summary>Clears every object, time, input and record, as a fresh start of the player.</summary>
+		/// <summary>Clears every object, input and record, as a fresh start of the player; time runs on (see Time.Reset).</summary>
 		public static void Reset()
 		{
 			objects.Clear(); doomed.Clear(); invocations.Clear(); routines.Clear(); Physics.ClearContacts();

@@ -16,8 +16,7 @@ public static partial class Objects
 				hole.suckRange = 8;
 				hole.suckPower = 150;
 				return go;
-			case "Border":
-				return Place(Scenes.Add("Border", typeof(BoxCollider), typeof(MeshRenderer), typeof(BorderScript)), at, 4);
+			case "Border": return Place(Scenes.Add("Border", typeof(BoxCollider), typeof(MeshRenderer), typeof(BorderScript)), at, 4);
 			case "Breakable":
 				go = Place(Scenes.Add("Breakable", typeof(Rigidbody), typeof(SphereCollider), typeof(MeshRenderer), typeof(BreakableScript)), at, 3);
 				go.rigidbody.isKinematic = true;
@@ -64,10 +63,8 @@ public static partial class Objects
 				go.tag = "roller";
 				Sound(go, true);
 				return go;
-			case "MagnetBlue":
-				return Ball("MagnetBlue", "magnetblue", at, 1, typeof(MagnetBlueScript));
-			case "MagnetRed":
-				return Ball("MagnetRed", "magnetred", at, 1, typeof(MagnetRedScript));
+			case "MagnetBlue": return Ball("MagnetBlue", "magnetblue", at, 1, typeof(MagnetBlueScript));
+			case "MagnetRed": return Ball("MagnetRed", "magnetred", at, 1, typeof(MagnetRedScript));
 			case "MushroomBall":
 				go = Place(Scenes.Add("MushroomBall", typeof(Rigidbody), typeof(SphereCollider), typeof(MeshRenderer), typeof(MushroomBallScript)), at, 2);
 				go.rigidbody.isKinematic = true;

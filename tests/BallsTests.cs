@@ -32,6 +32,16 @@ public class BallsTests : Play
 	}
 
 	[Fact]
+	public void AFastGlancingBounceSpinsTheGluddleAndPlaysItsRotateSound()
+	{
+		MainLevelScript.GluddleExcited = false; // as above: it mutes the rotate sound too
+		Scenes.Extras.Add(("Bumper", new Vector3(-5, -1, 10)));
+		Level(7);
+		Launch("480,560");
+		RunUntil(() => Engine.Sounds.Any(s => s.StartsWith("Oi! (Sound): RotateSounds[")), 2);
+	}
+
+	[Fact]
 	public void AFastHitOfTheGigaGluddleTurnsTheMusicToState7()
 	{
 		Scenes.Extras.Add(("GigaGluddle", new Vector3(0, -3, 10)));

@@ -53,6 +53,18 @@ public class LaunchTests : Play
 	}
 
 	[Fact]
+	public void APressNearThePadPutsTheGluddleBackAndItsRelaunchStartsFromRest()
+	{
+		var ml = Level(7);
+		Launch("480,560");
+		Step("down:480,560", "up:480,560");
+		RunUntil(() => !ml.spawncatch);
+		Launch("480,560");
+		Engine.RunSeconds(0.5f);
+		Assert.InRange(ml.gluddleClone.position.x, -1, 0);
+	}
+
+	[Fact]
 	public void PauseMenuResumesRestartsAndGoesToTheMenu()
 	{
 		var ml = Level(7);
@@ -141,6 +153,19 @@ public class EndOfLevelTests : Play
 		Step("click:Next Level...", "seconds:1");
 		Assert.Equal("level8", Application.loadedLevelName);
 		Assert.Equal(5, PlayerPrefs.GetInt("TutorialState"));
+	}
+
+	[Fact]
+	public void AGluddleFrozenInFlightDropsAtTheLevelEnd()
+	{
+		var ml = Level(7);
+		Launch("400,330");
+		Engine.RunSeconds(0.4f);
+		var frozen = ml.gluddleClone;
+		Step("down:400,330", "up:400,330");
+		foreach (var bull in GameObject.FindGameObjectsWithTag("bullseye")) Object.Destroy(bull);
+		RunUntil(() => frozen.tag == "endgluddle");
+		Assert.True(frozen.velocity.x < 10, $"{frozen.velocity}");
 	}
 
 	[Fact]

@@ -1,5 +1,6 @@
 // Stand-in of Unity's physics (PhysX is not rebuilt): bodies move on the fixed step, spheres and boxes
-// (boxes as axis-aligned) meet and part with a plain bounce, and the collision and trigger messages reach both objects.
+// (boxes as axis-aligned) meet and part with a plain bounce, a sphere rolls along what it meets,
+// and the collision and trigger messages reach both objects.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -25,7 +26,8 @@ namespace UnityEngine
 		public float angularDrag { get; set; } = 0.05f;
 		public float maxAngularVelocity { get; set; } = 7;
 		public bool useGravity { get; set; } = true;
-		public bool isKinematic { get; set; }
+		bool kinematic;
+		public bool isKinematic { get => kinematic; set { if (value) velocity = angularVelocity = Vector3.zero; kinematic = value; } }
 		public RigidbodyConstraints constraints { get; set; }
 		public Vector3 position { get => transform.position; set => transform.position = value; }
 		public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
@@ -153,7 +155,7 @@ namespace UnityEngine
 					var c = new Contact { trigger = trigger, point = point, normal = normal };
 					now[(a, b)] = c;
 					Vector3 rel = (ra ? ra.velocity : Vector3.zero) - (rb ? rb.velocity : Vector3.zero);
-					if (!trigger) Resolve(ra, rb, normal, depth);
+					if (!trigger) Resolve(a, b, ra, rb, normal, depth);
 					bool had = contacts.TryGetValue((a, b), out var old) && old.trigger == trigger;
 					events.Add((had ? "Stay" : "Enter", a, b, c, rel));
 				}
@@ -188,7 +190,7 @@ namespace UnityEngine
 			if (body && body.gameObject != self.gameObject) Engine.SendAll(body.gameObject, message, arg, true);
 		}
 
-		static void Resolve(Rigidbody ra, Rigidbody rb, Vector3 n, float depth)
+		static void Resolve(Collider a, Collider b, Rigidbody ra, Rigidbody rb, Vector3 n, float depth)
 		{
 			float ia = ra && !ra.isKinematic ? 1 / ra.mass : 0, ib = rb && !rb.isKinematic ? 1 / rb.mass : 0;
 			if (ia + ib == 0) return;
@@ -196,6 +198,11 @@ namespace UnityEngine
 			if (ib > 0) rb.position -= n * (depth * ib / (ia + ib));
 			Vector3 va = ra ? ra.velocity : Vector3.zero, vb = rb ? rb.velocity : Vector3.zero;
 			float closing = Vector3.Dot(va - vb, n);
+			// Friction gives a sphere the spin of rolling along the surface: its sliding speed over its radius.
+			Vector3 roll = Vector3.Cross(n, va - vb - n * closing);
+			void Roll(Rigidbody r, Collider c) { if (c is SphereCollider s) { Vector3 w = roll / s.WorldRadius; r.angularVelocity = w.magnitude > r.maxAngularVelocity ? w.normalized * r.maxAngularVelocity : w; } }
+			if (ia > 0) Roll(ra, a);
+			if (ib > 0) Roll(rb, b);
 			if (closing >= 0) return;
 			float j = -(1 + Bounciness) * closing / (ia + ib);
 			if (ia > 0) ra.velocity = va + n * (j * ia);

@@ -8,17 +8,16 @@ using UnityEngine.StandIn;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
+	public enum ForceMode { Force = 0, Impulse = 1 }
 	[Flags]
 	public enum RigidbodyConstraints
 	{
-		None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64,
-		FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126
+		None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezePosition = 14
 	}
 
 	public class Rigidbody : Component
 	{
-		Vector3 force, acceleration;
+		Vector3 force;
 		public Vector3 velocity { get; set; }
 		public Vector3 angularVelocity { get; set; }
 		public float mass { get; set; } = 1;
@@ -35,29 +34,21 @@ namespace UnityEngine
 		public void AddForce(Vector3 force) => AddForce(force, ForceMode.Force);
 		public void AddForce(Vector3 f, ForceMode mode)
 		{
-			switch (mode)
-			{
-				case ForceMode.Force: force += f; break;
-				case ForceMode.Acceleration: acceleration += f; break;
-				case ForceMode.Impulse: velocity += f / mass; break;
-				case ForceMode.VelocityChange: velocity += f; break;
-			}
+			if (mode == ForceMode.Impulse) velocity += f / mass;
+			else force += f;
 		}
 		public void AddRelativeForce(Vector3 force) => AddForce(transform.rotation * force, ForceMode.Force);
-		public void AddTorque(float x, float y, float z, ForceMode mode)
-		{
-			var t = new Vector3(x, y, z);
-			angularVelocity += mode == ForceMode.Impulse ? t / mass : mode == ForceMode.VelocityChange ? t : t * Time.fixedDeltaTime / (mode == ForceMode.Force ? mass : 1);
-		}
+		/// <summary>The scripts give only an impulse.</summary>
+		public void AddTorque(float x, float y, float z, ForceMode mode) => angularVelocity += new Vector3(x, y, z) / mass;
 		public void WakeUp() { }
 
 		internal void Integrate(float dt)
 		{
-			if (isKinematic) { force = acceleration = Vector3.zero; return; }
-			Vector3 v = velocity + (force / mass + acceleration) * dt;
+			if (isKinematic) { force = Vector3.zero; return; }
+			Vector3 v = velocity + force / mass * dt;
 			if (useGravity) v += Physics.gravity * dt;
 			v *= 1 / (1 + drag * dt);
-			force = acceleration = Vector3.zero;
+			force = Vector3.zero;
 			if ((constraints & RigidbodyConstraints.FreezePositionX) != 0) v.x = 0;
 			if ((constraints & RigidbodyConstraints.FreezePositionY) != 0) v.y = 0;
 			if ((constraints & RigidbodyConstraints.FreezePositionZ) != 0) v.z = 0;
@@ -66,7 +57,7 @@ namespace UnityEngine
 			Vector3 w = angularVelocity * (1 / (1 + angularDrag * dt));
 			if (w.magnitude > maxAngularVelocity) w = w.normalized * maxAngularVelocity;
 			angularVelocity = w;
-			if ((constraints & RigidbodyConstraints.FreezeRotation) == 0 && w.sqrMagnitude > 0)
+			if (w.sqrMagnitude > 0)
 				rotation = Quaternion.Euler(w * (Mathf.Rad2Deg * dt)) * rotation;
 		}
 	}
@@ -75,12 +66,11 @@ namespace UnityEngine
 	{
 		public bool enabled { get; set; } = true;
 		public bool isTrigger { get; set; }
-		public Vector3 center { get; set; }
 		public Rigidbody attachedRigidbody
 		{
 			get { for (Transform t = transform; t; t = t.parent) if (t.rigidbody) return t.rigidbody; return null; }
 		}
-		internal Vector3 WorldCenter => transform.position + transform.rotation * Vector3.Scale(center, transform.localScale);
+		internal Vector3 WorldCenter => transform.position;
 		internal virtual Vector3 HalfExtents => Vector3.zero;
 		public Bounds bounds => new Bounds(WorldCenter, HalfExtents * 2);
 	}
@@ -117,17 +107,14 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }
-		public Vector3 point { get; internal set; }
-		public float distance { get; internal set; }
 		public Transform transform => collider ? collider.transform : null;
-		public Rigidbody rigidbody => collider ? collider.attachedRigidbody : null;
 	}
 
 	public static class Physics
 	{
 		public static Vector3 gravity { get; set; } = new Vector3(0, -9.81f, 0);
 		/// <summary>How much of the closing speed a plain bounce gives back.</summary>
-		public static float Bounciness = 0.8f;
+		const float Bounciness = 0.8f;
 
 		class Contact { public bool trigger; public Vector3 point, normal; }
 		static readonly Dictionary<(Collider a, Collider b), Contact> contacts = new Dictionary<(Collider, Collider), Contact>();
@@ -278,7 +265,7 @@ namespace UnityEngine
 					t = -bq - (float)Math.Sqrt(disc);
 				}
 				else if (!Slab(ray, c.bounds, out t)) continue;
-				if (t >= 0 && t <= best) { best = t; hitInfo = new RaycastHit { collider = c, point = ray.GetPoint(t), distance = t }; }
+				if (t >= 0 && t <= best) { best = t; hitInfo = new RaycastHit { collider = c }; }
 			}
 			return hitInfo.collider;
 		}

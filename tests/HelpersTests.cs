@@ -107,8 +107,10 @@ public class HelpersTests : Play
 		Assert.True(ml.GluddleGlued);
 		Assert.Equal("GlueBall", gluddle.transform.parent.name);
 		Assert.Equal(Vector3.zero, gluddle.velocity);
+		Vector3 glued = gluddle.position;
 		Engine.RunSeconds(0.5f);
 		Assert.Equal("GlueBall", gluddle.transform.parent.name);
+		Assert.True((gluddle.position - glued).magnitude > 0.5f, "the gluddle turns with the ball");
 		Step("down:400,330", "up:400,330", "frames:2");
 		Assert.False(script.GluddleGlued);
 		Assert.False(ml.GluddleGlued);
@@ -215,6 +217,7 @@ public class HelpersTests : Play
 		Assert.False(GameObject.Find("GUIpopup"));
 		Step("click:Pausebuttonlight", "frames:2", "click:Restart", "seconds:1");
 		Assert.False(GameObject.Find("GUIpopup"));
+		Assert.Single(Engine.Sounds, "GUIPopupSound: ThisSounds");
 		Assert.Equal(1, Ml.state);
 		NoErrors();
 	}

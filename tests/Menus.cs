@@ -94,6 +94,15 @@ public class LevelSelectTests : Play
 	}
 
 	[Fact]
+	public void OnAPhoneALongFlickStopsAtTheLastRow()
+	{
+		Start("levelselect_final", new Dictionary<string, string> { ["MaxLevel"] = "12" }, RuntimePlatform.Android);
+		Engine.RunSeconds(1);
+		Step("drag:480,100:480,900", "seconds:3");
+		Assert.Equal("12.", Rows.Last());
+	}
+
+	[Fact]
 	public void APlayedRowShowsItsHiScoreAndBadges()
 	{
 		Start("levelselect_final", new Dictionary<string, string> { ["MaxLevel"] = "6", ["LastPlayed"] = "5", ["min5"] = "1", ["HighestScore5"] = "4321" });

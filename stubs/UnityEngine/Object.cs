@@ -123,42 +123,51 @@ namespace UnityEngine
 
 	public class Transform : Component, IEnumerable
 	{
-		Vector3 worldPosition;
-		Quaternion worldRotation = Quaternion.identity;
+		Vector3 localPosition;
+		Quaternion localRotation = Quaternion.identity;
 		Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform>();
 
 		public Vector3 localScale { get; set; } = Vector3.one;
 
-		// A child keeps its offset from its parent: moving the parent carries it along.
+		// A child keeps its place, turn and scale relative to its parent: it moves, turns and scales with it.
+		Vector3 ParentPosition => parentTransform is null ? Vector3.zero : parentTransform.position;
+		Quaternion ParentRotation => parentTransform is null ? Quaternion.identity : parentTransform.rotation;
+		Vector3 ParentScale => parentTransform is null ? Vector3.one : parentTransform.lossyScale;
+		static Vector3 Unscale(Vector3 v, Vector3 s) => new Vector3(s.x == 0 ? 0 : v.x / s.x, s.y == 0 ? 0 : v.y / s.y, s.z == 0 ? 0 : v.z / s.z);
+		public Vector3 lossyScale => Vector3.Scale(ParentScale, localScale);
 		public Vector3 position
 		{
-			get => worldPosition;
-			set { Vector3 delta = value - worldPosition; worldPosition = value; foreach (var c in children) c.position += delta; }
+			get => ParentPosition + ParentRotation * Vector3.Scale(ParentScale, localPosition);
+			set => localPosition = Unscale(Quaternion.Inverse(ParentRotation) * (value - ParentPosition), ParentScale);
 		}
-		public Quaternion rotation { get => worldRotation; set => worldRotation = value; }
-		public Vector3 eulerAngles { get => worldRotation.eulerAngles; set => worldRotation = Quaternion.Euler(value); }
-		public Vector3 right => worldRotation * Vector3.right;
-		public Vector3 up => worldRotation * Vector3.up;
-		public Vector3 forward => worldRotation * Vector3.forward;
+		public Quaternion rotation { get => ParentRotation * localRotation; set => localRotation = Quaternion.Inverse(ParentRotation) * value; }
+		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+		public Vector3 right => rotation * Vector3.right;
+		public Vector3 up => rotation * Vector3.up;
+		public Vector3 forward => rotation * Vector3.forward;
 
+		// Parenting keeps the world pose, as Unity's.
 		public Transform parent
 		{
 			get => parentTransform;
 			set
 			{
+				Vector3 p = position, s = lossyScale;
+				Quaternion r = rotation;
 				parentTransform?.children.Remove(this);
 				parentTransform = value;
 				value?.children.Add(this);
+				rotation = r; position = p; localScale = Unscale(s, ParentScale);
 			}
 		}
 		internal Transform Root() => parentTransform ? parentTransform.Root() : this;
 		public Transform Find(string name) => children.FirstOrDefault(c => c.name == name);
 
-		public void Rotate(Vector3 eulerAngles) => worldRotation = worldRotation * Quaternion.Euler(eulerAngles);
+		public void Rotate(Vector3 eulerAngles) => localRotation = localRotation * Quaternion.Euler(eulerAngles);
 		public void Rotate(float xAngle, float yAngle, float zAngle) => Rotate(new Vector3(xAngle, yAngle, zAngle));
 		public void LookAt(Transform target) => LookAt(target.position);
-		public void LookAt(Vector3 worldPosition) => worldRotation = Quaternion.LookRotation(worldPosition - position);
+		public void LookAt(Vector3 worldPosition) => rotation = Quaternion.LookRotation(worldPosition - position);
 
 		public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 	}

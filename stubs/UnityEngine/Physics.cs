@@ -78,7 +78,7 @@ namespace UnityEngine
 		{
 			get { for (Transform t = transform; t; t = t.parent) if (t.rigidbody) return t.rigidbody; return null; }
 		}
-		internal Vector3 WorldCenter => transform.position + transform.rotation * Vector3.Scale(center, transform.localScale);
+		internal Vector3 WorldCenter => transform.position + transform.rotation * Vector3.Scale(center, transform.lossyScale);
 		internal virtual Vector3 HalfExtents => Vector3.zero;
 		public Bounds bounds => new Bounds(WorldCenter, HalfExtents * 2);
 	}
@@ -86,14 +86,14 @@ namespace UnityEngine
 	public class SphereCollider : Collider
 	{
 		public float radius { get; set; } = 0.5f;
-		internal float WorldRadius { get { Vector3 s = transform.localScale; return radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z))); } }
+		internal float WorldRadius { get { Vector3 s = transform.lossyScale; return radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z))); } }
 		internal override Vector3 HalfExtents => Vector3.one * WorldRadius;
 	}
 
 	public class BoxCollider : Collider
 	{
 		public Vector3 size { get; set; } = Vector3.one;
-		internal override Vector3 HalfExtents { get { Vector3 s = Vector3.Scale(size, transform.localScale); return new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)) * 0.5f; } }
+		internal override Vector3 HalfExtents { get { Vector3 s = Vector3.Scale(size, transform.lossyScale); return new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)) * 0.5f; } }
 	}
 
 	public struct ContactPoint

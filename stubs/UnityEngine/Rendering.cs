@@ -47,7 +47,7 @@ namespace UnityEngine
 			{
 				Camera cam = Camera.main;
 				if (!enabled || !cam) return false;
-				Vector3 half = collider ? collider.bounds.extents : transform.localScale * 0.5f;
+				Vector3 half = collider ? collider.bounds.extents : transform.lossyScale * 0.5f;
 				Vector3 p = cam.WorldToViewport(transform.position);
 				float h = cam.orthographicSize, w = h * cam.aspect;
 				float rx = Math.Abs(half.x) / w, ry = Math.Abs(half.y) / h;

@@ -118,6 +118,7 @@ namespace UnityEngine.StandIn
 			try { Build(Scenes[index]); }
 			finally { building = false; }
 			WakeAll(objects.Skip(before).Where(go => !go.destroyed && !go.isAsset));
+			DestroyDue(); // what Awake destroyed goes at the end of the loading frame, before any Start
 		}
 
 		// ---- instantiate and destroy ----
@@ -143,12 +144,12 @@ namespace UnityEngine.StandIn
 			return map[original];
 		}
 
-		static GameObject CloneTree(GameObject source, Dictionary<Object, Object> map)
+		static GameObject CloneTree(GameObject source, Dictionary<Object, Object> map, Transform parent = null)
 		{
 			var go = new GameObject(source.name) { tag = source.tag, layer = source.layer };
 			map[source] = go;
 			Transform st = source.transform, t = go.transform;
-			t.localScale = st.localScale; t.rotation = st.rotation; t.position = st.position;
+			t.parent = parent; t.localScale = st.localScale; t.rotation = st.rotation; t.position = st.position;
 			map[st] = t;
 			foreach (var c in source.components.Skip(1).Where(c => !c.destroyed))
 			{
@@ -168,7 +169,7 @@ namespace UnityEngine.StandIn
 				map[c] = n;
 			}
 			foreach (Transform child in st)
-				CloneTree(child.gameObject, map).transform.parent = t;
+				CloneTree(child.gameObject, map, t);
 			return go;
 		}
 

@@ -3,7 +3,8 @@ using UnityEngine;
 using UnityEngine.StandIn;
 using Xunit;
 
-public class BlackHoleTests : Play
+/// <summary>The force objects of the catalogue (example/Objects.Forces.cs), each met as a player meets it.</summary>
+public class ForcesTests : Play
 {
 	[Fact]
 	public void ABlackHolePullsInAndDestroysBodiesAndASwallowedGluddleRespawns()
@@ -21,10 +22,7 @@ public class BlackHoleTests : Play
 		Assert.Equal(GameObject.Find("Launchpad").transform.position, ml.gluddleClone.position);
 		NoErrors();
 	}
-}
 
-public class BorderBoxTests : Play
-{
 	[Fact]
 	public void WhatLeavesTheBorderBoxIsDestroyedAndALostGluddleRespawns()
 	{
@@ -40,10 +38,7 @@ public class BorderBoxTests : Play
 		Assert.Equal(GameObject.Find("Launchpad").transform.position, ml.gluddleClone.position);
 		NoErrors();
 	}
-}
 
-public class BreakableTests : Play
-{
 	[Fact]
 	public void ABreakableCracksTwiceThenShattersForScoreAndTheBreakingStatistic()
 	{
@@ -72,10 +67,7 @@ public class BreakableTests : Play
 		RunUntil(() => ml.gluddleClone != launched && ml.state == 1);
 		Engine.RunSeconds(0.5f);
 	}
-}
 
-public class PortalTests : Play
-{
 	[Fact]
 	public void TheOrangePortalShrinksTheGluddleAndItRegrowsAtTheBluePortal()
 	{
@@ -121,10 +113,7 @@ public class PortalTests : Play
 		Assert.True(body.position.x > 4 && body.velocity.x > 0, $"at {body.position} moving {body.velocity}");
 		NoErrors();
 	}
-}
 
-public class PuffballTests : Play
-{
 	[Fact]
 	public void APuffballTouchedScoresPuffsWithItsSoundAndVanishes()
 	{
@@ -137,10 +126,7 @@ public class PuffballTests : Play
 		Assert.Contains("Explosion Switchball: ThisSounds3[0]", Engine.Sounds);
 		NoErrors();
 	}
-}
 
-public class PulseBallTests : Play
-{
 	[Fact]
 	public void APulseBallGrowsAndShrinksBetweenItsSizesAndSoundsOnSeparation()
 	{
@@ -154,10 +140,7 @@ public class PulseBallTests : Play
 		Assert.Contains(Engine.Sounds, s => s.StartsWith("PulseBallSound: ThisSounds["));
 		NoErrors();
 	}
-}
 
-public class RelauncherTests : Play
-{
 	[Fact]
 	public void TheGluddleEnteringARelauncherMovesTheLaunchPadThere()
 	{
@@ -173,10 +156,7 @@ public class RelauncherTests : Play
 		Assert.Equal(1, ml.state);
 		NoErrors();
 	}
-}
 
-public class RollerTests : Play
-{
 	[Fact]
 	public void ARollerHitRollsWithItsSoundScoresAndCountsAnAvalanche()
 	{
@@ -189,10 +169,7 @@ public class RollerTests : Play
 		RunUntil(() => Engine.Sounds.Contains("Roller: Roller sound"), 1);
 		NoErrors();
 	}
-}
 
-public class MagnetTests : Play
-{
 	[Fact]
 	public void ABlueMagnetPullsBlueAndPushesRed()
 	{
@@ -221,10 +198,7 @@ public class MagnetTests : Play
 		var bodies = Object.FindObjectsOfType(typeof(Rigidbody)).Cast<Rigidbody>().ToList();
 		return (bodies.Last(b => b.name == colour), bodies.Single(b => b.name == other));
 	}
-}
 
-public class MushroomBallTests : Play
-{
 	[Fact]
 	public void AGluddleHittingAMushroomBallTurnsOnTheRainbowParticles()
 	{
@@ -235,10 +209,7 @@ public class MushroomBallTests : Play
 		RunUntil(() => MusicScript.WeWantParticles, 2);
 		NoErrors();
 	}
-}
 
-public class VelocityTests : Play
-{
 	[Fact]
 	public void AVelocipoolBlowsTheGluddleAwayWithItsSound()
 	{

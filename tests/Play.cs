@@ -4,6 +4,8 @@ using UnityEngine;
 using UnityEngine.StandIn;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 /// <summary>Each test starts the player afresh and drives the example's scenes as a player would.</summary>
 public abstract class Play
 {

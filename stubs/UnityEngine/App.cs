@@ -187,8 +187,7 @@ namespace UnityEngine
 		/// <summary>A frame lasts its real time while a request is out, as in a player running in real time.</summary>
 		internal static void Pace(float seconds)
 		{
-			pending.RemoveAll(t => t.IsCompleted);
-			if (pending.Count > 0) System.Threading.Tasks.Task.WaitAny(pending.ToArray(), TimeSpan.FromSeconds(seconds));
+			if (HostWaiting) System.Threading.Tasks.Task.WaitAny(pending.ToArray(), TimeSpan.FromSeconds(seconds));
 		}
 		/// <summary>For the host: a request is still out, and the game waits on it.</summary>
 		public static bool HostWaiting { get { pending.RemoveAll(t => t.IsCompleted); return pending.Count > 0; } }

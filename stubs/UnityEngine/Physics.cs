@@ -42,6 +42,9 @@ namespace UnityEngine
 		public void AddTorque(float x, float y, float z, ForceMode mode) => angularVelocity += new Vector3(x, y, z) / mass;
 		public void WakeUp() { }
 
+		/// <summary>Sets the spin, within maxAngularVelocity.</summary>
+		internal void Spin(Vector3 w) => angularVelocity = w.magnitude > maxAngularVelocity ? w.normalized * maxAngularVelocity : w;
+
 		internal void Integrate(float dt)
 		{
 			if (isKinematic) { force = Vector3.zero; return; }
@@ -54,9 +57,8 @@ namespace UnityEngine
 			if ((constraints & RigidbodyConstraints.FreezePositionZ) != 0) v.z = 0;
 			velocity = v;
 			position += v * dt;
-			Vector3 w = angularVelocity * (1 / (1 + angularDrag * dt));
-			if (w.magnitude > maxAngularVelocity) w = w.normalized * maxAngularVelocity;
-			angularVelocity = w;
+			Spin(angularVelocity * (1 / (1 + angularDrag * dt)));
+			Vector3 w = angularVelocity;
 			if (w.sqrMagnitude > 0)
 				rotation = Quaternion.Euler(w * (Mathf.Rad2Deg * dt)) * rotation;
 		}
@@ -187,7 +189,7 @@ namespace UnityEngine
 			float closing = Vector3.Dot(va - vb, n);
 			// Friction gives a sphere the spin of rolling along the surface: its sliding speed over its radius.
 			Vector3 roll = Vector3.Cross(n, va - vb - n * closing);
-			void Roll(Rigidbody r, Collider c) { if (c is SphereCollider s) { Vector3 w = roll / s.WorldRadius; r.angularVelocity = w.magnitude > r.maxAngularVelocity ? w.normalized * r.maxAngularVelocity : w; } }
+			void Roll(Rigidbody r, Collider c) { if (c is SphereCollider s) r.Spin(roll / s.WorldRadius); }
 			if (ia > 0) Roll(ra, a);
 			if (ib > 0) Roll(rb, b);
 			if (closing >= 0) return;

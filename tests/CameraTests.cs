@@ -48,6 +48,7 @@ public class CameraTests : Play
 		Assert.True(highest > 5 && highest <= ml.gluddleClone.position.y + 0.01f, $"camera up to {highest}, gluddle at {ml.gluddleClone.position}");
 		Engine.RunSeconds(1);
 		Assert.Equal(-1.5f, Camera.main.transform.position.y);
+		NoErrors();
 	}
 
 	[Fact]

@@ -245,6 +245,27 @@ public class ForcesTests : Play
 		NoErrors();
 	}
 
+	[Theory]
+	[InlineData("Velocipool")]
+	[InlineData("Velocistrope")]
+	[InlineData("Velocitor")]
+	public void ABodyWhoseColliderIsOnAChildIsMovedToo(string kind)
+	{
+		Scenes.Extras.Add((kind, new Vector3(0, -3, 10)));
+		Level(7);
+		var body = new GameObject("Crate").AddComponent<Rigidbody>();
+		body.useGravity = false;
+		body.transform.position = new Vector3(1, -3, 10);
+		body.velocity = Vector3.right;
+		var part = new GameObject("CratePart");
+		part.AddComponent<SphereCollider>();
+		part.transform.position = body.transform.position;
+		part.transform.parent = body.transform;
+		Engine.RunSeconds(0.5f);
+		Assert.True(body.velocity.magnitude > 1.5f, $"moving {body.velocity}");
+		NoErrors();
+	}
+
 	/// <summary>The gluddle launched on its way through (0,-3).</summary>
 	static Rigidbody Flying()
 	{

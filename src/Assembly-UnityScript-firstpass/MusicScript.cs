@@ -427,7 +427,7 @@ public class MusicScript : MonoBehaviour
             }
             default:
             {
-                int seed = UnityEngine.Random.Range(1, 9);
+                int seed = UnityEngine.Random.Range(1, 10);
                 if (seed == 1)
                 {
                     this.Composition.Push(7);
@@ -549,7 +549,7 @@ public class MusicScript : MonoBehaviour
                         }
                     }
                 }
-                seed = UnityEngine.Random.Range(1, 6);
+                seed = UnityEngine.Random.Range(1, 7);
                 if (seed == 1)
                 {
                     this.Composition.Push(3);
@@ -734,7 +734,7 @@ public class MusicScript : MonoBehaviour
                         }
                     }
                 }
-                seed = UnityEngine.Random.Range(1, 6);
+                seed = UnityEngine.Random.Range(1, 7);
                 if (seed == 1)
                 {
                     this.Composition.Push(5);
@@ -1016,7 +1016,7 @@ public class MusicScript : MonoBehaviour
     
     public virtual void IsLongLayerPlaying()
     {
-        if (this.soundSource2.isPlaying) this.LongLayerIsPlaying = true; else this.LongLayerIsPlaying = false;
+        if (this.audio.isPlaying) this.LongLayerIsPlaying = true; else this.LongLayerIsPlaying = false;
         MonoBehaviour.print(RuntimeServices.op_Addition("LongLayer is playing ", this.LongLayerIsPlaying));
     }
     
@@ -1047,7 +1047,7 @@ public class MusicScript : MonoBehaviour
             if (!(latency <= 0) && !(latency >= 0.015f))
             {
                 this.LatencyCountNo++;
-                this.AvgLatency = (float) ((this.AvgLatency + latency) / this.LatencyCountNo);
+                this.AvgLatency = (float) (this.AvgLatency + (latency - this.AvgLatency) / this.LatencyCountNo);
             }
             this.Changer = false;
         }
@@ -1062,7 +1062,7 @@ public class MusicScript : MonoBehaviour
             if (!(latency <= 0) && !(latency >= 0.015f))
             {
                 this.LatencyCountNo++;
-                this.AvgLatency = (float) ((this.AvgLatency + latency) / this.LatencyCountNo);
+                this.AvgLatency = (float) (this.AvgLatency + (latency - this.AvgLatency) / this.LatencyCountNo);
             }
             this.Changer = true;
         }

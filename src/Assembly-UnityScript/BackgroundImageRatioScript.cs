@@ -22,7 +22,7 @@ public class BackgroundImageRatioScript : MonoBehaviour
             print("Screen dimensions corrected!");
         }
         print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("ScreenHeight - ScreenWidth ", ScreenHeight), " "), ScreenWidth));
-        DeviceRatio = (Screen.width + 0f) / (Screen.height + 0f);
+        DeviceRatio = (ScreenWidth + 0f) / (ScreenHeight + 0f);
         PicRatio = 1.3333334f;
         float width3 = (Screen.width + 0f) * 0.6666667f;
         float width2 = (Screen.width + 0f) * 0.75f;

@@ -12,6 +12,7 @@ public class CamScript : MonoBehaviour
     public virtual void Update()
     {
         globGluddle = GameObject.Find("Gluddle(Clone)");
+        if (!globGluddle) return;
         if (!(globGluddle.transform.position.y <= Camera.main.transform.position.y))
         {
             float y = globGluddle.transform.position.y;

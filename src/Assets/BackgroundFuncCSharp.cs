@@ -213,7 +213,7 @@ public class backgroundcamscript : MonoBehaviour {
 	}
 
 	public virtual void BGbacktonormal2() {
-		CancelInvoke("BGflash");
+		CancelInvoke("BGflashbright");
 		Color color = Background.guiTexture.color;
 		if (!(color.r <= textureColorOriginalr)) {
 			color.r -= 0.1f;

@@ -35,6 +35,8 @@ public class GigegluddleScript : MonoBehaviour
     public virtual void PlayBounceSound(AudioClip sound, Transform tf, float randomPitch, float randomVolume)
     {
         var soundObject = new GameObject("GigaGluddle (Sound)");
+        soundObject.transform.parent = tf;
+        soundObject.transform.position = tf.position;
         var audioSource = (AudioSource) soundObject.AddComponent(typeof(AudioSource));
         audioSource.clip = sound;
         audioSource.pitch = randomPitch;

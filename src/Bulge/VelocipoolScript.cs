@@ -58,7 +58,7 @@ for(int i=0;i<hitColliders.Length;i++) {
 			if(checkit)continue;
 				
       hitRigidbodies.Add(hitColliders[i].attachedRigidbody);
-      if(hitColliders[i].transform.name != "Pickup" && !hitColliders[i].rigidbody.isKinematic && StartSound2 == false) StartSound();
+      if(hitColliders[i].transform.name != "Pickup" && !hitColliders[i].attachedRigidbody.isKinematic && StartSound2 == false) StartSound();
       Vector3 direction = (transform.position - hitColliders[i].transform.position) * -1.0f;
 			float distance = direction.magnitude;
       hitColliders[i].attachedRigidbody.AddForce(direction * (blowPower/distance));

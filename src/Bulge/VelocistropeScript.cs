@@ -13,14 +13,16 @@ fadeOn = false;
 void OnTriggerStay (Collider gluddleClone) {
 
 if (gluddleClone.attachedRigidbody && gluddleClone.transform.name != "Pickup"
-	&& gluddleClone.transform.name != "Breakable" && gluddleClone.transform.name != "Bullseye" && !gluddleClone.rigidbody.isKinematic) {
-	Vector3 velocity = gluddleClone.rigidbody.velocity;
+	&& gluddleClone.transform.name != "Breakable" && gluddleClone.transform.name != "Bullseye" && !gluddleClone.attachedRigidbody.isKinematic) {
+	Vector3 velocity = gluddleClone.attachedRigidbody.velocity;
 	velocity.x = velocity.x * stropeForce;
 	velocity.y = velocity.y * stropeForce;
 	velocity.z = velocity.z * stropeForce;
-	gluddleClone.rigidbody.velocity = velocity;
+	gluddleClone.attachedRigidbody.velocity = velocity;
+}
 }
 
+void FixedUpdate () {
 //fade
 if (fadeOn == true) {
 audio.volume = audio.volume - 0.001f;

@@ -84,51 +84,53 @@ if (gluddleClone.attachedRigidbody && gluddleClone.transform.name != "Pickup" &&
 //blow up
 switch (velocitorDirection) {
 case 1:
-gluddleClone.rigidbody.AddForce(new Vector3(0, windForce * windUpModifier, 0), ForceMode.Impulse);
+gluddleClone.attachedRigidbody.AddForce(new Vector3(0, windForce * windUpModifier, 0), ForceMode.Impulse);
 break;
 
 //blow right
 case 2:
-gluddleClone.rigidbody.AddForce(new Vector3(windForce, 0, 0), ForceMode.Impulse);
+gluddleClone.attachedRigidbody.AddForce(new Vector3(windForce, 0, 0), ForceMode.Impulse);
 break;
 
 //blow down
 case 3:
-gluddleClone.rigidbody.AddForce(new Vector3(0, -windForce, 0), ForceMode.Impulse);
+gluddleClone.attachedRigidbody.AddForce(new Vector3(0, -windForce, 0), ForceMode.Impulse);
 break;
 
 //blow left
 case 4:
-gluddleClone.rigidbody.AddForce(new Vector3(-windForce, 0, 0), ForceMode.Impulse);
+gluddleClone.attachedRigidbody.AddForce(new Vector3(-windForce, 0, 0), ForceMode.Impulse);
 break;
 
 //blow up left
 case 5:
-gluddleClone.rigidbody.AddForce(new Vector3(-windForce, windForce * windUpModifier, 0), ForceMode.Impulse);
+gluddleClone.attachedRigidbody.AddForce(new Vector3(-windForce, windForce * windUpModifier, 0), ForceMode.Impulse);
 break;
 
 //blow up right
 case 6:
-gluddleClone.rigidbody.AddForce(new Vector3(windForce, windForce * windUpModifier, 0), ForceMode.Impulse);
+gluddleClone.attachedRigidbody.AddForce(new Vector3(windForce, windForce * windUpModifier, 0), ForceMode.Impulse);
 break;
 
 //blow down right
 case 7:
-gluddleClone.rigidbody.AddForce(new Vector3(windForce, -windForce, 0), ForceMode.Impulse);
+gluddleClone.attachedRigidbody.AddForce(new Vector3(windForce, -windForce, 0), ForceMode.Impulse);
 break;
 
 //blow down left
 case 8:
-gluddleClone.rigidbody.AddForce(new Vector3(-windForce, -windForce, 0), ForceMode.Impulse);
+gluddleClone.attachedRigidbody.AddForce(new Vector3(-windForce, -windForce, 0), ForceMode.Impulse);
 break;
 
 //blow up by default
 default:
-gluddleClone.rigidbody.AddForce(new Vector3(0, windForce * windUpModifier, 0), ForceMode.Impulse);
+gluddleClone.attachedRigidbody.AddForce(new Vector3(0, windForce * windUpModifier, 0), ForceMode.Impulse);
 break;
 } //done
 }
+}
 
+void FixedUpdate () {
 //fade
 if (fadeOn == true) {
 audio.volume = audio.volume - 0.001f;

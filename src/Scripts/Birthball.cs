@@ -60,7 +60,7 @@ public class BirthBallScript : MonoBehaviour {
 		myTransform.position = LB;
 	
 	
-		if (myTransform.rigidbody.velocity.magnitude > 16)
+		if (myTransform.rigidbody.velocity.magnitude > 16 && !IsInvoking("Shrink"))
 		{
 			StartShrink();
 		}

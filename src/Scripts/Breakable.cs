@@ -45,14 +45,13 @@ public class BreakableScript : MonoBehaviour {
 		myRenderer = renderer;	
 		myRigidbody = rigidbody;
 		
+		oriSize = transform.localScale.x;
 		sizefactor = oriSize/20;
 		
 		rx = Random.Range(-20, 20);
 		ry = Random.Range(-20, 20);
 		rz = Random.Range(-20, 20);
 		myTransform.Rotate(rx, ry, rz);
-		
-		oriSize = transform.localScale.x;
 		
 		myRenderer.material = Breakskins[breakState];
 		
@@ -153,7 +152,7 @@ public class BreakableScript : MonoBehaviour {
 		go.tag = "breaksound";
 		source.priority = 40;
 		source.Play();
-		Destroy(go, sound.length + 0.1f);
+		Destroy(go, sound.length / randomPitch + 0.1f);
 	}
 	
 	public void Deletemelater(){

@@ -83,7 +83,7 @@ public class PulseBallScript : MonoBehaviour {
 		var impact1 = 0.8f - (5 - mySize) / 10 + UnityEngine.Random.Range (0.05f, 0.1f);
 		var impact2 = impact1 / 5 + UnityEngine.Random.Range (0.05f, 0.1f);
 		PlayThisSound (ThisSounds [UnityEngine.Random.Range (0, ThisSoundMax)], impact1, UnityEngine.Random.Range (0.8f, 1f));
-		PlayThisSound (ThisSounds2 [UnityEngine.Random.Range (0, ThisSoundMax)], impact1, impact2);
+		PlayThisSound (ThisSounds2 [UnityEngine.Random.Range (0, ThisSounds2.Length)], impact1, impact2);
 	}
 	
 	public void PlayThisSound (AudioClip sound, float randomPitch, float randomVolume)

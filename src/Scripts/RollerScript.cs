@@ -81,8 +81,9 @@ public class RollerScript : MonoBehaviour {
 	
 	public void OnCollisionStay (Collision other)
 	{
-		var roll = Mathf.Abs(rigidbody.velocity.x) * Mathf.Abs(rigidbody.velocity.y);
+		var roll = Mathf.Abs(rigidbody.velocity.x);
 		if (roll >= 0.01f) {
+			FadeOut = false;
 			if (!audio.isPlaying) {
 				audio.Play ();
 			}

@@ -272,6 +272,7 @@ namespace UnityEngine.StandIn
 		}
 
 		internal static void CancelInvoke(MonoBehaviour b, string name) => invocations.RemoveAll(i => i.target == (object)b && i.method.Name == name);
+		internal static bool IsInvoking(MonoBehaviour b, string name) => invocations.Exists(i => i.target == (object)b && i.method.Name == name);
 
 		static void RunInvokes()
 		{

@@ -964,7 +964,7 @@ public class BullsEyeScript : MonoBehaviour
 			AudioSource audioSource;
 			Vector3 vector2;
 			ParticleAnimator particleAnimator2;
-			if (this.state == 1)
+			if (this.state == 1 && !this.BullsIsHit)
 			{
 				this.musicScript.MusicState = 3;
 				this.MainLevelScript_Clone.InBullRange = 0;

@@ -43,14 +43,13 @@ public class DuplicatorOiScript : MonoBehaviour
 		myRenderer 	= renderer;
 		myRigidbody = rigidbody;
 		
+		oriSize = transform.localScale.x;
 		sizefactor = oriSize / 20;
 
 		rx = Random.Range(-20, 20);
 		ry = Random.Range(-20, 20);
 		rz = Random.Range(-20, 20);
 		myTransform.Rotate(rx, ry, rz);		
-
-		oriSize = transform.localScale.x;
 	}
 
 	/*=====================================*/
@@ -102,7 +101,7 @@ public class DuplicatorOiScript : MonoBehaviour
 		source.priority = 40;
 		
 		source.Play();
-		Destroy(go, sound.length + 0.1f );
+		Destroy(go, sound.length / randomPitch + 0.1f );
 	}
 	
 	/*=====================================*/

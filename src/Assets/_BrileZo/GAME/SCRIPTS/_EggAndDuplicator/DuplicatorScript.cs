@@ -44,14 +44,13 @@ public class DuplicatorScript : MonoBehaviour
 		myRenderer 	= renderer;
 		myRigidbody = rigidbody;
 
+		oriSize = transform.localScale.x;
 		sizefactor = oriSize / 20;
 
 		rx = Random.Range(-20, 20);
 		ry = Random.Range(-20, 20);
 		rz = Random.Range(-20, 20);
 		myTransform.Rotate(rx, ry, rz);
-
-		oriSize = transform.localScale.x;
 	}
 
 	/*=====================================*/
@@ -103,7 +102,7 @@ public class DuplicatorScript : MonoBehaviour
 		source.priority = 40;
 		
 		source.Play();
-		Destroy(go, sound.length + 0.1f );
+		Destroy(go, sound.length / randomPitch + 0.1f );
 	}
 	
 	/*=====================================*/

@@ -210,7 +210,7 @@ public class MoreMenuScript : MonoBehaviour
 			
 			GUI.skin = PauseSkin;
 			
-     		GUI.BeginGroup (new Rect(Screen.width/2-400*hcalc, Screen.height/2.3f*vcalc, 800*hcalc, Screen.height));
+     		GUI.BeginGroup (new Rect(Screen.width/2-400*hcalc, Screen.height/2.3f, 800*hcalc, Screen.height));
      		GUI.Box ( new Rect(0,0,800*hcalc,800*vcalc),"A moment please",StyleLoading);
      		GUI.EndGroup ();
 					

@@ -317,9 +317,6 @@ public class startmenuscript : MonoBehaviour {
 			urly = "http://messages.example/gamedata/internetmessage.php?d=97786763gn"+numofgluddlestored+"xb44bn"+numofbullstored+"&maxlevel="+MaxLevel+"&dev=69-87-CH"+Device+"CH-87-CH";
 		}
 
-		PlayerPrefs.SetInt("numofgluddlestored",0);
-		PlayerPrefs.SetInt("numofbullstored",0);
-		
 		WWW www = new WWW(urly);
 		
 		
@@ -330,6 +327,8 @@ public class startmenuscript : MonoBehaviour {
 		
 		if(siteData != null && siteData != String.Empty)
 		{
+			PlayerPrefs.SetInt("numofgluddlestored",0);
+			PlayerPrefs.SetInt("numofbullstored",0);
 			PlayerPrefs.SetString("siteData",siteData);
 		}
 	}

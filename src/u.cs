@@ -337,8 +337,6 @@ public class u : MonoBehaviour {
 			}else{
 				urly = "http://messages.example/gamedata/internetmessage.php?d=97786763gn"+numofgluddlestored+"xb44bn"+numofbullstored;
 			}
-			PlayerPrefs.SetInt("numofgluddlestored",0);
-			PlayerPrefs.SetInt("numofbullstored",0);
 		}
 		
 		
@@ -351,6 +349,8 @@ public class u : MonoBehaviour {
 		
 		if(siteData != null && siteData != String.Empty)
 		{
+			PlayerPrefs.SetInt("numofgluddlestored",0);
+			PlayerPrefs.SetInt("numofbullstored",0);
 			PlayerPrefs.SetString("siteData",siteData);
 		}
 	}
@@ -378,6 +378,7 @@ public class u : MonoBehaviour {
   			PlayerPrefs.SetInt ("OldDevice", 0);
   			print ("Olddevice off!");
   		}
+  		OldDevice = PlayerPrefs.GetInt ("OldDevice");
     }
     
     

@@ -67,6 +67,10 @@ public class BootTests : Play
 		Assert.Equal("startmenu", Application.loadedLevelName);
 		Assert.Same(music, GameObject.Find("MenuMusic"));
 		Assert.Single(GameObject.FindGameObjectsWithTag("Untagged"), go => go.name == "MenuMusic");
+		Application.LoadLevel("splash");
+		Engine.Run(2);
+		Assert.Same(music, GameObject.Find("MenuMusic"));
+		Assert.Single(GameObject.FindGameObjectsWithTag("Untagged"), go => go.name == "MenuMusic");
 	}
 
 	[Fact]
@@ -92,5 +96,15 @@ public class BootTests : Play
 		Assert.Equal(5, QualitySettings.GetQualityLevel());
 		Step("click:Continue", "frames:1");
 		Assert.Equal("theintro", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void QualityScreenOnANarrowScreenContinuesToTheOldDevicesIntro()
+	{
+		Screen.width = 640;
+		Start("androidsettings");
+		Engine.RunSeconds(1);
+		Step("click:Continue", "frames:1");
+		Assert.Equal("theintro_gen3", Application.loadedLevelName);
 	}
 }

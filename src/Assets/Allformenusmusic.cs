@@ -8,6 +8,9 @@ public class MenuMusicScript : MonoBehaviour {
 		GameObject menuMusic = GameObject.Find("MenuMusic");
 		if (!menuMusic) {
 			print("menumuziek bestaat niet");
+		} else if (menuMusic != gameObject) {
+			Destroy(gameObject);
+			return;
 		}
 		DontDestroyOnLoad(gameObject);
 	}

@@ -534,6 +534,8 @@ public class GUITouchScroll : MonoBehaviour
 						float scrollVelocity2 = (DragDifferenceNew * Time.deltaTime)/touch.deltaTime;
 						if(scrollVelocity2>4000)
 						scrollVelocity2=4000;
+						if(scrollVelocity2<-4000)
+						scrollVelocity2=-4000;
 						
 						print("scrollVelocity2 op plek "+scrollVelocity2);
 						scrollVelocity = scrollVelocity2;
@@ -573,7 +575,7 @@ public class GUITouchScroll : MonoBehaviour
 			float scrollVelocity2 = Mathf.Lerp(scrollVelocity*3, 0f, t);
 			scrollPosition.y += scrollVelocity2*Time.deltaTime;
 			
-				if (t >= inertiaDuration)
+				if (t >= 1)
 				{
 					scrollVelocity = 0f;
 					
@@ -1615,7 +1617,7 @@ public class GUITouchScroll : MonoBehaviour
 			break;
 			
 			case 9:
-			if(SceneryPoints>0)
+			if(StylePoints>0)
 			{
 			ScoreAnimationName="Style Bonus";
 			DisplayScore+=countInterval;

@@ -122,6 +122,7 @@ public class MoreMenuScript_social : UnityEngine.MonoBehaviour
 
 		numofgluddlestored = UnityEngine.PlayerPrefs.GetInt("numofgluddlestored");
 		numofbullstored = UnityEngine.PlayerPrefs.GetInt("numofbullstored");
+		OldDevice = UnityEngine.PlayerPrefs.GetInt("OldDevice");
 
 			
 
@@ -163,8 +164,6 @@ public class MoreMenuScript_social : UnityEngine.MonoBehaviour
 
 	public virtual void Start ()
 	{
-
-		OldDevice = UnityEngine.PlayerPrefs.GetInt("OldDevice");
 
 
 

@@ -130,7 +130,7 @@ public class OutroScript : MonoBehaviour {
 			if(ScrollSpeed >= 0.08f){
 				ScrollSpeed -= 0.08f;
 			}
-		} else if (ScrollSpeed < 8) {
+		} else if (ScrollSpeed < 8 && Resetblockvariable == false) {
 			ScrollSpeed += 0.08f;
 		}
 		
@@ -154,6 +154,7 @@ public class OutroScript : MonoBehaviour {
 		oldx=newx;
 	}
 	public virtual void waitasec () {
+		ScrollSpeed = 0;
 	}
 	
 	public virtual void Resetblockvar () {

@@ -126,6 +126,7 @@ public class MoreMenuScript_credits : MonoBehaviour
 
         numofgluddlestored = PlayerPrefs.GetInt("numofgluddlestored");
         numofbullstored = PlayerPrefs.GetInt("numofbullstored");
+        OldDevice = PlayerPrefs.GetInt("OldDevice");
 
         if (Screen.width < 800)
         {
@@ -174,7 +175,6 @@ public class MoreMenuScript_credits : MonoBehaviour
         AudioListener.pause = false;
         AudioListener.volume = 1;
         Time.timeScale = 1;
-        OldDevice = PlayerPrefs.GetInt("OldDevice");
 
         GameObject OtherSound = GameObject.Find("MenuMusic");
         if(OtherSound) print("music already playing!");
@@ -400,9 +400,6 @@ public class MoreMenuScript_credits : MonoBehaviour
         if(LiteVersion == 1)urly = "http://gluddle.game-server.example/gamedata/internetmessage2.php?d=97786763gn" + numofgluddlestored + "xb44bn" + numofbullstored + "&maxlevel=" + MaxLevel + "&dev=69-87-CH" + Device + "CH-87-CH";
         else urly = "http://gluddle.game-server.example/gamedata/internetmessage.php?d=97786763gn" + numofgluddlestored + "xb44bn" + numofbullstored + "&maxlevel=" + MaxLevel + "&dev=69-87-CH" + Device + "CH-87-CH";
 
-        PlayerPrefs.SetInt("numofgluddlestored", 0);
-        PlayerPrefs.SetInt("numofbullstored", 0);
-
             WWW www = new WWW(urly);
             yield return www;
 
@@ -410,7 +407,8 @@ public class MoreMenuScript_credits : MonoBehaviour
 
         if (siteData != string.Empty)
         {
-
+            PlayerPrefs.SetInt("numofgluddlestored", 0);
+            PlayerPrefs.SetInt("numofbullstored", 0);
 
             string[] siteDataArray = siteData.Split("|"[0]);
             int id;
@@ -433,7 +431,7 @@ public class MoreMenuScript_credits : MonoBehaviour
             }
         }
 
-        int randy = Random.Range(0, 4);
+        int randy = Random.Range(0, 5);
         siteData = PlayerPrefs.GetString("siteData" + randy + "");
 
         print("end getting sitedata, sitedata: " + siteData);

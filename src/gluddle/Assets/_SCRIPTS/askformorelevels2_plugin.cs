@@ -388,8 +388,6 @@ public class askformorelevels2  : MonoBehaviour
 	else
 	{
 	urly = "http://gluddle.example/gamedata/internetmessage.php?d=97786763gn"+numofgluddlestored+"xb44bn"+numofoistored+"tyr5";
-	PlayerPrefs.SetInt("numofgluddlestored",0);
-	PlayerPrefs.SetInt("numofoistored",0);
 	}
 	
 	WWW www = new WWW(urly);
@@ -400,6 +398,8 @@ public class askformorelevels2  : MonoBehaviour
 	
 	if(siteData != string.Empty)
 	{
+	PlayerPrefs.SetInt("numofgluddlestored",0);
+	PlayerPrefs.SetInt("numofoistored",0);
 	string[] siteDataArray  =  siteData.Split("|"[0]);
 	 
 	for (int i  =  0;i < 5 && i < siteDataArray.Length;i++){
@@ -413,7 +413,7 @@ public class askformorelevels2  : MonoBehaviour
 	 	}
 	 }
 	 
-	 int randy = Random.Range(0,4);
+	 int randy = Random.Range(0,5);
 	 
 	 siteData = PlayerPrefs.GetString("siteData"+randy+""); 
 

@@ -6,14 +6,16 @@ public class iphone3forward  : MonoBehaviour
 {
 	
 	[System.NonSerialized]
-	public static int ScreenWidth = Screen.width;
+	public static int ScreenWidth;
 	[System.NonSerialized]
-	public static int ScreenHeight = Screen.height;
+	public static int ScreenHeight;
 	
 public AudioClip menumusic;
 
 	public void Awake () {
 	
+		ScreenWidth = Screen.width;
+		ScreenHeight = Screen.height;
 		GameObject obj = GameObject.Find("MenuMusic");
 		if (obj)
 		{

@@ -44,7 +44,7 @@ public static partial class Objects
 				crawler.speed = 5;
 				crawler.escapeDurationMax = 2;
 				return go;
-			case "Eye": return Place(Scenes.Add("Eye", typeof(MeshRenderer), typeof(test)), at, 2);
+			case "Eye": return Place(Scenes.Add("Eye", typeof(MeshRenderer), typeof(EyeScript)), at, 2);
 			case "GUIpopup":
 				go = Scenes.Add("GUIpopup", typeof(GUIpopupscript));
 				var popup = go.GetComponent<GUIpopupscript>();

@@ -16,7 +16,7 @@ public static partial class Objects
 		switch (kind)
 		{
 			case "Bull": return Scenes.Bull(at.x, at.y, 3);
-			case "AdBull": return Scenes.Bull(at.x, at.y, 3, typeof(ad), "AdBull");
+			case "SimpleBull": return Scenes.Bull(at.x, at.y, 3, typeof(SimpleBullsEyeScript), "SimpleBull");
 			case "EsBull": return Scenes.Bull(at.x, at.y, 3, typeof(ESbullScript), "EsBull");
 			case "CamScript": return GameObject.Find("Main Camera").AddComponent(typeof(CamScript)).gameObject;
 			case "BackgroundImage": return Place(Scenes.Add("BackgroundImage", typeof(MeshRenderer), typeof(BackgroundImageRatioScript)), at);

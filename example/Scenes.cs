@@ -51,11 +51,11 @@ public static class Scenes
 			case "disclaimer": Obj("Disclaimer", typeof(SplashDisclaimerScript)); break;
 			case "splash":
 				Music(Obj("MenuMusic", typeof(AudioSource), typeof(MenuMusicScript)));
-				Obj("Splash", typeof(s));
+				Obj("Splash", typeof(SplashScript));
 				break;
 			case "iphone3forward": Obj("Splash", typeof(iphone3forward)); break;
 			case "theintro_android": Obj("Splash", typeof(AndroidPreScript)); break;
-			case "androidsettings": Menu(typeof(u)); break;
+			case "androidsettings": Menu(typeof(AndroidSettingsScript)); break;
 			case "theintro": case "theintro_gen3": case "intro": case "intro_gen3": CutScene(typeof(IntroScript), false); break;
 			case "outro": case "outro_gen3": CutScene(typeof(OutroScript), true); break;
 			case "outro2": case "outro2_gen3": CutScene(typeof(Outro2Script), true); break;
@@ -164,7 +164,7 @@ public static class Scenes
 	internal static ParticleAnimator Effect(string name, params Type[] more) =>
 		Prefab<ParticleAnimator>(name, new[] { typeof(ParticleEmitter), typeof(ParticleAnimator), typeof(AudioSource) }.Concat(more).ToArray());
 
-	/// <summary>A bull (tag "bullseye") with its effects: BullsEyeScript on "BullsEye", or one of its copies (ad, ESbullScript).</summary>
+	/// <summary>A bull (tag "bullseye") with its effects: BullsEyeScript on "BullsEye", or one of its copies (SimpleBullsEyeScript, ESbullScript).</summary>
 	internal static GameObject Bull(float x, float y, float size, Type script = null, string name = "BullsEye")
 	{
 		var bull = Obj(name, typeof(Rigidbody), typeof(SphereCollider), typeof(MeshRenderer), typeof(AudioSource), script ?? typeof(BullsEyeScript)).At(x, y, size);

@@ -7,7 +7,7 @@ using Xunit;
 public class BullKinTests : Play
 {
 	[Theory]
-	[InlineData("AdBull")]
+	[InlineData("SimpleBull")]
 	[InlineData("EsBull")]
 	public void TheBullsCopiesBurnFallAndCountDownWhenHit(string kind)
 	{

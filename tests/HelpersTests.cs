@@ -193,7 +193,7 @@ public class HelpersTests : Play
 		Scenes.Extras.Add(("Eye", At(0, 4)));
 		var ml = Level(7);
 		int early = Engine.Errors.Count;
-		var eye = GameObject.Find("Eye").GetComponent<test>();
+		var eye = GameObject.Find("Eye").GetComponent<EyeScript>();
 		Assert.Null(eye.target);
 		Launch("400,480");
 		RunUntil(() => eye.target, 2);

@@ -6,7 +6,7 @@ using System.Collections;
 using Boo.Lang.Runtime;
 
 [System.Serializable]
-public class u : MonoBehaviour {
+public class AndroidSettingsScript : MonoBehaviour {
 	
 	public int GameCenter;
 	public int nomRows;
@@ -74,7 +74,7 @@ public class u : MonoBehaviour {
 	
 	public int hasPlayed;
 	
-	public u() {
+	public AndroidSettingsScript() {
 		PauseMenuRect = new Rect(0,0,ScreenWidth,ScreenHeight);
 	}
 	

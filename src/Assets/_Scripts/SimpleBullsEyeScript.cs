@@ -4,7 +4,7 @@ using System.Collections;
 using UnityScript.Lang;
 
 [Serializable]
-public class ad : MonoBehaviour
+public class SimpleBullsEyeScript : MonoBehaviour
 {
     public ParticleAnimator bullburst;
     public int state;
@@ -79,7 +79,7 @@ public class ad : MonoBehaviour
     private Renderer myRenderer;
     private Rigidbody myRigidbody;
 
-	public ad()
+	public SimpleBullsEyeScript()
     {
         Waypoint = true;
         speed = 0.2f;

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public class s : MonoBehaviour
+public class SplashScript : MonoBehaviour
 {
     public AudioClip menumusic;
     [NonSerialized]

@@ -321,7 +321,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		decrease = 8f;
 		magnitude = 2f;
 	}
-	//Awake
 	public virtual void Awake()
 	{
 		HiResPref = UnityEngine.PlayerPrefs.GetInt("HiRes");
@@ -609,7 +608,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		}
 		shakeInt = 0f;
 	}
-	//Start
 	public virtual void Start()
 	{
 		if (!EnableSlowMode)
@@ -715,7 +713,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		justlaunched = true;
 		MakeActive();
 	}
-	//Unpinch
 	public virtual void Unpinch()
 	{
 		if (pinch && !pinchblock)
@@ -725,7 +722,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			backgroundScript.LargerBGNOW();
 		}
 	}
-	//ShowPauseMenu (Window)
 	public virtual void ShowPauseMenu(int windowID)
 	{
 		UnityEngine.Time.timeScale = 0.00000001f;
@@ -835,7 +831,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-	//OnGUI
 	public virtual void OnGUI()
 	{
 		if (PauseMenuOn)
@@ -862,11 +857,9 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			PauseMenuOn = UnityEngine.GUI.Toggle(new UnityEngine.Rect(0f, 0f, PauseButtonSize, PauseButtonSize), PauseMenuOn, string.Empty, (UnityEngine.GUIStyle)PausebuttonStyle);
 		}
 	}
-	//DoWindow0 (Window)
 	public virtual void DoWindow0(int windowID)
 	{
 	}
-	//FixedUpdate
 	public virtual void FixedUpdate()
 	{
 		Timenow = UnityEngine.Time.deltaTime;
@@ -887,7 +880,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			Halfrate++;
 		}
 	}
-	//ReturnToInnocence
 	public virtual void ReturnToInnocence()
 	{
 		if (!pinch)
@@ -926,7 +918,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-	//CamWaitTrue
 	public virtual void CamWaitTrue()
 	{
 		if (UnityEngine.Debug.isDebugBuild)
@@ -936,12 +927,10 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		CamWait = true;
 		Invoke("CamWaitFalse", CamWaitTime);
 	}
-	//CamWaitFalse
 	public virtual void CamWaitFalse()
 	{
 		CamWait = false;
 	}
-	//ZoomIn2
 	public virtual void ZoomIn2()
 	{
 		if (!pinch)
@@ -949,7 +938,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			ZoomInNow2 = true;
 		}
 	}
-	//ZoomOut2
 	public virtual void ZoomOut2()
 	{
 		if (!pinch)
@@ -957,7 +945,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			ZoomInNow2 = false;
 		}
 	}
-	//ZoomIn
 	public virtual void ZoomIn()
 	{
 		if (!pinch)
@@ -965,7 +952,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			ZoomOutNow = false;
 		}
 	}
-	//ZoomGluddle
 	public virtual void ZoomGluddle()
 	{
 		if (!pinch)
@@ -973,7 +959,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			ZoomOutNow = false;
 		}
 	}
-	//ZoomOut
 	public virtual void ZoomOut()
 	{
 		if (!pinch)
@@ -981,11 +966,9 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			ZoomNow = false;
 		}
 	}
-	//CalculateBullRange
 	public virtual void CalculateBullRange()
 	{
 	}
-	//DeZoom
 	public virtual void DeZoom()
 	{
 		if (!CamFollowY && !CamFollowX && !pinch)
@@ -993,18 +976,15 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			ZoomOutNow = true;
 		}
 	}
-	//StartWakeThem
 	public virtual void StartWakeThem()
 	{
 		CancelInvoke("Wake");
 		InvokeRepeating("Wake", 0.1f, 0.1f);
 	}
-	//StopWakeThem
 	public virtual void StopWakeThem()
 	{
 		CancelInvoke("Wake");
 	}
-	//Wake
 	public virtual void Wake()
 	{
 		UnityEngine.Rigidbody[] bodies = UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.Rigidbody)) as UnityEngine.Rigidbody[];
@@ -1013,7 +993,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			bodies[i].WakeUp();
 		}
 	}
-	//LateUpdate
 	public virtual void LateUpdate()
 	{
 		if (GravityShift)
@@ -1064,7 +1043,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-	//DramaticZoom
 	public virtual void DramaticZoom()
 	{
 		if (!ZoomInNow2)
@@ -1073,13 +1051,11 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		}
 		Invoke("ResetZoom", DramaticZoomInReturnTime);
 	}
-	//ResetZoom
 	public virtual void ResetZoom()
 	{
 		ZoomInNow2 = false;
 		ZoomBigNow = false;
 	}
-	//Update
 	public virtual void Update()
 	{
 		if (DisableCameraShake == 0 && !EndMenuToggle)
@@ -2240,17 +2216,14 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-	//ResetAndroidSlip
 	public virtual void ResetAndroidSlip()
 	{
 		PreventAndroidSlip = false;
 	}
-	//ResetPinchBlock
 	public virtual void ResetPinchBlock()
 	{
 		pinchblock = false;
 	}
-	//CheckTouch
 	public virtual UnityEngine.Transform CheckTouch(UnityEngine.Vector2 Position)
 	{
 		int layerMask = 1024;
@@ -2353,12 +2326,10 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		}
 		return mouseobjecthit;
 	}
-	//resetjustlaunched
 	public virtual void resetjustlaunched()
 	{
 		justlaunched = false;
 	}
-	//LaunchGluddle
 	public virtual void LaunchGluddle()
 	{
 		justlaunched = true;
@@ -2391,7 +2362,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		clickCatch = false;
 		state = 2;
 	}
-	//FreezeGluddle
 	public virtual void FreezeGluddle()
 	{
 		int freezeAction = 0;
@@ -2455,7 +2425,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-	//GlueGluddle
 	public virtual void GlueGluddle(UnityEngine.GameObject glueBall_clone)
 	{
 		if (gluddleClone)
@@ -2470,7 +2439,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			gluddleClone.transform.parent = glueBall_clone.gameObject.transform;
 		}
 	}
-	//SpawnGluddle
 	public virtual System.Collections.IEnumerator SpawnGluddle()
 	{
 		if (state == 3 || launchCatch || gluddleRoto || spawncatch)
@@ -2513,7 +2481,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		InvokeRepeating("GluddleImpatient", 9.14f, 9.14f);
 		CamLaunchpadCenterNow = true;
 	}
-	//RespawnGluddle
 	public virtual void RespawnGluddle()
 	{
 		if (state != 3 && !launchCatch && !gluddleRoto && !spawncatch)
@@ -2554,7 +2521,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			gluddleScript.CalcGluddlePos();
 		}
 	}
-	//MakeActive
 	public virtual void MakeActive()
 	{
 		interAction = true;
@@ -2570,7 +2536,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			UnityEngine.Debug.Log("Execute MakeActive");
 		}
 	}
-	//StartGluddleFreezeAnimation
 	public virtual void StartGluddleFreezeAnimation()
 	{
 		gluddleRoto = true;
@@ -2578,7 +2543,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		Invoke("StopGluddleFreezeAnimation", 0.3f);
 		UnityEngine.Object.Instantiate(freezeburst, new UnityEngine.Vector3(gluddleClone.transform.position.x, gluddleClone.transform.position.y, 10f), UnityEngine.Quaternion.identity);
 	}
-	//StopGluddleFreezeAnimation
 	public virtual void StopGluddleFreezeAnimation()
 	{
 		if (UnityEngine.Debug.isDebugBuild)
@@ -2592,7 +2556,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		gluddleRoto = false;
 		StartCoroutine_Auto(SpawnGluddle());
 	}
-	//GluddleImpatient
 	public virtual void GluddleImpatient()
 	{
 		if (musicScript.MusicState != 9)
@@ -2620,7 +2583,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			Invoke("GluddleSizeReset", 0.2f);
 		}
 	}
-	//GluddleSizeReset
 	public virtual void GluddleSizeReset()
 	{
 		UnityEngine.Vector3 localScale = gluddleClone.transform.localScale;
@@ -2633,7 +2595,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		localScale.z = 2f;
 		gluddleClone.transform.localScale = localScale;
 	}
-	//CheckEndLevel
 	public virtual void CheckEndLevel()
 	{
 		if (UnityEngine.Debug.isDebugBuild)
@@ -2662,7 +2623,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-	//MoveGluddle
 	public virtual void MoveGluddle()
 	{
 		NumOfRevivedGluddle = 0;
@@ -2722,7 +2682,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-	//MoveGluddleNow
 	public virtual System.Collections.IEnumerator MoveGluddleNow(UnityEngine.GameObject gluddle)
 	{
 		yield return new UnityEngine.WaitForSeconds(UnityEngine.Random.Range(0.1f, 0.6f));
@@ -2769,7 +2728,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-	//PlayTheSoundAfterMoving
 	public virtual void PlayTheSoundAfterMoving()
 	{
 		PlayFreezeSound(LaunchSounds[UnityEngine.Random.Range(0, LaunchSounds.Length)], 1f, UnityEngine.Random.Range(0.4f, 0.45f));
@@ -2778,7 +2736,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			UnityEngine.Debug.Log("play freeze sound!");
 		}
 	}
-	//SetScore
 	public virtual void SetScore()
 	{
 		if (thislevel >= maxAllowedLevel)
@@ -2902,31 +2859,26 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			break;
 		}
 	}
-	//ShowBestNewGluddle
 	public virtual void ShowBestNewGluddle()
 	{
 		UnityEngine.Vector3 popupPosition = CamMain2.ScreenToWorldPoint(new UnityEngine.Vector3(CamMain2.transform.position.x + UnityEngine.Screen.width / 2, CamMain2.transform.position.y + UnityEngine.Screen.width / 3, (float)1));
 		UnityEngine.Object.Instantiate(BestNewGluddle, popupPosition, UnityEngine.Quaternion.identity);
 	}
-	//ShowBestNewTime
 	public virtual void ShowBestNewTime()
 	{
 		UnityEngine.Vector3 popupPosition = CamMain2.ScreenToWorldPoint(new UnityEngine.Vector3(CamMain2.transform.position.x + UnityEngine.Screen.width / 2, CamMain2.transform.position.y + UnityEngine.Screen.width / 3, (float)1));
 		UnityEngine.Object.Instantiate(BestNewTime, popupPosition, UnityEngine.Quaternion.identity);
 	}
-	//ShowGluddleChallenge
 	public virtual void ShowGluddleChallenge()
 	{
 		UnityEngine.Vector3 popupPosition = CamMain2.ScreenToWorldPoint(new UnityEngine.Vector3(CamMain2.transform.position.x + UnityEngine.Screen.width / 2, CamMain2.transform.position.y + UnityEngine.Screen.width / 3, (float)1));
 		UnityEngine.Object.Instantiate(GluddleChallenge, popupPosition, UnityEngine.Quaternion.identity);
 	}
-	//ShowTimeChallenge
 	public virtual void ShowTimeChallenge()
 	{
 		UnityEngine.Vector3 popupPosition = CamMain2.ScreenToWorldPoint(new UnityEngine.Vector3(CamMain2.transform.position.x + UnityEngine.Screen.width / 2, CamMain2.transform.position.y + UnityEngine.Screen.width / 3, (float)1));
 		UnityEngine.Object.Instantiate(TimeChallenge, popupPosition, UnityEngine.Quaternion.identity);
 	}
-	//ToggleEndMenu
 	public virtual void ToggleEndMenu()
 	{
 		if (UnityEngine.Debug.isDebugBuild)
@@ -2941,7 +2893,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			UnityEngine.Debug.Log("ToggleEndmenu");
 		}
 	}
-	//ToggleEndMenuNow
 	public virtual void ToggleEndMenuNow()
 	{
 		if (musicScript.EndlevelAlreadyStarted)
@@ -2965,7 +2916,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			Invoke("ToggleEndMenuNow", 0.2f);
 		}
 	}
-	//InstantiateEndmenu
 	public virtual void InstantiateEndmenu()
 	{
 		if (UnityEngine.Debug.isDebugBuild)
@@ -2974,7 +2924,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		}
 		levelSelectmenu_Clone = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)levelSelectmenu, new UnityEngine.Vector3((float)0, (float)0, (float)10), UnityEngine.Quaternion.identity);
 	}
-	//Shoot
 	public virtual void Shoot(UnityEngine.Vector3 PointPosition)
 	{
 		if (Ammo > 1)
@@ -2991,11 +2940,9 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			gluddleScript.ReleasePickup();
 		}
 	}
-	//GoHinge
 	public virtual void GoHinge(UnityEngine.Vector3 PointPosition)
 	{
 	}
-	//AirJump
 	public virtual void AirJump()
 	{
 		float fastJumpForce = 1650f;
@@ -3018,7 +2965,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			PlayFreezeSound(LaunchSounds[UnityEngine.Random.Range(0, LaunchSounds.Length)], 1f, UnityEngine.Random.Range(0.15f, 0.2f));
 		}
 	}
-	//CheckIfBullsEye
 	public virtual void CheckIfBullsEye()
 	{
 		int bullState = musicScript.BullState;
@@ -3032,7 +2978,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-	//ShowShade
 	public virtual void ShowShade()
 	{
 		PauseMenuOn = true;
@@ -3041,11 +2986,9 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			UnityEngine.Debug.Log("show Shade");
 		}
 	}
-	//RestartButMaxlevel
 	public virtual void RestartButMaxlevel()
 	{
 	}
-	//ThisLevelTrigger
 	public virtual void ThisLevelTrigger()
 	{
 		if (UnityEngine.Debug.isDebugBuild)
@@ -3058,7 +3001,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		UnityEngine.Resources.UnloadUnusedAssets();
 		UnityEngine.Application.LoadLevel(UnityEngine.Application.loadedLevel);
 	}
-	//NextLevelTrigger
 	public virtual void NextLevelTrigger()
 	{
 		shakeInt = 0f;
@@ -3181,7 +3123,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-	//ShowArrow
 	public virtual void ShowArrow()
 	{
 		if (InSpace)
@@ -3202,7 +3143,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		Invoke("AutoGrowArrow", 0.01f);
 		ShowLine();
 	}
-	//AutoGrowArrow
 	public virtual void AutoGrowArrow()
 	{
 		if (!(ArrowCircle.transform.localScale.x >= 15))
@@ -3231,7 +3171,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			ArrowCircle.transform.localScale = arrowScale;
 		}
 	}
-	//HideArrow
 	public virtual void HideArrow()
 	{
 		arrowScript.HidePointer();
@@ -3239,7 +3178,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		AutoGrowTime = 0.1f;
 		Invoke("AutoShrinkArrow", 0.01f);
 	}
-	//AutoShrinkArrow
 	public virtual void AutoShrinkArrow()
 	{
 		if (!(ArrowCircle.transform.localScale.x <= 4))
@@ -3268,7 +3206,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			ArrowCircle.transform.localScale = arrowScale;
 		}
 	}
-	//HideLine
 	public virtual void HideLine()
 	{
 		sightLine1.renderer.enabled = false;
@@ -3277,7 +3214,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			Dots[i].renderer.enabled = false;
 		}
 	}
-	//ShowLine
 	public virtual void ShowLine()
 	{
 		simulatePath();
@@ -3290,7 +3226,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-	//flicker
 	public virtual void flicker()
 	{
 		if (ArrowCircle.renderer.enabled)
@@ -3302,7 +3237,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			ArrowCircle.renderer.enabled = true;
 		}
 	}
-	//ShowSelection
 	public virtual void ShowSelection()
 	{
 		if (touchedGluddle)
@@ -3329,7 +3263,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-	//HideSelection
 	public virtual void HideSelection()
 	{
 		if (touchedGluddle)
@@ -3356,7 +3289,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-	//SetTouchGluddle
 	public virtual void SetTouchGluddle()
 	{
 		if (gluddleTouch)
@@ -3373,7 +3305,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			gluddleTouch = false;
 		}
 	}
-	//resetBulltouch
 	public virtual void resetBulltouch()
 	{
 		if (bulltouch)
@@ -3382,7 +3313,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		}
 		Invoke("removeBulltouchflag", 0.5f);
 	}
-	//removeBulltouchflag
 	public virtual void removeBulltouchflag()
 	{
 		bulltouchflag = false;
@@ -3393,7 +3323,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			bullsEyeScript.LookatPlayer = false;
 		}
 	}
-	//PlayFreezeSound
 	public virtual void PlayFreezeSound(UnityEngine.AudioClip sound, float randomPitch, float randomVolume)
 	{
 		if (UnityEngine.Debug.isDebugBuild)
@@ -3409,7 +3338,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		audioSource.Play();
 		UnityEngine.Object.Destroy((UnityEngine.Object)soundObject, sound.length + 0.1f);
 	}
-	//PlayExcitedSound
 	public virtual void PlayExcitedSound(UnityEngine.AudioClip sound, float randomPitch, float randomVolume)
 	{
 		GluddleExcited = true;
@@ -3425,12 +3353,10 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		UnityEngine.Object.Destroy((UnityEngine.Object)soundObject, soundDuration);
 		Invoke("ResetExcitedBool", soundDuration);
 	}
-	//ResetExcitedBool
 	public virtual void ResetExcitedBool()
 	{
 		GluddleExcited = false;
 	}
-	//FadeAudioOut
 	public virtual System.Collections.IEnumerator FadeAudioOut()
 	{
 		float start = 1f;
@@ -3448,7 +3374,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			yield return null;
 		}
 	}
-	//PlayExcitedSound
 	public virtual void PlayExcitedSound()
 	{
 		if (UnityEngine.GameObject.FindGameObjectsWithTag("gluddleexcitedsound").Length == 0)
@@ -3461,7 +3386,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			ExcitedNumber--;
 		}
 	}
-	//StoreStats
 	public virtual void StoreStats()
 	{
 		int storedGluddles = UnityEngine.PlayerPrefs.GetInt("numofgluddlestored");
@@ -3473,7 +3397,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		UnityEngine.PlayerPrefs.SetInt("numofoistored", storedOis + NumOfOis);
 		UnityEngine.PlayerPrefs.SetInt("totalnumofoistored", totalStoredOis + NumOfOis);
 	}
-	//simulatePath
 	public virtual void simulatePath()
 	{
 		positions1[0] = new UnityEngine.Vector3(hit.transform.position.x, hit.transform.position.y, (float)15);
@@ -3509,12 +3432,10 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-	//getHitObject
 	public virtual UnityEngine.GameObject getHitObject()
 	{
 		return hitObject1;
 	}
-	//MuteTensionSound
 	public virtual void MuteTensionSound()
 	{
 		UnityEngine.GameObject[] tensionSounds = UnityEngine.GameObject.FindGameObjectsWithTag("tensionsound");
@@ -3529,7 +3450,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-	//FadeOut
 	public virtual void FadeOut()
 	{
 		if (FoundTension)
@@ -3541,7 +3461,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			Invoke("FadeOut", 0.1f);
 		}
 	}
-	//CheckSwitchBalls
 	public virtual void CheckSwitchBalls()
 	{
 		if (SwitchBallCount == SwitchBallOnCount)
@@ -3562,7 +3481,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			switchBallScript.PlaySwitchBallOffSound();
 		}
 	}
-	//OnApplicationPause
 	public virtual void OnApplicationPause(bool pause)
 	{
 		if (pause)
@@ -3609,7 +3527,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-	//LoadExcitedSounds
 	public virtual void LoadExcitedSounds()
 	{
 		int soundNumber = 0;
@@ -3623,7 +3540,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-	//RaiseSceneryScore
 	public virtual void RaiseSceneryScore(int ScoreType)
 	{
 		if (!EndMenuToggle)
@@ -3699,7 +3615,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-	//RaiseStyleScore
 	public virtual void RaiseStyleScore(int StyleType)
 	{
 		UnityEngine.Vector3 badgePosition = default(UnityEngine.Vector3);
@@ -3774,7 +3689,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			break;
 		}
 	}
-	//CalcMaxPos
 	public virtual void CalcMaxPos()
 	{
 		if (!(GluddleScript.GluddlePos.x <= MaxPosX))
@@ -3824,7 +3738,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			UnityEngine.Debug.Log("PinchZoom2 " + PinchZoom2 + " " + PinchZoom);
 		}
 	}
-	//LowerBullScoreMultiplayer
 	public virtual void LowerBullScoreMultiplayer()
 	{
 		if (UnityEngine.Debug.isDebugBuild)
@@ -3833,7 +3746,6 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		}
 		SetBullScoreMultiplayer();
 	}
-	//SetBullScoreMultiplayer
 	public virtual void SetBullScoreMultiplayer()
 	{
 		if (BullscoreMultiplyer <= 0)

@@ -266,8 +266,8 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 	public int numVertices;
 	public int maxnumofvertices;
 	public float segmentScale;
-	private UnityEngine.GameObject hitObject1;
-	private UnityEngine.Vector3[] positions1;
+	private UnityEngine.GameObject pathHitObject;
+	private UnityEngine.Vector3[] pathPositions;
 	public UnityEngine.GameObject Dot;
 	public UnityEngine.GameObject[] Dots;
 	public bool ThereArePortals;
@@ -296,7 +296,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 	public int BullscoreMultiplyer;
 	public int BullhitCounter;
 	public UnityEngine.GameObject BullBadge;
-	private UnityEngine.Vector3 velocity;
+	private UnityEngine.Vector3 camEndVelocity;
 	public int ShowChallengePopups;
 	public int DisableCameraShake;
 	public UnityEngine.Font Font2;
@@ -311,13 +311,13 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 
 	public MainLevelScript()
 	{
-		PauseMenuRect = new UnityEngine.Rect((float)0, (float)0, ScreenWidth, ScreenHeight);
+		PauseMenuRect = new UnityEngine.Rect(0f, 0f, ScreenWidth, ScreenHeight);
 		BounceCheck = true;
 		levelchallengetime2 = new UnityScript.Lang.Array();
 		levelchallengenumber2 = new UnityScript.Lang.Array();
 		numVertices = 10;
 		segmentScale = 3f;
-		velocity = UnityEngine.Vector3.zero;
+		camEndVelocity = UnityEngine.Vector3.zero;
 		decrease = 8f;
 		magnitude = 2f;
 	}
@@ -556,12 +556,12 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		PauseButtonWidth = 0.8333333f * ScreenWidth;
 		PauseButtonSize = 0.104166664f * ScreenWidth;
 		LeftSpacer = 0.29f * ScreenWidth;
-		hratio = (float)640 / ScreenHeight;
+		hratio = 640f / ScreenHeight;
 		if (hratio == 0)
 		{
 			hratio = 1f;
 		}
-		wratio = (float)960 / ScreenHeight;
+		wratio = 960f / ScreenHeight;
 		if (wratio == 0)
 		{
 			wratio = 1f;
@@ -583,7 +583,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		GluddleGlued = false;
 		rotatespeed = 24f;
 		cursortouch = false;
-		gluddleSelection_clone = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)gluddleSelection, new UnityEngine.Vector3((float)(-500), (float)0, (float)3), UnityEngine.Quaternion.identity);
+		gluddleSelection_clone = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(gluddleSelection, new UnityEngine.Vector3(-500f, 0f, 3f), UnityEngine.Quaternion.identity);
 		InBullRange = 0;
 		gluddleRemoving = false;
 		ArrowCircle = UnityEngine.GameObject.Find("Arrow");
@@ -666,21 +666,21 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		leveltitles = (LevelTitles)GetComponent(typeof(LevelTitles));
 		levelchallengetime2 = leveltitles.levelchallengetime;
 		levelchallenge_time = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(levelchallengetime2[thislevel]);
-		positions1 = new UnityEngine.Vector3[numVertices];
-		sightLine1 = (UnityEngine.LineRenderer)UnityEngine.Object.Instantiate((UnityEngine.Object)Line, new UnityEngine.Vector3((float)(-100), (float)(-100), (float)3), UnityEngine.Quaternion.identity);
+		pathPositions = new UnityEngine.Vector3[numVertices];
+		sightLine1 = (UnityEngine.LineRenderer)UnityEngine.Object.Instantiate(Line, new UnityEngine.Vector3(-100f, -100f, 3f), UnityEngine.Quaternion.identity);
 		sightLine1.renderer.enabled = false;
 		for (int dotIndex = 0; dotIndex < 10; dotIndex++)
 		{
-			UnityEngine.GameObject dot = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)Dot, new UnityEngine.Vector3((float)(-100), (float)(-100), (float)3), UnityEngine.Quaternion.identity);
-			dot.gameObject.transform.Rotate((float)(-90), 0f, 0f);
+			UnityEngine.GameObject dot = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(Dot, new UnityEngine.Vector3(-100f, -100f, 3f), UnityEngine.Quaternion.identity);
+			dot.gameObject.transform.Rotate(-90f, 0f, 0f);
 			UnityEngine.Color color = dot.renderer.material.color;
 			if (PausebuttonStyle == "Pausebuttondark")
 			{
-				color.a = 0.8f - (float)dotIndex * 0.08f;
+				color.a = 0.8f - dotIndex * 0.08f;
 			}
 			else
 			{
-				color.a = 0.5f - (float)dotIndex * 0.05f;
+				color.a = 0.5f - dotIndex * 0.05f;
 			}
 			dot.renderer.material.color = color;
 			Dots[dotIndex] = dot.gameObject;
@@ -709,7 +709,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			Invoke("Unpinch", 4f);
 		}
 		UnityEngine.AudioListener.pause = false;
-		UnityEngine.Time.timeScale = (float)1;
+		UnityEngine.Time.timeScale = 1f;
 		justlaunched = true;
 		MakeActive();
 	}
@@ -728,11 +728,11 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		UnityEngine.AudioListener.pause = true;
 		if (UnityEngine.Screen.width < 800)
 		{
-			UnityEngine.GUI.Box(new UnityEngine.Rect(PauseLeft, PauseTop, PauseButtonWidth, PauseButtonHeight + 20f), "Level " + thislevel + "\n" + NameOfThisLevel + string.Empty, (UnityEngine.GUIStyle)"CustomBox");
+			UnityEngine.GUI.Box(new UnityEngine.Rect(PauseLeft, PauseTop, PauseButtonWidth, PauseButtonHeight + 20f), "Level " + thislevel + "\n" + NameOfThisLevel + string.Empty, "CustomBox");
 			UnityEngine.GUI.skin = PauseSkin;
 			if (!RestartWaiting)
 			{
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(LeftSpacer, 2f * PauseTop + PauseButtonHeight, PauseButtonWidth / 2f, PauseButtonHeight), "Resume", (UnityEngine.GUIStyle)"CustomButton"))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(LeftSpacer, 2f * PauseTop + PauseButtonHeight, PauseButtonWidth / 2f, PauseButtonHeight), "Resume", "CustomButton"))
 				{
 					System.GC.Collect();
 					UnityEngine.Time.timeScale = 1f;
@@ -743,7 +743,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 						RespawnGluddle();
 					}
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(LeftSpacer, 3f * PauseTop + 2f * PauseButtonHeight, PauseButtonWidth / 2f, PauseButtonHeight), "Restart", (UnityEngine.GUIStyle)"CustomButton"))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(LeftSpacer, 3f * PauseTop + 2f * PauseButtonHeight, PauseButtonWidth / 2f, PauseButtonHeight), "Restart", "CustomButton"))
 				{
 					RestartWaiting = true;
 					StoreStats();
@@ -753,7 +753,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 					UnityEngine.Camera.main.transform.rotation = UnityEngine.Quaternion.Euler(0f, 0f, 0f);
 					UnityEngine.Application.LoadLevel(UnityEngine.Application.loadedLevel);
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(LeftSpacer, 4f * PauseTop + 3f * PauseButtonHeight, PauseButtonWidth / 2f, PauseButtonHeight), "Menu", (UnityEngine.GUIStyle)"CustomButton"))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(LeftSpacer, 4f * PauseTop + 3f * PauseButtonHeight, PauseButtonWidth / 2f, PauseButtonHeight), "Menu", "CustomButton"))
 				{
 					StoreStats();
 					musicScript.MusicState = 5;
@@ -840,11 +840,11 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			UnityEngine.GUI.skin = PauseSkin;
 			if (!Endlevel)
 			{
-                UnityEngine.GUI.Window(0, new UnityEngine.Rect((float)0, (float)0, ScreenWidth, ScreenHeight), new UnityEngine.GUI.WindowFunction(ShowPauseMenu), EmptyTexture);
+                UnityEngine.GUI.Window(0, new UnityEngine.Rect(0f, 0f, ScreenWidth, ScreenHeight), new UnityEngine.GUI.WindowFunction(ShowPauseMenu), EmptyTexture);
 			}
 			else
 			{
-                UnityEngine.GUI.Window(0, new UnityEngine.Rect((float)0, (float)0, ScreenWidth, ScreenHeight), new UnityEngine.GUI.WindowFunction(DoWindow0), EmptyTexture);
+                UnityEngine.GUI.Window(0, new UnityEngine.Rect(0f, 0f, ScreenWidth, ScreenHeight), new UnityEngine.GUI.WindowFunction(DoWindow0), EmptyTexture);
 				if (UnityEngine.Debug.isDebugBuild)
 				{
 					UnityEngine.Debug.Log("show shade from menu");
@@ -854,7 +854,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		else if (!Endlevel && state != 0)
 		{
 			UnityEngine.GUI.skin = PauseSkin;
-			PauseMenuOn = UnityEngine.GUI.Toggle(new UnityEngine.Rect(0f, 0f, PauseButtonSize, PauseButtonSize), PauseMenuOn, string.Empty, (UnityEngine.GUIStyle)PausebuttonStyle);
+			PauseMenuOn = UnityEngine.GUI.Toggle(new UnityEngine.Rect(0f, 0f, PauseButtonSize, PauseButtonSize), PauseMenuOn, string.Empty, PausebuttonStyle);
 		}
 	}
 	public virtual void DoWindow0(int windowID)
@@ -999,7 +999,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		{
 			if (ChangeGravity)
 			{
-				UnityEngine.Camera.main.transform.rotation = UnityEngine.Quaternion.Euler(0f, 0f, (float)GravityTransfer);
+				UnityEngine.Camera.main.transform.rotation = UnityEngine.Quaternion.Euler(0f, 0f, GravityTransfer);
 			}
 			if (GotoMinus180)
 			{
@@ -1060,7 +1060,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 	{
 		if (DisableCameraShake == 0 && !EndMenuToggle)
 		{
-			if (!(shakeInt >= 0) == true)
+			if (!(shakeInt >= 0))
 			{
 				shakeInt = 0f;
 			}
@@ -1069,7 +1069,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 				shakeInt -= 1f * decrease * shakeInt * UnityEngine.Time.deltaTime;
 			}
 			UnityEngine.Transform camTransform = CamMain2.transform;
-			if (!(shakeInt <= 0) == true)
+			if (!(shakeInt <= 0))
 			{
 				if (CamFollowX)
 				{
@@ -1080,7 +1080,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 				}
 				else
 				{
-					float shakeX = (float)CamX + UnityEngine.Random.Range(-magnitude * shakeInt, magnitude * shakeInt);
+					float shakeX = CamX + UnityEngine.Random.Range(-magnitude * shakeInt, magnitude * shakeInt);
 					UnityEngine.Vector3 shakePosition = camTransform.position;
 					shakePosition.x = shakeX;
 					camTransform.position = shakePosition;
@@ -1094,7 +1094,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 				}
 				else
 				{
-					float shakeY = (float)CamY + UnityEngine.Random.Range(-magnitude * shakeInt, magnitude * shakeInt);
+					float shakeY = CamY + UnityEngine.Random.Range(-magnitude * shakeInt, magnitude * shakeInt);
 					UnityEngine.Vector3 shakePosition = camTransform.position;
 					shakePosition.y = shakeY;
 					camTransform.position = shakePosition;
@@ -1111,8 +1111,8 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 				if (Halfrate2 == 1)
 				{
 					Halfrate2 = 0;
-					Camlefttop = CamMain2.ScreenToWorldPoint(new UnityEngine.Vector3(0f, (float)CamMain2.pixelHeight, 0f));
-					Camrightbottom = CamMain2.ScreenToWorldPoint(new UnityEngine.Vector3((float)CamMain2.pixelWidth, 0f, 0f));
+					Camlefttop = CamMain2.ScreenToWorldPoint(new UnityEngine.Vector3(0f, CamMain2.pixelHeight, 0f));
+					Camrightbottom = CamMain2.ScreenToWorldPoint(new UnityEngine.Vector3(CamMain2.pixelWidth, 0f, 0f));
 				}
 				else
 				{
@@ -1188,7 +1188,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 						position = CamMain2.transform.position;
 						position.y = newY;
 						CamMain2.transform.position = position;
-						CamMain2.orthographicSize = UnityEngine.Mathf.SmoothDamp(CamMainPosOSize, (float)PinchZoom, ref CamSizeVel, 0.4f);
+						CamMain2.orthographicSize = UnityEngine.Mathf.SmoothDamp(CamMainPosOSize, PinchZoom, ref CamSizeVel, 0.4f);
 						backgroundScript.SmallerBG();
 					}
 				}
@@ -1236,7 +1236,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 				{
 					if (CamFollowX || (CamFollowY && Halfrate2 == 1))
 					{
-						GluddleSpeed = UnityEngine.Mathf.SmoothDamp(PrevGluddleSpeed, (float)GluddleScript.Gluddlevelo, ref GluddleDamp, Timenow) * 0.1f;
+						GluddleSpeed = UnityEngine.Mathf.SmoothDamp(PrevGluddleSpeed, GluddleScript.Gluddlevelo, ref GluddleDamp, Timenow) * 0.1f;
 						if (!(GluddleSpeed >= 1))
 						{
 							GluddleSpeed = 1f;
@@ -1366,19 +1366,19 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		}
 		else if (CamEndMove)
 		{
-			CamMain2.transform.position = UnityEngine.Vector3.SmoothDamp(CamMain2.transform.position, new UnityEngine.Vector3(CamEndPos.x, CamEndPos.y, CamMain2.transform.position.z), ref velocity, 0.3f);
-			CamMain2.orthographicSize = UnityEngine.Mathf.SmoothDamp(CamMain2.orthographicSize, (float)CamEndZoomin, ref CamSizeVel, 0.2f);
+			CamMain2.transform.position = UnityEngine.Vector3.SmoothDamp(CamMain2.transform.position, new UnityEngine.Vector3(CamEndPos.x, CamEndPos.y, CamMain2.transform.position.z), ref camEndVelocity, 0.3f);
+			CamMain2.orthographicSize = UnityEngine.Mathf.SmoothDamp(CamMain2.orthographicSize, CamEndZoomin, ref CamSizeVel, 0.2f);
 		}
 		if (onPC)
 		{
 			UnityEngine.Vector2 mousePosition = new UnityEngine.Vector2(UnityEngine.Input.mousePosition.x, UnityEngine.Input.mousePosition.y);
-			UnityEngine.Vector3 mouseWorldPosition = CamMain2.ScreenToWorldPoint((UnityEngine.Vector3)mousePosition);
+			UnityEngine.Vector3 mouseWorldPosition = CamMain2.ScreenToWorldPoint(mousePosition);
 			UnityEngine.Vector3 arrowScreenPosition = CamMain2.WorldToScreenPoint(hit.transform.position);
 			UnityEngine.Vector2 arrowScreenPoint = new UnityEngine.Vector2(arrowScreenPosition.x, arrowScreenPosition.y);
 			if (state == 1)
 			{
 				UnityEngine.Vector2 direction = mousePosition - arrowScreenPoint;
-				float angle = UnityEngine.Mathf.Atan2(direction.x, direction.y) * 57.29578f;
+				float angle = UnityEngine.Mathf.Atan2(direction.x, direction.y) * UnityEngine.Mathf.Rad2Deg;
 				if (!(angle >= 0))
 				{
 					angle += 360f;
@@ -2224,7 +2224,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 	{
 		pinchblock = false;
 	}
-	public virtual UnityEngine.Transform CheckTouch(UnityEngine.Vector2 Position)
+	public virtual UnityEngine.Transform CheckTouch(UnityEngine.Vector2 screenPosition)
 	{
 		int layerMask = 1024;
 		layerMask = ~layerMask;
@@ -2235,8 +2235,8 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		UnityEngine.Transform bottomRightHit = null;
 		UnityEngine.Transform topRightHit = null;
 		float offset = 10f;
-		UnityEngine.Ray ray = CamMain2.ScreenPointToRay(Position + new UnityEngine.Vector2(0f, 0f));
-		if (UnityEngine.Physics.Raycast(ray, out raycastHit, (float)200, layerMask))
+		UnityEngine.Ray ray = CamMain2.ScreenPointToRay(screenPosition + new UnityEngine.Vector2(0f, 0f));
+		if (UnityEngine.Physics.Raycast(ray, out raycastHit, 200f, layerMask))
 		{
 			centerHit = raycastHit.transform;
 		}
@@ -2244,8 +2244,8 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		{
 			centerHit = transform;
 		}
-		ray = CamMain2.ScreenPointToRay(Position + new UnityEngine.Vector2(-offset, offset));
-		if (UnityEngine.Physics.Raycast(ray, out raycastHit, (float)200, layerMask))
+		ray = CamMain2.ScreenPointToRay(screenPosition + new UnityEngine.Vector2(-offset, offset));
+		if (UnityEngine.Physics.Raycast(ray, out raycastHit, 200f, layerMask))
 		{
 			topLeftHit = raycastHit.transform;
 		}
@@ -2253,8 +2253,8 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		{
 			topLeftHit = transform;
 		}
-		ray = CamMain2.ScreenPointToRay(Position + new UnityEngine.Vector2(-offset, -offset));
-		if (UnityEngine.Physics.Raycast(ray, out raycastHit, (float)200, layerMask))
+		ray = CamMain2.ScreenPointToRay(screenPosition + new UnityEngine.Vector2(-offset, -offset));
+		if (UnityEngine.Physics.Raycast(ray, out raycastHit, 200f, layerMask))
 		{
 			bottomLeftHit = raycastHit.transform;
 		}
@@ -2262,8 +2262,8 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		{
 			bottomLeftHit = transform;
 		}
-		ray = CamMain2.ScreenPointToRay(Position + new UnityEngine.Vector2(offset, -offset));
-		if (UnityEngine.Physics.Raycast(ray, out raycastHit, (float)200, layerMask))
+		ray = CamMain2.ScreenPointToRay(screenPosition + new UnityEngine.Vector2(offset, -offset));
+		if (UnityEngine.Physics.Raycast(ray, out raycastHit, 200f, layerMask))
 		{
 			bottomRightHit = raycastHit.transform;
 		}
@@ -2271,8 +2271,8 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		{
 			bottomRightHit = transform;
 		}
-		ray = CamMain2.ScreenPointToRay(Position + new UnityEngine.Vector2(offset, offset));
-		if (UnityEngine.Physics.Raycast(ray, out raycastHit, (float)200, layerMask))
+		ray = CamMain2.ScreenPointToRay(screenPosition + new UnityEngine.Vector2(offset, offset));
+		if (UnityEngine.Physics.Raycast(ray, out raycastHit, 200f, layerMask))
 		{
 			topRightHit = raycastHit.transform;
 		}
@@ -2399,7 +2399,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 				freezeclickcatch = true;
 				gluddleClone.rigidbody.useGravity = false;
 				gluddleClone.rigidbody.isKinematic = true;
-				gluddleClone.rigidbody.drag = (float)1;
+				gluddleClone.rigidbody.drag = 1f;
 				if (gluddleScript.Float)
 				{
 					gluddleClone.isKinematic = false;
@@ -2425,7 +2425,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-	public virtual void GlueGluddle(UnityEngine.GameObject glueBall_clone)
+	public virtual void GlueGluddle(UnityEngine.GameObject glueBall)
 	{
 		if (gluddleClone)
 		{
@@ -2436,7 +2436,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			gluddleClone.rigidbody.useGravity = false;
 			gluddleClone.rigidbody.velocity = new UnityEngine.Vector3(0f, 0f, 0f);
 			gluddleScript.GluddleGlued = true;
-			gluddleClone.transform.parent = glueBall_clone.gameObject.transform;
+			gluddleClone.transform.parent = glueBall.gameObject.transform;
 		}
 	}
 	public virtual System.Collections.IEnumerator SpawnGluddle()
@@ -2539,7 +2539,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 	public virtual void StartGluddleFreezeAnimation()
 	{
 		gluddleRoto = true;
-		gluddleScript.RotateSpeed = new UnityEngine.Vector3((float)700, (float)700, (float)700);
+		gluddleScript.RotateSpeed = new UnityEngine.Vector3(700f, 700f, 700f);
 		Invoke("StopGluddleFreezeAnimation", 0.3f);
 		UnityEngine.Object.Instantiate(freezeburst, new UnityEngine.Vector3(gluddleClone.transform.position.x, gluddleClone.transform.position.y, 10f), UnityEngine.Quaternion.identity);
 	}
@@ -2682,44 +2682,43 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-	public virtual System.Collections.IEnumerator MoveGluddleNow(UnityEngine.GameObject gluddle)
+	public virtual System.Collections.IEnumerator MoveGluddleNow(UnityEngine.GameObject endGluddle)
 	{
 		yield return new UnityEngine.WaitForSeconds(UnityEngine.Random.Range(0.1f, 0.6f));
-		if (gluddle)
+		if (endGluddle)
 		{
 			if (!InSpace)
 			{
-				gluddle.rigidbody.useGravity = true;
+				endGluddle.rigidbody.useGravity = true;
 			}
-			gluddle.tag = "endgluddle";
-			gluddle.rigidbody.isKinematic = false;
-			gluddle.rigidbody.AddTorque(0f, 2f, 0f, UnityEngine.ForceMode.Impulse);
-			gluddle.rigidbody.AddForce(new UnityEngine.Vector3((float)UnityEngine.Random.Range(-2, 2), (float)UnityEngine.Random.Range(-1, 1), 0f) * (float)UnityEngine.Random.Range(4, 9), UnityEngine.ForceMode.Impulse);
-			GluddleScript gluddleScript = null;
-			gluddleScript = (GluddleScript)gluddle.GetComponent("GluddleScript");
-			if (gluddleScript)
+			endGluddle.tag = "endgluddle";
+			endGluddle.rigidbody.isKinematic = false;
+			endGluddle.rigidbody.AddTorque(0f, 2f, 0f, UnityEngine.ForceMode.Impulse);
+			endGluddle.rigidbody.AddForce(new UnityEngine.Vector3(UnityEngine.Random.Range(-2, 2), UnityEngine.Random.Range(-1, 1), 0f) * UnityEngine.Random.Range(4, 9), UnityEngine.ForceMode.Impulse);
+			GluddleScript endGluddleScript = (GluddleScript)endGluddle.GetComponent("GluddleScript");
+			if (endGluddleScript)
 			{
-				gluddleScript.RedEye = false;
+				endGluddleScript.RedEye = false;
 			}
 			else
 			{
-				FrozenGluddleScript frozengluddleScript = (FrozenGluddleScript)gluddle.GetComponent("FrozenGluddleScript");
-				if (frozengluddleScript)
+				FrozenGluddleScript frozenGluddleScript = (FrozenGluddleScript)endGluddle.GetComponent("FrozenGluddleScript");
+				if (frozenGluddleScript)
 				{
-					frozengluddleScript.ResetGluddleSkin();
+					frozenGluddleScript.ResetGluddleSkin();
 				}
 				else
 				{
-					FrozenGluddletronScript frozengluddletronScript = (FrozenGluddletronScript)gluddle.GetComponent("FrozenGluddletronScript");
-					if (frozengluddletronScript)
+					FrozenGluddletronScript frozenGluddletronScript = (FrozenGluddletronScript)endGluddle.GetComponent("FrozenGluddletronScript");
+					if (frozenGluddletronScript)
 					{
-						frozengluddletronScript.ResetGluddleSkin();
+						frozenGluddletronScript.ResetGluddleSkin();
 					}
 				}
 			}
-			if (gluddleScript)
+			if (endGluddleScript)
 			{
-				gluddleScript.RedEye = false;
+				endGluddleScript.RedEye = false;
 			}
 			if (NumOfRevivedGluddle < 8)
 			{
@@ -2771,7 +2770,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		UnityEngine.PlayerPrefs.SetInt("Avalanche", avalanche + AvalancheThislevel);
 		UnityEngine.PlayerPrefs.SetInt("Ballerina", ballerina + BallerinaThislevel);
 		UnityEngine.PlayerPrefs.SetInt("Occupy", occupy + OccupyThislevel);
-		float playTime = UnityEngine.Mathf.Round(UnityEngine.Time.fixedTime - (float)TimeStartoffset);
+		float playTime = UnityEngine.Mathf.Round(UnityEngine.Time.fixedTime - TimeStartoffset);
 		if (!(playTime > 0f))
 		{
 			playTime = 1f;
@@ -2797,7 +2796,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		{
 			bestTime = 400000;
 		}
-		if (!(playTime >= (float)bestTime))
+		if (!(playTime >= bestTime))
 		{
 			UnityEngine.PlayerPrefs.SetInt("mintime" + thislevel, (int)playTime);
 			showhicheck += 2;
@@ -2861,22 +2860,22 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 	}
 	public virtual void ShowBestNewGluddle()
 	{
-		UnityEngine.Vector3 popupPosition = CamMain2.ScreenToWorldPoint(new UnityEngine.Vector3(CamMain2.transform.position.x + UnityEngine.Screen.width / 2, CamMain2.transform.position.y + UnityEngine.Screen.width / 3, (float)1));
+		UnityEngine.Vector3 popupPosition = CamMain2.ScreenToWorldPoint(new UnityEngine.Vector3(CamMain2.transform.position.x + UnityEngine.Screen.width / 2, CamMain2.transform.position.y + UnityEngine.Screen.width / 3, 1f));
 		UnityEngine.Object.Instantiate(BestNewGluddle, popupPosition, UnityEngine.Quaternion.identity);
 	}
 	public virtual void ShowBestNewTime()
 	{
-		UnityEngine.Vector3 popupPosition = CamMain2.ScreenToWorldPoint(new UnityEngine.Vector3(CamMain2.transform.position.x + UnityEngine.Screen.width / 2, CamMain2.transform.position.y + UnityEngine.Screen.width / 3, (float)1));
+		UnityEngine.Vector3 popupPosition = CamMain2.ScreenToWorldPoint(new UnityEngine.Vector3(CamMain2.transform.position.x + UnityEngine.Screen.width / 2, CamMain2.transform.position.y + UnityEngine.Screen.width / 3, 1f));
 		UnityEngine.Object.Instantiate(BestNewTime, popupPosition, UnityEngine.Quaternion.identity);
 	}
 	public virtual void ShowGluddleChallenge()
 	{
-		UnityEngine.Vector3 popupPosition = CamMain2.ScreenToWorldPoint(new UnityEngine.Vector3(CamMain2.transform.position.x + UnityEngine.Screen.width / 2, CamMain2.transform.position.y + UnityEngine.Screen.width / 3, (float)1));
+		UnityEngine.Vector3 popupPosition = CamMain2.ScreenToWorldPoint(new UnityEngine.Vector3(CamMain2.transform.position.x + UnityEngine.Screen.width / 2, CamMain2.transform.position.y + UnityEngine.Screen.width / 3, 1f));
 		UnityEngine.Object.Instantiate(GluddleChallenge, popupPosition, UnityEngine.Quaternion.identity);
 	}
 	public virtual void ShowTimeChallenge()
 	{
-		UnityEngine.Vector3 popupPosition = CamMain2.ScreenToWorldPoint(new UnityEngine.Vector3(CamMain2.transform.position.x + UnityEngine.Screen.width / 2, CamMain2.transform.position.y + UnityEngine.Screen.width / 3, (float)1));
+		UnityEngine.Vector3 popupPosition = CamMain2.ScreenToWorldPoint(new UnityEngine.Vector3(CamMain2.transform.position.x + UnityEngine.Screen.width / 2, CamMain2.transform.position.y + UnityEngine.Screen.width / 3, 1f));
 		UnityEngine.Object.Instantiate(TimeChallenge, popupPosition, UnityEngine.Quaternion.identity);
 	}
 	public virtual void ToggleEndMenu()
@@ -2922,15 +2921,15 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		{
 			UnityEngine.Debug.Log("Instantiate GUITouch");
 		}
-		levelSelectmenu_Clone = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)levelSelectmenu, new UnityEngine.Vector3((float)0, (float)0, (float)10), UnityEngine.Quaternion.identity);
+		levelSelectmenu_Clone = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(levelSelectmenu, new UnityEngine.Vector3(0f, 0f, 10f), UnityEngine.Quaternion.identity);
 	}
-	public virtual void Shoot(UnityEngine.Vector3 PointPosition)
+	public virtual void Shoot(UnityEngine.Vector3 targetPosition)
 	{
 		if (Ammo > 1)
 		{
-			UnityEngine.GameObject bullet = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)Bullet, gluddleClone.transform.position, UnityEngine.Quaternion.identity);
-			bullet.transform.LookAt(new UnityEngine.Vector3(PointPosition.x, PointPosition.y, (float)10));
-			bullet.rigidbody.AddRelativeForce(transform.forward * (float)3000);
+			UnityEngine.GameObject bullet = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(Bullet, gluddleClone.transform.position, UnityEngine.Quaternion.identity);
+			bullet.transform.LookAt(new UnityEngine.Vector3(targetPosition.x, targetPosition.y, 10f));
+			bullet.rigidbody.AddRelativeForce(transform.forward * 3000f);
 			Ammo--;
 			gluddleClone.transform.Find("Pickup").transform.localScale = gluddleClone.transform.Find("Pickup").transform.localScale - new UnityEngine.Vector3(0.25f, 0.25f, 0.25f);
 		}
@@ -2940,7 +2939,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			gluddleScript.ReleasePickup();
 		}
 	}
-	public virtual void GoHinge(UnityEngine.Vector3 PointPosition)
+	public virtual void GoHinge(UnityEngine.Vector3 targetPosition)
 	{
 	}
 	public virtual void AirJump()
@@ -2956,25 +2955,23 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			gluddleClone.transform.rotation = UnityEngine.Quaternion.identity;
 			if (!(UnityEngine.Physics.gravity.y >= 0))
 			{
-				gluddleClone.AddRelativeForce(transform.up * (float)jumpForce);
+				gluddleClone.AddRelativeForce(transform.up * jumpForce);
 			}
 			else
 			{
-				gluddleClone.AddRelativeForce(transform.up * (float)(-jumpForce));
+				gluddleClone.AddRelativeForce(transform.up * -jumpForce);
 			}
 			PlayFreezeSound(LaunchSounds[UnityEngine.Random.Range(0, LaunchSounds.Length)], 1f, UnityEngine.Random.Range(0.15f, 0.2f));
 		}
 	}
 	public virtual void CheckIfBullsEye()
 	{
-		int bullState = musicScript.BullState;
-		if (bullState == 1)
+		if (musicScript.BullState == 1)
 		{
 			if (BullFlaggy == 0)
 			{
 				BullFlaggy = 1;
-				float time = musicScript.idealTime - MusicScript.TimeFixedtime;
-				Invoke("NextLevelTrigger", time);
+				Invoke("NextLevelTrigger", musicScript.idealTime - MusicScript.TimeFixedtime);
 			}
 		}
 	}
@@ -2996,7 +2993,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			UnityEngine.Debug.Log("pausemenuontrue");
 		}
 		UnityEngine.AudioListener.pause = true;
-		UnityEngine.Object.Destroy((UnityEngine.Object)levelSelectmenu_Clone);
+		UnityEngine.Object.Destroy(levelSelectmenu_Clone);
 		PauseMenuOn = true;
 		UnityEngine.Resources.UnloadUnusedAssets();
 		UnityEngine.Application.LoadLevel(UnityEngine.Application.loadedLevel);
@@ -3008,7 +3005,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		{
 			UnityEngine.Debug.Log("pausemenuontrue");
 		}
-		UnityEngine.Object.Destroy((UnityEngine.Object)levelSelectmenu_Clone);
+		UnityEngine.Object.Destroy(levelSelectmenu_Clone);
 		PauseMenuOn = true;
 		UnityEngine.Resources.UnloadUnusedAssets();
 		if (UnityEngine.Application.loadedLevelName == "level3_0087_gigagluddle")
@@ -3134,11 +3131,10 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			arrowScript.HidePointer();
 		}
 		ArrowCircle.renderer.enabled = true;
-		float alpha = 0.4f;
 		UnityEngine.Color arrowColor = ArrowCircle.renderer.material.color;
-		arrowColor.a = alpha;
+		arrowColor.a = 0.4f;
 		ArrowCircle.renderer.material.color = arrowColor;
-		ArrowCircle.transform.position = new UnityEngine.Vector3(transform.position.x, transform.position.y, (float)13);
+		ArrowCircle.transform.position = new UnityEngine.Vector3(transform.position.x, transform.position.y, 13f);
 		AutoGrowTime = 0.1f;
 		Invoke("AutoGrowArrow", 0.01f);
 		ShowLine();
@@ -3243,7 +3239,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		{
 			if (touchedGluddle.name == "Gluddle(Clone)")
 			{
-				gluddleSelection_clone.transform.position = new UnityEngine.Vector3(touchedGluddle.transform.position.x - 0.1f, touchedGluddle.transform.position.y, (float)3);
+				gluddleSelection_clone.transform.position = new UnityEngine.Vector3(touchedGluddle.transform.position.x - 0.1f, touchedGluddle.transform.position.y, 3f);
 				gluddleSelection_clone.renderer.enabled = true;
 				GluddleScript touchedGluddleScript = (GluddleScript)touchedGluddle.GetComponent(typeof(GluddleScript));
 				if (touchedGluddleScript.Float && touchedGluddle.rigidbody != null)
@@ -3253,7 +3249,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			}
 			else if (touchedGluddle.name == "FrozenGluddle")
 			{
-				gluddleSelection_clone.transform.position = new UnityEngine.Vector3(touchedGluddle.transform.position.x - 0.1f, touchedGluddle.transform.position.y, (float)3);
+				gluddleSelection_clone.transform.position = new UnityEngine.Vector3(touchedGluddle.transform.position.x - 0.1f, touchedGluddle.transform.position.y, 3f);
 				gluddleSelection_clone.renderer.enabled = true;
 				FrozenGluddleScript frozenGluddleScript = (FrozenGluddleScript)touchedGluddle.GetComponent(typeof(FrozenGluddleScript));
 				if (frozenGluddleScript.Float && touchedGluddle.rigidbody != null)
@@ -3297,10 +3293,10 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			{
 				gluddleScript.ReleasePickup();
 			}
-			UnityEngine.Object.Instantiate(freezeburst, new UnityEngine.Vector3(touchedGluddle.transform.position.x, touchedGluddle.transform.position.y, (float)10), UnityEngine.Quaternion.identity);
-			UnityEngine.Object.Instantiate(disappear, new UnityEngine.Vector3(touchedGluddle.transform.position.x, touchedGluddle.transform.position.y, (float)10), UnityEngine.Quaternion.identity);
+			UnityEngine.Object.Instantiate(freezeburst, new UnityEngine.Vector3(touchedGluddle.transform.position.x, touchedGluddle.transform.position.y, 10f), UnityEngine.Quaternion.identity);
+			UnityEngine.Object.Instantiate(disappear, new UnityEngine.Vector3(touchedGluddle.transform.position.x, touchedGluddle.transform.position.y, 10f), UnityEngine.Quaternion.identity);
 			PlayFreezeSound(TouchGluddleSounds[UnityEngine.Random.Range(0, TouchGluddleSounds.Length)], UnityEngine.Random.Range(0.9f, 1.1f), UnityEngine.Random.Range(0.2f, 0.3f));
-			UnityEngine.Object.Destroy((UnityEngine.Object)touchedGluddle);
+			UnityEngine.Object.Destroy(touchedGluddle);
 			HideSelection();
 			gluddleTouch = false;
 		}
@@ -3323,7 +3319,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			bullsEyeScript.LookatPlayer = false;
 		}
 	}
-	public virtual void PlayFreezeSound(UnityEngine.AudioClip sound, float randomPitch, float randomVolume)
+	public virtual void PlayFreezeSound(UnityEngine.AudioClip sound, float pitch, float volume)
 	{
 		if (UnityEngine.Debug.isDebugBuild)
 		{
@@ -3332,25 +3328,25 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		UnityEngine.GameObject soundObject = new UnityEngine.GameObject("Temporary GameObject (Sound)");
 		UnityEngine.AudioSource audioSource = (UnityEngine.AudioSource)soundObject.AddComponent(typeof(UnityEngine.AudioSource));
 		audioSource.clip = sound;
-		audioSource.pitch = randomPitch;
-		audioSource.volume = randomVolume;
+		audioSource.pitch = pitch;
+		audioSource.volume = volume;
 		audioSource.priority = 30;
 		audioSource.Play();
-		UnityEngine.Object.Destroy((UnityEngine.Object)soundObject, sound.length + 0.1f);
+		UnityEngine.Object.Destroy(soundObject, sound.length + 0.1f);
 	}
-	public virtual void PlayExcitedSound(UnityEngine.AudioClip sound, float randomPitch, float randomVolume)
+	public virtual void PlayExcitedSound(UnityEngine.AudioClip sound, float pitch, float volume)
 	{
 		GluddleExcited = true;
 		UnityEngine.GameObject soundObject = new UnityEngine.GameObject("GluddleExcited");
 		UnityEngine.AudioSource audioSource = (UnityEngine.AudioSource)soundObject.AddComponent(typeof(UnityEngine.AudioSource));
 		audioSource.clip = sound;
-		audioSource.pitch = randomPitch;
-		audioSource.volume = randomVolume;
+		audioSource.pitch = pitch;
+		audioSource.volume = volume;
 		soundObject.tag = "gluddleexcitedsound";
 		audioSource.priority = 20;
 		audioSource.Play();
 		float soundDuration = sound.length + 0.1f;
-		UnityEngine.Object.Destroy((UnityEngine.Object)soundObject, soundDuration);
+		UnityEngine.Object.Destroy(soundObject, soundDuration);
 		Invoke("ResetExcitedBool", soundDuration);
 	}
 	public virtual void ResetExcitedBool()
@@ -3361,16 +3357,16 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 	{
 		float start = 1f;
 		float end = 0;
-		float i = 0;
+		float progress = 0;
 		float step = 0.1f;
 		if (UnityEngine.Debug.isDebugBuild)
 		{
 			UnityEngine.Debug.Log("fadeout");
 		}
-		while (i <= 1f)
+		while (progress <= 1f)
 		{
-			i += step * Timenow;
-			UnityEngine.AudioListener.volume = UnityEngine.Mathf.Lerp(start, end, i);
+			progress += step * Timenow;
+			UnityEngine.AudioListener.volume = UnityEngine.Mathf.Lerp(start, end, progress);
 			yield return null;
 		}
 	}
@@ -3399,10 +3395,10 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 	}
 	public virtual void simulatePath()
 	{
-		positions1[0] = new UnityEngine.Vector3(hit.transform.position.x, hit.transform.position.y, (float)15);
+		pathPositions[0] = new UnityEngine.Vector3(hit.transform.position.x, hit.transform.position.y, 15f);
 		float segmentTime = 0f;
 		UnityEngine.Vector3 segmentVelocity = hit.transform.right * (GluddlePower + extraPower) * UnityEngine.Time.fixedDeltaTime;
-		hitObject1 = null;
+		pathHitObject = null;
 		for (int i = 1; i < numVertices; i++)
 		{
 			if (segmentVelocity.sqrMagnitude != 0)
@@ -3415,7 +3411,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			}
 			segmentVelocity += UnityEngine.Physics.gravity * segmentTime;
 			maxnumofvertices = numVertices;
-			positions1[i] = positions1[i - 1] + (segmentVelocity * segmentTime);
+			pathPositions[i] = pathPositions[i - 1] + (segmentVelocity * segmentTime);
 		}
 		UnityEngine.Color startColor = UnityEngine.Color.white;
 		UnityEngine.Color endColor = UnityEngine.Color.white;
@@ -3425,16 +3421,16 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		sightLine1.SetVertexCount(maxnumofvertices);
 		for (int i = 1; i < maxnumofvertices; i++)
 		{
-			sightLine1.SetPosition(i, positions1[i]);
+			sightLine1.SetPosition(i, pathPositions[i]);
 			if (i < Dots.Length)
 			{
-				Dots[i].transform.position = positions1[i * 7];
+				Dots[i].transform.position = pathPositions[i * 7];
 			}
 		}
 	}
 	public virtual UnityEngine.GameObject getHitObject()
 	{
-		return hitObject1;
+		return pathHitObject;
 	}
 	public virtual void MuteTensionSound()
 	{
@@ -3470,8 +3466,8 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			UnityEngine.GameObject[] switchBalls = UnityEngine.GameObject.FindGameObjectsWithTag("switchball");
 			for (int i = 0; i < switchBalls.Length; i++)
 			{
-				SwitchBallScript component = (SwitchBallScript)switchBalls[i].GetComponent(typeof(SwitchBallScript));
-				component.Puff();
+				SwitchBallScript switchBallScript = (SwitchBallScript)switchBalls[i].GetComponent(typeof(SwitchBallScript));
+				switchBallScript.Puff();
 			}
 		}
 		else
@@ -3494,7 +3490,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			{
 				PauseMenuOn = true;
 			}
-			camDrag = new UnityEngine.Vector2((float)0, (float)0);
+			camDrag = new UnityEngine.Vector2(0f, 0f);
 			UnityEngine.Time.timeScale = 0.00000001f;
 			System.GC.Collect();
 			UnityEngine.Resources.UnloadUnusedAssets();
@@ -3522,7 +3518,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			}
 			if (Endlevel)
 			{
-				UnityEngine.Time.timeScale = (float)1;
+				UnityEngine.Time.timeScale = 1f;
 				UnityEngine.AudioListener.pause = false;
 			}
 		}
@@ -3540,11 +3536,11 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-	public virtual void RaiseSceneryScore(int ScoreType)
+	public virtual void RaiseSceneryScore(int scoreType)
 	{
 		if (!EndMenuToggle)
 		{
-			switch (ScoreType)
+			switch (scoreType)
 			{
 			case 1:
 				SceneryPoints += 17;
@@ -3615,12 +3611,12 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-	public virtual void RaiseStyleScore(int StyleType)
+	public virtual void RaiseStyleScore(int styleType)
 	{
 		UnityEngine.Vector3 badgePosition = default(UnityEngine.Vector3);
 		UnityEngine.GameObject badge = null;
 		BullBadgeScript bullBadgeScript = null;
-		switch (StyleType)
+		switch (styleType)
 		{
 		case 1:
 			BullhitCounter++;
@@ -3632,9 +3628,9 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			BullscoreMultiplyer++;
 			if (BullscoreMultiplyer > 1)
 			{
-				badgePosition = new UnityEngine.Vector3(GluddleScript.GluddlePos.x, GluddleScript.GluddlePos.y + 2, (float)5);
-				badge = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)BullBadge, badgePosition, UnityEngine.Quaternion.identity);
-				badge.transform.eulerAngles = badge.transform.eulerAngles + new UnityEngine.Vector3((float)90, (float)(-180), (float)0);
+				badgePosition = new UnityEngine.Vector3(GluddleScript.GluddlePos.x, GluddleScript.GluddlePos.y + 2, 5f);
+				badge = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(BullBadge, badgePosition, UnityEngine.Quaternion.identity);
+				badge.transform.eulerAngles = badge.transform.eulerAngles + new UnityEngine.Vector3(90f, -180f, 0f);
 				bullBadgeScript = (BullBadgeScript)badge.gameObject.GetComponent(typeof(BullBadgeScript));
 				int bullscoreMultiplyer = BullscoreMultiplyer;
 				if (bullscoreMultiplyer == 2)
@@ -3679,9 +3675,9 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 			}
 			if (BullReboundSpot != PreviousBullReboundSpot)
 			{
-				badgePosition = new UnityEngine.Vector3(BullReboundSpot.x, BullReboundSpot.y + 2, (float)5);
-				badge = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)BullBadge, badgePosition, UnityEngine.Quaternion.identity);
-				badge.transform.eulerAngles = badge.transform.eulerAngles + new UnityEngine.Vector3((float)90, (float)(-180), (float)0);
+				badgePosition = new UnityEngine.Vector3(BullReboundSpot.x, BullReboundSpot.y + 2, 5f);
+				badge = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(BullBadge, badgePosition, UnityEngine.Quaternion.identity);
+				badge.transform.eulerAngles = badge.transform.eulerAngles + new UnityEngine.Vector3(90f, -180f, 0f);
 				bullBadgeScript = (BullBadgeScript)badge.gameObject.GetComponent(typeof(BullBadgeScript));
 				bullBadgeScript.setBadge = 3;
 				PreviousBullReboundSpot = BullReboundSpot;

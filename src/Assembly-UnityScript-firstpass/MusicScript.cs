@@ -98,9 +98,9 @@ public class MusicScript : MonoBehaviour
     
     public virtual void Awake()
     {
-        MusicScript.MusicEventTime = (float) 400;
-        this.idealTime = (float) 400;
-        this.AvgLatency = (float) 0;
+        MusicScript.MusicEventTime = 400;
+        this.idealTime = 400;
+        this.AvgLatency = 0;
         this.LatencyCountNo = 0;
     }
     
@@ -108,31 +108,31 @@ public class MusicScript : MonoBehaviour
     {
         this.Launchpad2 = GameObject.Find("Launchpad");
         this.MainLevelScript_Clone = (MainLevelScript) this.Launchpad2.GetComponent(typeof(MainLevelScript));
-        this.MusicVolume = (float) 0.28;
-        this.LongLayerVolume = (float) 0.14;
+        this.MusicVolume = 0.28f;
+        this.LongLayerVolume = 0.14f;
         this.LongLayerLength = this.LongLayer.Length;
         this.soundObject = new GameObject("Music Clip");
         this.soundObject.tag = "music";
         this.soundSource = (AudioSource) this.soundObject.AddComponent(typeof(AudioSource));
-        this.soundSource.pitch = (float) 1;
+        this.soundSource.pitch = 1;
         this.soundSource.loop = false;
         this.soundSource.priority = 1;
         this.soundObject3 = new GameObject("Music Clip");
         this.soundSource3 = (AudioSource) this.soundObject3.AddComponent(typeof(AudioSource));
-        this.soundSource3.pitch = (float) 1;
+        this.soundSource3.pitch = 1;
         this.soundObject3.tag = "music";
         this.soundSource3.loop = false;
         this.soundSource3.priority = 1;
         this.soundObject2 = new GameObject("Double Beat Music Clip");
         this.soundSource2 = (AudioSource) this.soundObject2.AddComponent(typeof(AudioSource));
         this.soundObject2.tag = "music";
-        this.soundSource2.pitch = (float) 1;
+        this.soundSource2.pitch = 1;
         this.soundSource2.loop = false;
         this.soundSource2.priority = 250;
         this.Invoke("PlayLongLayer", 15f);
-        GameObject gameObject = GameObject.Find("MenuMusic");
-        if (gameObject) UnityEngine.Object.Destroy(gameObject);
-        this.LongLayerTime = (float) 15;
+        GameObject menuMusic = GameObject.Find("MenuMusic");
+        if (menuMusic) UnityEngine.Object.Destroy(menuMusic);
+        this.LongLayerTime = 15;
         this.Music = new Array(new object[] {this.Intro, this.Stuiter1, this.Stuiter2, this.Stuiter3, this.Stuiter4, this.Stuiter5, this.Stuiter6, this.Stuiter7, this.Stuiter8, this.Stuiter9, this.Stuiter10, this.Stuiter11, this.Stuiter12, this.Stuiter13, this.Stuiter14, this.Stuiter15, this.Stuiter16, this.Stuiter17, this.Stuiter18, this.Stuiter19, this.Stuiter20, this.Stuiter21, this.Stuiter22, this.Stuiter23, this.Stuiter24, this.Stuiter25, this.Stuiter26, this.Stuiter27, this.Stuiter28, this.Stuiter29, this.Stuiter30, this.Stuiter31, this.Stuiter32, this.Stuiter33, this.Stuiter34, this.Stuiter35, this.Stuiter36, this.Stuiter37, this.Stuiter38, this.Stuiter39, this.Stuiter40, this.Stuiter41});
         this.MusicState = 1;
         this.Clip = -1;
@@ -427,8 +427,8 @@ public class MusicScript : MonoBehaviour
             }
             default:
             {
-                int seed = UnityEngine.Random.Range(1, 10);
-                if (seed == 1)
+                int segment = UnityEngine.Random.Range(1, 10);
+                if (segment == 1)
                 {
                     this.Composition.Push(7);
                     this.Composition.Push(10);
@@ -440,7 +440,7 @@ public class MusicScript : MonoBehaviour
                 }
                 else
                 {
-                    if (seed == 2)
+                    if (segment == 2)
                     {
                         this.Composition.Push(23);
                         this.Composition.Push(23);
@@ -453,7 +453,7 @@ public class MusicScript : MonoBehaviour
                     }
                     else
                     {
-                        if (seed == 3)
+                        if (segment == 3)
                         {
                             this.Composition.Push(16);
                             this.Composition.Push(16);
@@ -464,7 +464,7 @@ public class MusicScript : MonoBehaviour
                         }
                         else
                         {
-                            if (seed == 4)
+                            if (segment == 4)
                             {
                                 this.Composition.Push(5);
                                 this.Composition.Push(5);
@@ -478,7 +478,7 @@ public class MusicScript : MonoBehaviour
                             }
                             else
                             {
-                                if (seed == 5)
+                                if (segment == 5)
                                 {
                                     this.Composition.Push(3);
                                     this.Composition.Push(5);
@@ -491,7 +491,7 @@ public class MusicScript : MonoBehaviour
                                 }
                                 else
                                 {
-                                    if (seed == 6)
+                                    if (segment == 6)
                                     {
                                         this.Composition.Push(10);
                                         this.Composition.Push(10);
@@ -504,7 +504,7 @@ public class MusicScript : MonoBehaviour
                                     }
                                     else
                                     {
-                                        if (seed == 7)
+                                        if (segment == 7)
                                         {
                                             this.Composition.Push(1);
                                             this.Composition.Push(1);
@@ -519,7 +519,7 @@ public class MusicScript : MonoBehaviour
                                         }
                                         else
                                         {
-                                            if (seed == 8)
+                                            if (segment == 8)
                                             {
                                                 this.Composition.Push(6);
                                                 this.Composition.Push(6);
@@ -530,7 +530,7 @@ public class MusicScript : MonoBehaviour
                                             }
                                             else
                                             {
-                                                if (seed == 9)
+                                                if (segment == 9)
                                                 {
                                                     this.Composition.Push(15);
                                                     this.Composition.Push(15);
@@ -549,8 +549,8 @@ public class MusicScript : MonoBehaviour
                         }
                     }
                 }
-                seed = UnityEngine.Random.Range(1, 7);
-                if (seed == 1)
+                segment = UnityEngine.Random.Range(1, 7);
+                if (segment == 1)
                 {
                     this.Composition.Push(3);
                     this.Composition.Push(4);
@@ -564,7 +564,7 @@ public class MusicScript : MonoBehaviour
                 }
                 else
                 {
-                    if (seed == 2)
+                    if (segment == 2)
                     {
                         this.Composition.Push(7);
                         this.Composition.Push(10);
@@ -581,7 +581,7 @@ public class MusicScript : MonoBehaviour
                     }
                     else
                     {
-                        if (seed == 3)
+                        if (segment == 3)
                         {
                             this.Composition.Push(3);
                             this.Composition.Push(3);
@@ -594,7 +594,7 @@ public class MusicScript : MonoBehaviour
                         }
                         else
                         {
-                            if (seed == 4)
+                            if (segment == 4)
                             {
                                 this.Composition.Push(15);
                                 this.Composition.Push(15);
@@ -610,7 +610,7 @@ public class MusicScript : MonoBehaviour
                             }
                             else
                             {
-                                if (seed == 5)
+                                if (segment == 5)
                                 {
                                     this.Composition.Push(3);
                                     this.Composition.Push(5);
@@ -626,7 +626,7 @@ public class MusicScript : MonoBehaviour
                                 }
                                 else
                                 {
-                                    if (seed == 6)
+                                    if (segment == 6)
                                     {
                                         this.Composition.Push(6);
                                         this.Composition.Push(6);
@@ -647,15 +647,15 @@ public class MusicScript : MonoBehaviour
                         }
                     }
                 }
-                seed = UnityEngine.Random.Range(1, 22);
-                if (seed == 1)
+                segment = UnityEngine.Random.Range(1, 22);
+                if (segment == 1)
                 {
                     this.Composition.Push(30);
                     this.Composition.Push(30);
                 }
                 else
                 {
-                    if (seed == 2)
+                    if (segment == 2)
                     {
                         this.Composition.Push(30);
                         this.Composition.Push(30);
@@ -664,28 +664,28 @@ public class MusicScript : MonoBehaviour
                     }
                     else
                     {
-                        if (seed == 3)
+                        if (segment == 3)
                         {
                             this.Composition.Push(32);
                             this.Composition.Push(32);
                         }
                         else
                         {
-                            if (seed == 4)
+                            if (segment == 4)
                             {
                                 this.Composition.Push(33);
                                 this.Composition.Push(33);
                             }
                             else
                             {
-                                if (seed == 5)
+                                if (segment == 5)
                                 {
                                     this.Composition.Push(34);
                                     this.Composition.Push(34);
                                 }
                                 else
                                 {
-                                    if (seed == 6)
+                                    if (segment == 6)
                                     {
                                         this.Composition.Push(35);
                                         this.Composition.Push(36);
@@ -694,33 +694,33 @@ public class MusicScript : MonoBehaviour
                                     }
                                     else
                                     {
-                                        if (seed == 7)
+                                        if (segment == 7)
                                         {
                                             this.Composition.Push(10);
                                             this.Composition.Push(39);
                                         }
                                         else
                                         {
-                                            if (seed == 8)
+                                            if (segment == 8)
                                             {
                                                 this.Composition.Push(40);
                                                 this.Composition.Push(40);
                                             }
                                             else
                                             {
-                                                if (seed == 9)
+                                                if (segment == 9)
                                                 {
                                                     this.Composition.Push(39);
                                                 }
                                                 else
                                                 {
-                                                    if (seed == 10)
+                                                    if (segment == 10)
                                                     {
                                                         this.Composition.Push(40);
                                                     }
                                                     else
                                                     {
-                                                        if (seed == 11)
+                                                        if (segment == 11)
                                                         {
                                                             this.Composition.Push(41);
                                                         }
@@ -734,8 +734,8 @@ public class MusicScript : MonoBehaviour
                         }
                     }
                 }
-                seed = UnityEngine.Random.Range(1, 7);
-                if (seed == 1)
+                segment = UnityEngine.Random.Range(1, 7);
+                if (segment == 1)
                 {
                     this.Composition.Push(5);
                     this.Composition.Push(5);
@@ -745,7 +745,7 @@ public class MusicScript : MonoBehaviour
                 }
                 else
                 {
-                    if (seed == 2)
+                    if (segment == 2)
                     {
                         this.Composition.Push(23);
                         this.Composition.Push(23);
@@ -764,7 +764,7 @@ public class MusicScript : MonoBehaviour
                     }
                     else
                     {
-                        if (seed == 3)
+                        if (segment == 3)
                         {
                             this.Composition.Push(16);
                             this.Composition.Push(16);
@@ -777,7 +777,7 @@ public class MusicScript : MonoBehaviour
                         }
                         else
                         {
-                            if (seed == 4)
+                            if (segment == 4)
                             {
                                 this.Composition.Push(18);
                                 this.Composition.Push(18);
@@ -789,7 +789,7 @@ public class MusicScript : MonoBehaviour
                             }
                             else
                             {
-                                if (seed == 5)
+                                if (segment == 5)
                                 {
                                     this.Composition.Push(8);
                                     this.Composition.Push(9);
@@ -799,7 +799,7 @@ public class MusicScript : MonoBehaviour
                                 }
                                 else
                                 {
-                                    if (seed == 6)
+                                    if (segment == 6)
                                     {
                                         this.Composition.Push(5);
                                         this.Composition.Push(5);
@@ -814,7 +814,7 @@ public class MusicScript : MonoBehaviour
                         }
                     }
                 }
-                MonoBehaviour.print(RuntimeServices.op_Addition("Composition = ", this.Composition));
+                MonoBehaviour.print("Composition = " + this.Composition);
                 break;
             }
         }
@@ -836,7 +836,7 @@ public class MusicScript : MonoBehaviour
                 this.NextClip();
                 float latency = MusicScript.TimeFixedtime - this.Timecompare;
                 this.Timecompare = 2.285f - latency;
-                if (!(this.Timecompare >= 0)) this.Timecompare = (float) 0;
+                if (!(this.Timecompare >= 0)) this.Timecompare = 0;
                 if (!this.EndlevelAlreadyStarted) this.Invoke("StartClip", this.Timecompare);
                 this.Timecompare = MusicScript.TimeFixedtime;
             }
@@ -852,8 +852,8 @@ public class MusicScript : MonoBehaviour
         MusicScript.TimeFixedtime = Time.fixedTime;
         this.PlayClip(this.IntroStab[UnityEngine.Random.Range(0, this.IntroStab.Length)], this.MusicVolume);
         this.StartClip();
-        this.idealTime = (float) (MusicScript.Timetime + 2.285f);
-        MusicScript.BeatTime = (float) (MusicScript.Timetime + 2.285f);
+        this.idealTime = MusicScript.Timetime + 2.285f;
+        MusicScript.BeatTime = MusicScript.Timetime + 2.285f;
         this.Timecompare = 0.02998162f;
         this.musicStartFlag = 1;
         this.CompositionState = 0;
@@ -867,7 +867,7 @@ public class MusicScript : MonoBehaviour
             {
                 if (this.Clip == 3) this.Clip = 0; else this.Clip++;
                 this.rBlock = (Array) RuntimeServices.Coerce(this.Music[this.Block], typeof(Array));
-                this.PlayClip((AudioClip) RuntimeServices.Coerce(this.rBlock[this.Clip], typeof(AudioClip)), this.MusicVolume);
+                this.PlayClip((AudioClip) this.rBlock[this.Clip], this.MusicVolume);
                 break;
             }
             case 2:
@@ -881,7 +881,7 @@ public class MusicScript : MonoBehaviour
                 else this.Clip++;
                 this.Block = RuntimeServices.UnboxInt32(this.Composition[this.CompositionState]);
                 this.rBlock = (Array) RuntimeServices.Coerce(this.Music[this.Block], typeof(Array));
-                this.PlayClip((AudioClip) RuntimeServices.Coerce(this.rBlock[this.Clip], typeof(AudioClip)), this.MusicVolume);
+                this.PlayClip((AudioClip) this.rBlock[this.Clip], this.MusicVolume);
                 if (GluddleScript.GluddleSoundlevel > 70 || GluddleScript.Gluddlevelo > 35)
                 {
                     this.PlayClip2(this.DoubleBeat[0], this.MusicVolume - 0.1f);
@@ -928,11 +928,11 @@ public class MusicScript : MonoBehaviour
             case 7:
             {
                 if (this.Clip == 3) this.Clip = 0; else this.Clip++;
-                this.PlayClip(this.GigaGluddle[this.Clip], this.MusicVolume + (float) 0.25);
+                this.PlayClip(this.GigaGluddle[this.Clip], this.MusicVolume + 0.25f);
                 if (!this.GigaBool)
                 {
                     this.GigaBool = true;
-                    this.Invoke("BackToStateDosFromGiga", (float) 18);
+                    this.Invoke("BackToStateDosFromGiga", 18);
                 }
                 break;
             }
@@ -967,16 +967,16 @@ public class MusicScript : MonoBehaviour
     public virtual void PlayLongLayer()
     {
         this.Invoke("TriggerLongLayer", 0.1f);
-        float seed = ((float) UnityEngine.Random.Range(12, 20)) * 1.1425f;
-        if (this.MusicState != 9) this.Invoke("PlayLongLayer", seed);
+        float delay = UnityEngine.Random.Range(12, 20) * 1.1425f;
+        if (this.MusicState != 9) this.Invoke("PlayLongLayer", delay);
     }
     
     public virtual void TriggerLongLayer()
     {
-        int seed = UnityEngine.Random.Range(0, this.LongLayerLength);
+        int layer = UnityEngine.Random.Range(0, this.LongLayerLength);
         if (!this.Doublebeat && GameObject.FindGameObjectsWithTag("tensionsound").Length == 0)
         {
-            this.PlayLongLayer(this.LongLayer[seed], (float) 1, this.LongLayerVolume);
+            this.PlayLongLayer(this.LongLayer[layer], 1, this.LongLayerVolume);
             MonoBehaviour.print("Trigger LongLayer");
         }
         else
@@ -987,29 +987,27 @@ public class MusicScript : MonoBehaviour
     
     public virtual void BackToStateDos()
     {
-        bool EL = true;
         if (this.MusicState != 5 && this.MusicState != 9)
         {
-            if (this.MainLevelScript_Clone.Endlevel == EL) this.MusicState = 9; else if (this.MainLevelScript_Clone.state != 3) this.MusicState = 2;
+            if (this.MainLevelScript_Clone.Endlevel) this.MusicState = 9; else if (this.MainLevelScript_Clone.state != 3) this.MusicState = 2;
         }
     }
     
     public virtual void BackToStateDosFromGiga()
     {
-        bool EL = true;
         if (this.MusicState != 5)
         {
-            if (this.MainLevelScript_Clone.Endlevel == EL) this.MusicState = 9; else if (this.MainLevelScript_Clone.state != 3) this.MusicState = 2;
+            if (this.MainLevelScript_Clone.Endlevel) this.MusicState = 9; else if (this.MainLevelScript_Clone.state != 3) this.MusicState = 2;
         }
     }
     
-    public virtual void PlayLongLayer(AudioClip sound, float randomPitch, float randomVolume)
+    public virtual void PlayLongLayer(AudioClip sound, float pitch, float volume)
     {
         if (!this.soundSource2.isPlaying)
         {
             this.audio.clip = sound;
             this.audio.Play();
-            this.audio.volume = randomVolume;
+            this.audio.volume = volume;
             this.audio.priority = 250;
         }
     }
@@ -1017,20 +1015,20 @@ public class MusicScript : MonoBehaviour
     public virtual void IsLongLayerPlaying()
     {
         if (this.audio.isPlaying) this.LongLayerIsPlaying = true; else this.LongLayerIsPlaying = false;
-        MonoBehaviour.print(RuntimeServices.op_Addition("LongLayer is playing ", this.LongLayerIsPlaying));
+        MonoBehaviour.print("LongLayer is playing " + this.LongLayerIsPlaying);
     }
     
-    public virtual void PlayClip(AudioClip sound, float randomVolume)
+    public virtual void PlayClip(AudioClip sound, float volume)
     {
         if (this.Changer)
         {
             this.soundSource3.clip = sound;
-            this.soundSource3.volume = randomVolume;
+            this.soundSource3.volume = volume;
         }
         else
         {
             this.soundSource.clip = sound;
-            this.soundSource.volume = randomVolume;
+            this.soundSource.volume = volume;
         }
     }
     
@@ -1047,7 +1045,7 @@ public class MusicScript : MonoBehaviour
             if (!(latency <= 0) && !(latency >= 0.015f))
             {
                 this.LatencyCountNo++;
-                this.AvgLatency = (float) (this.AvgLatency + (latency - this.AvgLatency) / this.LatencyCountNo);
+                this.AvgLatency = this.AvgLatency + (latency - this.AvgLatency) / this.LatencyCountNo;
             }
             this.Changer = false;
         }
@@ -1062,11 +1060,11 @@ public class MusicScript : MonoBehaviour
             if (!(latency <= 0) && !(latency >= 0.015f))
             {
                 this.LatencyCountNo++;
-                this.AvgLatency = (float) (this.AvgLatency + (latency - this.AvgLatency) / this.LatencyCountNo);
+                this.AvgLatency = this.AvgLatency + (latency - this.AvgLatency) / this.LatencyCountNo;
             }
             this.Changer = true;
         }
-        this.idealTime = (float) (MusicScript.TimeFixedtime + 2.281f);
+        this.idealTime = MusicScript.TimeFixedtime + 2.281f;
         if (this.Doublebeat) this.soundSource2.Play();
         this.Doublebeat = false;
         if (this.MusicState == 9 && !this.EndlevelAlreadyStarted)
@@ -1076,22 +1074,22 @@ public class MusicScript : MonoBehaviour
         }
     }
     
-    public virtual void PlayClip2(AudioClip sound, float randomVolume)
+    public virtual void PlayClip2(AudioClip sound, float volume)
     {
         this.soundSource2.clip = sound;
-        this.soundSource2.volume = randomVolume;
+        this.soundSource2.volume = volume;
     }
     
-    public virtual void PlayClipMenu(AudioClip sound, float randomVolume)
+    public virtual void PlayClipMenu(AudioClip sound, float volume)
     {
-        GameObject gameObject = new GameObject("MenuMusicFromPlay");
-        AudioSource ab = (AudioSource) gameObject.AddComponent(typeof(AudioSource));
-        ab.clip = sound;
-        ab.tag = "menumusicfromplay";
-        ab.loop = true;
-        ab.volume = randomVolume;
-        ab.priority = 5;
-        ab.Play();
+        GameObject musicObject = new GameObject("MenuMusicFromPlay");
+        AudioSource source = (AudioSource) musicObject.AddComponent(typeof(AudioSource));
+        source.clip = sound;
+        source.tag = "menumusicfromplay";
+        source.loop = true;
+        source.volume = volume;
+        source.priority = 5;
+        source.Play();
         this.MenuMusicState = true;
     }
     

@@ -189,11 +189,11 @@ public class GUITouchScroll : MonoBehaviour
 		Ping1Pitch=1;
 		ScoreAnimationName="Hi Score";
 
-		colorBlue = (Color) new Color32(8, 97, 123, 255);
-		colorPink = (Color) new Color32(232, 0, 108, 255);
-		colorGreen = (Color) new Color32(96, 98, 7, 255);
-        colorNormal = (Color)new Color32(253, 221, 131, 255);
-        colorGray = (Color)new Color32(119, 122, 119, 255);
+		colorBlue = new Color32(8, 97, 123, 255);
+		colorPink = new Color32(232, 0, 108, 255);
+		colorGreen = new Color32(96, 98, 7, 255);
+        colorNormal = new Color32(253, 221, 131, 255);
+        colorGray = new Color32(119, 122, 119, 255);
 		
 		if(EndLevel2==true)
 		{
@@ -253,11 +253,11 @@ public class GUITouchScroll : MonoBehaviour
 		Time.timeScale = 1;
 		AudioListener.pause = false;
 		HideMenu=false;
-		DeviceRatio=((float)Screen.width+0f)/((float)Screen.height+0f);
+		DeviceRatio=(Screen.width+0f)/(Screen.height+0f);
 		PicRatio=1.5f;
-		float tempsize=((float)Screen.width+0f)*2/3f;
-		float tempsize2=((float)Screen.width+0f)*3/4f;
-		offset=(tempsize-tempsize2)/2;
+		float height3by2=(Screen.width+0f)*2/3f;
+		float height4by3=(Screen.width+0f)*3/4f;
+		offset=(height3by2-height4by3)/2;
 		sizer=DeviceRatio/PicRatio;
 		if(Screen.width<800)
 		{
@@ -316,7 +316,7 @@ public class GUITouchScroll : MonoBehaviour
 	
 	void Start () 
     {
-		float newfr=30;
+		float oldDeviceFrameRate=30;
 		if(EndLevel2==true)
 		{
 			PlingSound1 = (AudioClip) Resources.Load ("hiscore/pling1", typeof (AudioClip));
@@ -384,8 +384,8 @@ public class GUITouchScroll : MonoBehaviour
 		if(Application.loadedLevelName!="levelselect_final" && Application.loadedLevelName!="levelselect_final_gen3")
 		musicScript = (MusicScript) Camera.main.GetComponent(typeof(MusicScript));
 		
-		GameObject mygameObject = GameObject.Find("MenuMusic");
-        if(mygameObject)
+		GameObject menuMusic = GameObject.Find("MenuMusic");
+        if(menuMusic)
 		{
 			print ("music already playing!");
 		}
@@ -414,7 +414,7 @@ public class GUITouchScroll : MonoBehaviour
 		scrollPosition.y=0;
 		
 		if(OldDevice==1)
-		Application.targetFrameRate = (int)newfr;
+		Application.targetFrameRate = (int)oldDeviceFrameRate;
 		
 		if(EndLevel2==true)
 		{
@@ -531,14 +531,14 @@ public class GUITouchScroll : MonoBehaviour
 					if(Whatsmedoing=="moved")
 					{
 						
-						float scrollVelocity2 = (DragDifferenceNew * Time.deltaTime)/touch.deltaTime;
-						if(scrollVelocity2>4000)
-						scrollVelocity2=4000;
-						if(scrollVelocity2<-4000)
-						scrollVelocity2=-4000;
+						float flingVelocity = (DragDifferenceNew * Time.deltaTime)/touch.deltaTime;
+						if(flingVelocity>4000)
+						flingVelocity=4000;
+						if(flingVelocity<-4000)
+						flingVelocity=-4000;
 						
-						print("scrollVelocity2 op plek "+scrollVelocity2);
-						scrollVelocity = scrollVelocity2;
+						print("scrollVelocity2 op plek "+flingVelocity);
+						scrollVelocity = flingVelocity;
 						timeTouchPhaseEnded=Time.time;
 					}
 					else if(Whatsmedoing=="began")
@@ -572,8 +572,8 @@ public class GUITouchScroll : MonoBehaviour
 			else
 			{
 			float t = ((Time.time - timeTouchPhaseEnded) / inertiaDuration);
-			float scrollVelocity2 = Mathf.Lerp(scrollVelocity*3, 0f, t);
-			scrollPosition.y += scrollVelocity2*Time.deltaTime;
+			float easedVelocity = Mathf.Lerp(scrollVelocity*3, 0f, t);
+			scrollPosition.y += easedVelocity*Time.deltaTime;
 			
 				if (t >= 1)
 				{
@@ -725,29 +725,29 @@ public class GUITouchScroll : MonoBehaviour
 			
 			bool ChallengeAchieved=false;
 			bool GluddleAchieved=false;
-			int tempint=PlayerPrefs.GetInt("minlast"+i);
-			int temptime=PlayerPrefs.GetInt("mintimelast"+i);
-			int storedint=PlayerPrefs.GetInt("min"+i);
-			int storedtime=PlayerPrefs.GetInt("mintime"+i);
-		    string tempstring=null;
+			int lastGluddles=PlayerPrefs.GetInt("minlast"+i);
+			int lastTime=PlayerPrefs.GetInt("mintimelast"+i);
+			int bestGluddles=PlayerPrefs.GetInt("min"+i);
+			int bestTime=PlayerPrefs.GetInt("mintime"+i);
+		    string levelTitle=null;
 			if(i<titleCount && i>0)
-			tempstring=(string) levelnames2[i];
+			levelTitle=(string) levelnames2[i];
 			
 			string numberstring=null;
 
 			if(i==MaximumOfLevels)
 		    numberstring=" ";
 			else if(EndLevel2==true)
-				numberstring=""+i+". "+tempstring+" ";
+				numberstring=""+i+". "+levelTitle+" ";
 			else
-				numberstring=""+i+". "+tempstring+" ";
+				numberstring=""+i+". "+levelTitle+" ";
 			
 			
-			int storedChallengeInt;
+			int challengeTime;
 			if(i<challengetimeCount)
-			storedChallengeInt=(int) levelchallengetime2[i];
+			challengeTime=(int) levelchallengetime2[i];
 			else
-			storedChallengeInt=0;
+			challengeTime=0;
 				if(i<challengenumberCount)
 			{
 			levelchallengenumber1=(int) levelchallengearray1[i];
@@ -761,7 +761,7 @@ public class GUITouchScroll : MonoBehaviour
 			levelchallengenumber3=3;
 			}
 			
-			if(storedtime<=storedChallengeInt)
+			if(bestTime<=challengeTime)
 			ChallengeAchieved=true;
 			else
 			ChallengeAchieved=false;
@@ -779,7 +779,7 @@ public class GUITouchScroll : MonoBehaviour
 				case 4:
 				if(EndLevel2==false)
 				{
-					if (tempint>0)
+					if (lastGluddles>0)
 					{
 						level=GUI.Button(itemRect," ","Tutorial");
 					}
@@ -811,7 +811,7 @@ public class GUITouchScroll : MonoBehaviour
 				   
 				else
 				{
-					if(storedint==0)
+					if(bestGluddles==0)
 					level=GUI.Button(itemRect," ",RandomBull);
 					else if(EndLevel2==true)
 					GUI.DrawTexture(new Rect(0,0,750*hcalc, 380*sizer*vcalc), GUIBackImage, ScaleMode.StretchToFill, true, 1f);
@@ -892,7 +892,7 @@ public class GUITouchScroll : MonoBehaviour
 				GUI.Label(new Rect(50*hcalc, 50*vcalc2, buttonh, buttonh/2), ""+numberstring+"",StyleTitle);
 				break;
 				default:
-                    if (storedint == 0)
+                    if (bestGluddles == 0)
                     {
                         GUI.Label(new Rect(50 * hcalc, 50 * vcalc2, buttonh, buttonh / 2), "" + numberstring + "", StyleTitle);
                     }
@@ -902,8 +902,8 @@ public class GUITouchScroll : MonoBehaviour
                     }
                     else
                     {
-                        int storedsecs = temptime % 60;
-                        int storedmin = temptime / 60;
+                        int lastSecs = lastTime % 60;
+                        int lastMins = lastTime / 60;
 
                         GUI.Label(new Rect(50 * hcalc, 50 * vcalc2, buttonh, buttonh / 2), "" + numberstring + "", StyleTitle);
                         if (EndLevel2 == true)
@@ -917,11 +917,11 @@ public class GUITouchScroll : MonoBehaviour
 								StylePoints=PlayerPrefs.GetInt("stylepoints"+i);
 								
 								int ChallengeBonus;
-								if(tempint<=levelchallengenumber3)
+								if(lastGluddles<=levelchallengenumber3)
 									ChallengeBonus=30000;
-								else if(tempint<=levelchallengenumber2)
+								else if(lastGluddles<=levelchallengenumber2)
 									ChallengeBonus=20000;
-								else if(tempint<=levelchallengenumber1)
+								else if(lastGluddles<=levelchallengenumber1)
 									ChallengeBonus=10000;
 								else
 									ChallengeBonus=2500;
@@ -963,26 +963,26 @@ public class GUITouchScroll : MonoBehaviour
 						float RoundedScore=Mathf.Round(DisplayScore);
 						GUI.Label(new Rect(37*hcalc, 253*vcalc2, 335*hcalc, 50*vcalc2), ""+RoundedScore+"",StyleScore+"");
 						
-						int tempcalc;
+						int badgeGluddles;
 						if(EndLevel2==true)
-							tempcalc=tempint;
+							badgeGluddles=lastGluddles;
 						else
-							tempcalc=storedint;
+							badgeGluddles=bestGluddles;
 
 
-						if(tempcalc<=levelchallengenumber3)
+						if(badgeGluddles<=levelchallengenumber3)
 						{
 							Badge3=true;
 							Badge2=true;
 							Badge1=true;
 						}
-						else if(tempcalc<=levelchallengenumber2)
+						else if(badgeGluddles<=levelchallengenumber2)
 						{
 							Badge3=false;
 							Badge2=true;
 							Badge1=true;
 						}
-						else if(tempcalc<=levelchallengenumber1)
+						else if(badgeGluddles<=levelchallengenumber1)
 						{
 							Badge3=false;
 							Badge2=false;
@@ -1385,14 +1385,14 @@ public class GUITouchScroll : MonoBehaviour
 
 	public void PlayClip (AudioClip sound) 
 	{
-		GameObject mygameObject = new GameObject("MenuMusic");
-		AudioSource myAudio = (AudioSource)mygameObject.AddComponent(typeof(AudioSource));
+		GameObject musicObject = new GameObject("MenuMusic");
+		AudioSource myAudio = (AudioSource)musicObject.AddComponent(typeof(AudioSource));
 		myAudio.clip = sound;
 		myAudio.volume = 0.33f;
 		myAudio.priority = 1;   
 		myAudio.Play();
 		myAudio.loop = true;
-		DontDestroyOnLoad(mygameObject);
+		DontDestroyOnLoad(musicObject);
 	}
 	
 	public void ProcessAuthentication (bool success) 

@@ -167,13 +167,13 @@ public class ESbullScript : MonoBehaviour
         BlinkSpeed = 0.08f;
         excitesoundflag = false;
         if (GameObject.Find("Portal_Orange") != null) ThereArePortals = true;
-        Chargesoundslength = Extensions.get_length(ChargeSounds);
-        Bullskinlength = Extensions.get_length(bullskins);
-        SnapshotSoundsLength = Extensions.get_length(SnapshotSounds);
-        Controlsoundlength = Extensions.get_length(ControlSounds);
-        Gluddleredeyelength = Extensions.get_length(GluddleRedEyeSounds);
-        BullSoundslength = Extensions.get_length(BullSounds);
-        BullCynismlength = Extensions.get_length(BullCynism);
+        Chargesoundslength = ChargeSounds.Length;
+        Bullskinlength = bullskins.Length;
+        SnapshotSoundsLength = SnapshotSounds.Length;
+        Controlsoundlength = ControlSounds.Length;
+        Gluddleredeyelength = GluddleRedEyeSounds.Length;
+        BullSoundslength = BullSounds.Length;
+        BullCynismlength = BullCynism.Length;
         oriSize = myTransform.localScale.x;
         oriPos = myTransform.position;
         if ((flashMod < -2f)) flashMod = -2f;
@@ -186,8 +186,8 @@ public class ESbullScript : MonoBehaviour
         musicScript = (MusicScript) Camera.main.GetComponent(typeof(MusicScript));
         charge = false;
         doNothingCapture = false;
-        var position1 = new Vector3(myTransform.position.x, myTransform.position.y, myTransform.position.z);
-        if ((oriSize < 7)) if ((oriSize < 5)) Bullsuck_clone = (ParticleAnimator) Instantiate(Bullsuck, position1, Quaternion.identity); else Bullsuck_clone = (ParticleAnimator) Instantiate(Bullsuck3, position1, Quaternion.identity); else Bullsuck_clone = (ParticleAnimator) Instantiate(Bullsuck4, position1, Quaternion.identity);
+        var suckPosition = new Vector3(myTransform.position.x, myTransform.position.y, myTransform.position.z);
+        if ((oriSize < 7)) if ((oriSize < 5)) Bullsuck_clone = (ParticleAnimator) Instantiate(Bullsuck, suckPosition, Quaternion.identity); else Bullsuck_clone = (ParticleAnimator) Instantiate(Bullsuck3, suckPosition, Quaternion.identity); else Bullsuck_clone = (ParticleAnimator) Instantiate(Bullsuck4, suckPosition, Quaternion.identity);
         ParticleAttractor_Script_Clone = (ParticleAttractor_Script) Bullsuck_clone.GetComponent(typeof(ParticleAttractor_Script));
         ParticleAttractor_Script_Clone.target = gameObject;
         ParticleAttractor_Script_Clone.targetpos = oriPos;
@@ -223,7 +223,7 @@ public class ESbullScript : MonoBehaviour
 
     public void Update()
     {
-        var beatem = true;
+        var isTrue = true;
         if (Perform)
         {
             transform.rotation = Quaternion.Euler(Time.time * 80, 90, 0);
@@ -233,7 +233,7 @@ public class ESbullScript : MonoBehaviour
             Halfrate2 = 0;
             if ((state == 1))
             {
-                if ((bool) MainLevelScript_Clone.gluddleClone && (MainLevelScript_Clone.state != 1) && !BullsIsHit)
+                if (MainLevelScript_Clone.gluddleClone && (MainLevelScript_Clone.state != 1) && !BullsIsHit)
                 {
                     if (doNothingCapture) doNothingCapture = false;
                     if (!(ldist >= range))
@@ -270,32 +270,32 @@ public class ESbullScript : MonoBehaviour
                 {
                     var lerpValue = Mathf.PingPong(MusicScript.Timetime * speed, 1f);
                     myTransform.position = Vector3.Lerp(pointA, pointB, lerpValue);
-                    if (Bullsuck_clone.particleEmitter.emit == beatem) ParticleAttractor_Script_Clone.targetpos = myTransform.position;
+                    if (Bullsuck_clone.particleEmitter.emit == isTrue) ParticleAttractor_Script_Clone.targetpos = myTransform.position;
                 }
 
-                if ((bool) target)
+                if (target)
                 {
-                    var rotation4 = Quaternion.LookRotation(target.position - myTransform.position);
-                    myTransform.rotation = Quaternion.Slerp(myTransform.rotation, rotation4, MainLevelScript.Timenow * 6f);
+                    var targetRotation = Quaternion.LookRotation(target.position - myTransform.position);
+                    myTransform.rotation = Quaternion.Slerp(myTransform.rotation, targetRotation, MainLevelScript.Timenow * 6f);
                 }
                 else
                 {
-                    var rotation5 = Quaternion.LookRotation(new Vector3(myTransform.position.x + tx, myTransform.position.y + ty,
+                    var lookRotation = Quaternion.LookRotation(new Vector3(myTransform.position.x + tx, myTransform.position.y + ty,
                                                                         myTransform.position.z - 3) - myTransform.position);
-                    myTransform.rotation = Quaternion.Slerp(myTransform.rotation, rotation5, MainLevelScript.Timenow * 2f);
+                    myTransform.rotation = Quaternion.Slerp(myTransform.rotation, lookRotation, MainLevelScript.Timenow * 2f);
                     if (!waiting)
                     {
                         waiting = true;
-                        var waittime = MusicScript.MusicEventTime - MusicScript.Timetime + 0.1f;
-                        if ((waittime > 3)) waittime = 2.25f;
-                        Invoke("Lookoverthere", waittime);
+                        var waitTime = MusicScript.MusicEventTime - MusicScript.Timetime + 0.1f;
+                        if ((waitTime > 3)) waitTime = 2.25f;
+                        Invoke("Lookoverthere", waitTime);
                     }
 
                     Halfrate++;
                 }
             }
 
-            if ((bool) BurningBull_clone) BurningBull_clone.transform.position = myTransform.position;
+            if (BurningBull_clone) BurningBull_clone.transform.position = myTransform.position;
         }
         else
         {
@@ -332,11 +332,11 @@ public class ESbullScript : MonoBehaviour
     }
     public void WaitForSnapShot()
     {
-        var waittime = MusicScript.MusicEventTime - MusicScript.Timetime;
-        if ((waittime > 3f)) waittime = 1f;
-        Invoke("SnapShot", waittime);
-        Invoke("ControlSound", waittime);
-        MonoBehaviour.print(RuntimeServices.op_Addition("waittime", waittime));
+        var waitTime = MusicScript.MusicEventTime - MusicScript.Timetime;
+        if ((waitTime > 3f)) waitTime = 1f;
+        Invoke("SnapShot", waitTime);
+        Invoke("ControlSound", waitTime);
+        MonoBehaviour.print("waittime" + waitTime);
     }
     public void StartBullShake()
     {
@@ -368,18 +368,18 @@ public class ESbullScript : MonoBehaviour
     {
         if ((state == 1))
         {
-            var position1 = myTransform.position;
-            position1.x = oriPos.x + UnityEngine.Random.Range(-0.1f, 0.1f);
-            myTransform.position = position1;
-            var position2 = myTransform.position;
-            position2.y = oriPos.y + UnityEngine.Random.Range(-0.1f, 0.1f);
-            myTransform.position = position2;
+            var positionX = myTransform.position;
+            positionX.x = oriPos.x + UnityEngine.Random.Range(-0.1f, 0.1f);
+            myTransform.position = positionX;
+            var positionY = myTransform.position;
+            positionY.y = oriPos.y + UnityEngine.Random.Range(-0.1f, 0.1f);
+            myTransform.position = positionY;
         }
     }
 
     public void ControlSound()
     {
-        if ((bool) GluddleCloontje && !(ldist >= range) && ((Extensions.get_length(GameObject.FindGameObjectsWithTag("controlsound")) < 1) && (state != 2)))
+        if (GluddleCloontje && !(ldist >= range) && ((GameObject.FindGameObjectsWithTag("controlsound").Length < 1) && (state != 2)))
         {
             PlayControlSound(ControlSounds[UnityEngine.Random.Range(0, Controlsoundlength)], UnityEngine.Random.Range(1f, 1f), UnityEngine.Random.Range(0.25f, 0.3f));
             Invoke("BlinkFase2", BlinkSpeed);
@@ -394,34 +394,34 @@ public class ESbullScript : MonoBehaviour
 
     public void SnapShot()
     {
-        var havecontrol = true;
+        var isTrue = true;
         if (state == 1)
         {
             Bullsuck_clone.particleEmitter.emit = false;
             ParticleAttractor_Script_Clone.DieParticlesDie();
             StopBullShake();
-            if ((bool) GluddleCloontje && !MainLevelScript_Clone.InPortal && !MainLevelScript_Clone.gluddleRoto)
+            if (GluddleCloontje && !MainLevelScript_Clone.InPortal && !MainLevelScript_Clone.gluddleRoto)
             {
-                var snapshotOnLaunchpad = 0;
-                var position3 = new Vector3(Launchpad2.transform.position.x, Launchpad2.transform.position.y, 10f);
-                if ((Vector3.Distance(GluddleCloontje.transform.position, position3) <= 2f)) snapshotOnLaunchpad = 1;
+                var nearLaunchpadOrPortal = 0;
+                var launchpadPosition = new Vector3(Launchpad2.transform.position.x, Launchpad2.transform.position.y, 10f);
+                if ((Vector3.Distance(GluddleCloontje.transform.position, launchpadPosition) <= 2f)) nearLaunchpadOrPortal = 1;
                 else
                 {
                     if (ThereArePortals)
                     {
-                        var portal1 = GameObject.Find("Portal_Orange");
-                        var position4 = new Vector3(portal1.transform.position.x, portal1.transform.position.y, 10f);
-                        if ((Vector3.Distance(GluddleCloontje.transform.position, position4) <= 2f)) snapshotOnLaunchpad = 1;
+                        var orangePortal = GameObject.Find("Portal_Orange");
+                        var orangePosition = new Vector3(orangePortal.transform.position.x, orangePortal.transform.position.y, 10f);
+                        if ((Vector3.Distance(GluddleCloontje.transform.position, orangePosition) <= 2f)) nearLaunchpadOrPortal = 1;
                         else
                         {
-                            var portal2 = GameObject.Find("Portal_Blue");
-                            var position5 = new Vector3(portal2.transform.position.x, portal2.transform.position.y, 10f);
-                            if ((Vector3.Distance(GluddleScript.GluddlePos, position5) <= 2f)) snapshotOnLaunchpad = 1;
+                            var bluePortal = GameObject.Find("Portal_Blue");
+                            var bluePosition = new Vector3(bluePortal.transform.position.x, bluePortal.transform.position.y, 10f);
+                            if ((Vector3.Distance(GluddleScript.GluddlePos, bluePosition) <= 2f)) nearLaunchpadOrPortal = 1;
                         }
                     }
                 }
 
-                if ((snapshotOnLaunchpad == 0))
+                if ((nearLaunchpadOrPortal == 0))
                 {
                     var gluddle = (GluddleScript) GluddleCloontje.GetComponent(typeof(GluddleScript));
                     if (!gluddle.RedEye)
@@ -432,15 +432,15 @@ public class ESbullScript : MonoBehaviour
                                                   UnityEngine.Random.Range(0.9f, 1.1f), UnityEngine.Random.Range(0.3f, 0.4f));
                                 myRenderer.material = bullskins[5];
                                 Invoke("BlinkFase2", BlinkSpeed);
-                                var position7 = new Vector3(myTransform.position.x, myTransform.position.y, 5f);
-                                var flash1 = (ParticleAnimator) Instantiate(Flash, position7, Quaternion.identity);
+                                var flashPosition = new Vector3(myTransform.position.x, myTransform.position.y, 5f);
+                                var flash = (ParticleAnimator) Instantiate(Flash, flashPosition, Quaternion.identity);
                                 Bullsuck_clone.particleEmitter.emit = false;
                                 ParticleAttractor_Script_Clone.DieParticlesDie();
                                 MainLevelScript_Clone.InBullRange = 0;
                                 if ((gluddle.Pickup == 2)) MonoBehaviour.print("hahaha flash but no effect!");
                                 else
                                 {
-                                    if ((MainLevelScript_Clone.CamLaunchpadCenter == havecontrol) && !MainLevelScript_Clone.pinch)
+                                    if ((MainLevelScript_Clone.CamLaunchpadCenter == isTrue) && !MainLevelScript_Clone.pinch)
                                     {
                                         MainLevelScript_Clone.CamWaitTrue();
                                         MainLevelScript_Clone.Invoke("ReturnToInnocence", 0.1f);
@@ -449,10 +449,10 @@ public class ESbullScript : MonoBehaviour
 
                                     if (!gluddle.GluddleGlued)
                                     {
-                                        var line1 = (LineRenderer) Instantiate(FreezeLine, new Vector3(-100, -100, 15), Quaternion.identity);
-                                        line1.transform.parent = gameObject.transform;
-                                        line1.SetPosition(0, transform.position);
-                                        line1.SetPosition(1, GluddleScript.GluddlePos);
+                                        var lineRenderer = (LineRenderer) Instantiate(FreezeLine, new Vector3(-100, -100, 15), Quaternion.identity);
+                                        lineRenderer.transform.parent = gameObject.transform;
+                                        lineRenderer.SetPosition(0, transform.position);
+                                        lineRenderer.SetPosition(1, GluddleScript.GluddlePos);
                                     }
 
                                     gluddle.RedEye = true;
@@ -493,10 +493,10 @@ public class ESbullScript : MonoBehaviour
             tz = UnityEngine.Random.Range(-3f, 3f);
         }
 
-        if (!(bool) target)
+        if (!target)
             if ((UnityEngine.Random.Range(0, 8) == 0))
             {
-                if ((Extensions.get_length(GameObject.FindGameObjectsWithTag("snapshotsound")) < 2))
+                if ((GameObject.FindGameObjectsWithTag("snapshotsound").Length < 2))
                     PlaySnapshotSound(SnapshotSounds[UnityEngine.Random.Range(0, SnapshotSoundsLength)], UnityEngine.Random.Range(0.9f, 1.1f),
                                       UnityEngine.Random.Range(0.2f, 0.3f));
                 myRenderer.material = bullskins[5];
@@ -550,30 +550,30 @@ public class ESbullScript : MonoBehaviour
         if (!other.gameObject.CompareTag("stalker"))
         {
             if ((other.gameObject.CompareTag("gluddle")) && (MainLevelScript_Clone.DramaticZoomInAllowed)) MainLevelScript_Clone.DramaticZoom();
-            var xOutsideScreen = false;
-            var yOutsideScreen = false;
-            var screenpos = Camera.main.WorldToScreenPoint(myTransform.position);
-            if ((screenpos.x < -100 * MainLevelScript_Clone.hcalc) || !(screenpos.x <= 1060 * MainLevelScript_Clone.hcalc))
+            var offScreenX = false;
+            var offScreenY = false;
+            var screenPoint = Camera.main.WorldToScreenPoint(myTransform.position);
+            if ((screenPoint.x < -100 * MainLevelScript_Clone.hcalc) || !(screenPoint.x <= 1060 * MainLevelScript_Clone.hcalc))
             {
                 MonoBehaviour.print("Bull Hit but X outside Screen!");
-                xOutsideScreen = true;
+                offScreenX = true;
             }
             else
             {
                 MonoBehaviour.print("Bull Hit X on Screen!");
             }
 
-            if ((screenpos.y < -100 * MainLevelScript_Clone.vcalc) || !(screenpos.y <= 740 * MainLevelScript_Clone.vcalc))
+            if ((screenPoint.y < -100 * MainLevelScript_Clone.vcalc) || !(screenPoint.y <= 740 * MainLevelScript_Clone.vcalc))
             {
                 MonoBehaviour.print("Bull Hit but Y outside Screen!");
-                yOutsideScreen = true;
+                offScreenY = true;
             }
             else
             {
                 MonoBehaviour.print("Bull Hit Y on Screen!");
             }
 
-            if ((xOutsideScreen != false) && (yOutsideScreen != false)) MonoBehaviour.print("Bull completely off screen!");
+            if ((offScreenX != false) && (offScreenY != false)) MonoBehaviour.print("Bull completely off screen!");
             else
             {
                 if (!BullParticles)
@@ -584,31 +584,29 @@ public class ESbullScript : MonoBehaviour
                         Bullsuck_clone.particleEmitter.emit = false;
                         ParticleAttractor_Script_Clone.DieParticlesDie();
                         BullsIsHit = true;
-                        var item = UnityRuntimeServices.GetEnumerator(transform);
-                        while ((item.MoveNext()))
+                        var children = UnityRuntimeServices.GetEnumerator(transform);
+                        while ((children.MoveNext()))
                         {
-                            var obj = RuntimeServices.Coerce(item.Current, typeof(Transform));
-                            var child = (UnityEngine.Transform) obj;
+                            var child = (UnityEngine.Transform) children.Current;
                             Destroy(child.gameObject);
-                            UnityRuntimeServices.Update(item, child);
+                            UnityRuntimeServices.Update(children, child);
                         }
 
-                        var item2 = UnityRuntimeServices.GetEnumerator(TrophyList);
-                        while ((item2.MoveNext()))
+                        var trophies = UnityRuntimeServices.GetEnumerator(TrophyList);
+                        while ((trophies.MoveNext()))
                         {
-                            var obj2 = RuntimeServices.Coerce(item2.Current, typeof(GameObject));
-                            var trophy = (UnityEngine.GameObject) obj2;
+                            var trophy = (UnityEngine.GameObject) trophies.Current;
                             if ((trophy.gameObject != null))
                             {
                                 var gluddle = (GluddleScript) trophy.GetComponent(typeof(GluddleScript));
-                                UnityRuntimeServices.Update(item2, trophy);
+                                UnityRuntimeServices.Update(trophies, trophy);
                                 gluddle.UnRedEye();
                             }
                         }
 
                         if (!GameObject.Find("AntiGravity")) myRigidbody.useGravity = true;
                         else MonoBehaviour.print("There is AntiGravity so Bull no gravity Bull");
-                        var random2 = 1f;
+                        var pitch = 1f;
                         if (!bullsoundalreadyplaying)
                         {
                             bullsoundalreadyplaying = true;
@@ -616,21 +614,21 @@ public class ESbullScript : MonoBehaviour
                             {
                                 if ((oriSize < 5))
                                 {
-                                    random2 = UnityEngine.Random.Range(0.7f, 0.8f);
-                                    PlayBullSound(BullSounds[UnityEngine.Random.Range(0, BullSoundslength)], random2,
+                                    pitch = UnityEngine.Random.Range(0.7f, 0.8f);
+                                    PlayBullSound(BullSounds[UnityEngine.Random.Range(0, BullSoundslength)], pitch,
                                                   UnityEngine.Random.Range(0.2f, 0.3f));
                                 }
                                 else
                                 {
-                                    random2 = UnityEngine.Random.Range(0.8f, 0.9f);
-                                    PlayBullSound(BullSounds[UnityEngine.Random.Range(0, BullSoundslength)], random2,
+                                    pitch = UnityEngine.Random.Range(0.8f, 0.9f);
+                                    PlayBullSound(BullSounds[UnityEngine.Random.Range(0, BullSoundslength)], pitch,
                                                   UnityEngine.Random.Range(0.2f, 0.3f));
                                 }
                             }
                             else
                             {
-                                random2 = UnityEngine.Random.Range(0.9f, 1f);
-                                PlayBullSound(BullSounds[UnityEngine.Random.Range(0, BullSoundslength)], random2, UnityEngine.Random.Range(0.2f, 0.3f));
+                                pitch = UnityEngine.Random.Range(0.9f, 1f);
+                                PlayBullSound(BullSounds[UnityEngine.Random.Range(0, BullSoundslength)], pitch, UnityEngine.Random.Range(0.2f, 0.3f));
                             }
                         }
 
@@ -638,9 +636,9 @@ public class ESbullScript : MonoBehaviour
                         if (!MainLevelScript_Clone.StaticCamera) Invoke("Destroymenow", 3);
                         if (!BurningBull_clone)
                         {
-                            var position1 = new Vector3(myTransform.position.x, myTransform.position.y, 10f);
-                            BurningBull_clone = (ParticleAnimator) Instantiate(BurningBull, position1, Quaternion.identity);
-                            BurningBull_clone.audio.pitch = random2;
+                            var burnPosition = new Vector3(myTransform.position.x, myTransform.position.y, 10f);
+                            BurningBull_clone = (ParticleAnimator) Instantiate(BurningBull, burnPosition, Quaternion.identity);
+                            BurningBull_clone.audio.pitch = pitch;
                         }
 
                         if (!excitesoundflag)
@@ -654,11 +652,11 @@ public class ESbullScript : MonoBehaviour
                     if ((state == 2))
                     {
                         BullParticles = true;
-                        var position2 = new Vector3(myTransform.position.x, myTransform.position.y, 10f);
-                        var built = (ParticleAnimator) Instantiate(bullburst, position2, Quaternion.identity);
-                        var bulldestroy = (AudioSource) Instantiate(BullDestroy, position2, Quaternion.identity);
-                        var position4 = new Vector3(myTransform.position.x, myTransform.position.y, 5f);
-                        var flash2 = (ParticleAnimator) Instantiate(Flash, position4, Quaternion.identity);
+                        var burstPosition = new Vector3(myTransform.position.x, myTransform.position.y, 10f);
+                        var burst = (ParticleAnimator) Instantiate(bullburst, burstPosition, Quaternion.identity);
+                        var destroySound = (AudioSource) Instantiate(BullDestroy, burstPosition, Quaternion.identity);
+                        var flashPosition = new Vector3(myTransform.position.x, myTransform.position.y, 5f);
+                        var flash = (ParticleAnimator) Instantiate(Flash, flashPosition, Quaternion.identity);
                         BurningBull_clone.particleEmitter.emit = false;
                         BurningBull_clone.audio.Stop();
                         Destroy(gameObject);
@@ -675,11 +673,11 @@ public class ESbullScript : MonoBehaviour
     public void Destroymenow()
     {
         BullParticles = true;
-        var position1 = new Vector3(myTransform.position.x, myTransform.position.y, 10f);
-        var built = (ParticleAnimator) Instantiate(bullburst, position1, Quaternion.identity);
-        var bulldestroy = (AudioSource) Instantiate(BullDestroy, position1, Quaternion.identity);
-        var position3 = new Vector3(myTransform.position.x, myTransform.position.y, 5f);
-        var flash = (ParticleAnimator) Instantiate(Flash, position3, Quaternion.identity);
+        var burstPosition = new Vector3(myTransform.position.x, myTransform.position.y, 10f);
+        var burst = (ParticleAnimator) Instantiate(bullburst, burstPosition, Quaternion.identity);
+        var destroySound = (AudioSource) Instantiate(BullDestroy, burstPosition, Quaternion.identity);
+        var flashPosition = new Vector3(myTransform.position.x, myTransform.position.y, 5f);
+        var flash = (ParticleAnimator) Instantiate(Flash, flashPosition, Quaternion.identity);
         BurningBull_clone.particleEmitter.emit = false;
         BurningBull_clone.audio.Stop();
         Destroy(gameObject);
@@ -700,33 +698,33 @@ public class ESbullScript : MonoBehaviour
                 BullsIsHit = true;
                 if (!GameObject.Find("AntiGravity")) myRigidbody.useGravity = true;
                 else MonoBehaviour.print("There is AntiGravity so Bull no gravity Bull");
-                var random2 = 1f;
+                var pitch = 1f;
                 if ((oriSize < 7))
                 {
                     if ((oriSize < 5))
                     {
-                        random2 = UnityEngine.Random.Range(0.7f, 0.8f);
-                        PlayBullSound(BullSounds[UnityEngine.Random.Range(0, BullSoundslength)], random2, UnityEngine.Random.Range(0.2f, 0.3f));
+                        pitch = UnityEngine.Random.Range(0.7f, 0.8f);
+                        PlayBullSound(BullSounds[UnityEngine.Random.Range(0, BullSoundslength)], pitch, UnityEngine.Random.Range(0.2f, 0.3f));
                     }
                     else
                     {
-                        random2 = UnityEngine.Random.Range(0.8f, 0.9f);
-                        PlayBullSound(BullSounds[UnityEngine.Random.Range(0, BullSoundslength)], random2, UnityEngine.Random.Range(0.2f, 0.3f));
+                        pitch = UnityEngine.Random.Range(0.8f, 0.9f);
+                        PlayBullSound(BullSounds[UnityEngine.Random.Range(0, BullSoundslength)], pitch, UnityEngine.Random.Range(0.2f, 0.3f));
                     }
                 }
                 else
                 {
-                    random2 = UnityEngine.Random.Range(0.9f, 1f);
-                    PlayBullSound(BullSounds[UnityEngine.Random.Range(0, BullSoundslength)], random2, UnityEngine.Random.Range(0.2f, 0.3f));
+                    pitch = UnityEngine.Random.Range(0.9f, 1f);
+                    PlayBullSound(BullSounds[UnityEngine.Random.Range(0, BullSoundslength)], pitch, UnityEngine.Random.Range(0.2f, 0.3f));
                 }
 
                 Invoke("StateWait", 0.5f);
                 Invoke("Destroymenow", 3);
                 if (!BurningBull_clone)
                 {
-                    var position3 = new Vector3(myTransform.position.x, myTransform.position.y, 10f);
-                    BurningBull_clone = (ParticleAnimator) Instantiate(BurningBull, position3, Quaternion.identity);
-                    BurningBull_clone.audio.pitch = random2;
+                    var burnPosition = new Vector3(myTransform.position.x, myTransform.position.y, 10f);
+                    BurningBull_clone = (ParticleAnimator) Instantiate(BurningBull, burnPosition, Quaternion.identity);
+                    BurningBull_clone.audio.pitch = pitch;
                 }
 
                 if (!excitesoundflag)
@@ -740,11 +738,11 @@ public class ESbullScript : MonoBehaviour
             if ((state == 2))
             {
                 BullParticles = true;
-                var position5 = new Vector3(myTransform.position.x, myTransform.position.y, 10f);
-                var built = (ParticleAnimator) Instantiate(bullburst, position5, Quaternion.identity);
-                var bulldestroy = (AudioSource) Instantiate(BullDestroy, position5, Quaternion.identity);
-                var position7 = new Vector3(myTransform.position.x, myTransform.position.y, 5f);
-                var flash = (ParticleAnimator) Instantiate(Flash, position7, Quaternion.identity);
+                var burstPosition = new Vector3(myTransform.position.x, myTransform.position.y, 10f);
+                var burst = (ParticleAnimator) Instantiate(bullburst, burstPosition, Quaternion.identity);
+                var destroySound = (AudioSource) Instantiate(BullDestroy, burstPosition, Quaternion.identity);
+                var flashPosition = new Vector3(myTransform.position.x, myTransform.position.y, 5f);
+                var flash = (ParticleAnimator) Instantiate(Flash, flashPosition, Quaternion.identity);
                 BurningBull_clone.particleEmitter.emit = false;
                 BurningBull_clone.audio.Stop();
                 Destroy(gameObject);
@@ -758,19 +756,19 @@ public class ESbullScript : MonoBehaviour
 
     public void OnDestroy()
     {
-        if ((bool) BurningBull_clone)
+        if (BurningBull_clone)
         {
-            var bulldestroy = (AudioSource) Instantiate(BullDestroy, new Vector3(0, 0, 10), Quaternion.identity);
-            bulldestroy.gameObject.tag = "BullDestroy";
+            var destroySound = (AudioSource) Instantiate(BullDestroy, new Vector3(0, 0, 10), Quaternion.identity);
+            destroySound.gameObject.tag = "BullDestroy";
             BurningBull_clone.particleEmitter.emit = false;
             BurningBull_clone.audio.Stop();
         }
 
-        var go = GameObject.Find("Launchpad");
-        if ((bool) go)
+        var launchpad = GameObject.Find("Launchpad");
+        if (launchpad)
         {
-            var mls = (MainLevelScript) go.GetComponent(typeof(MainLevelScript));
-            mls.CheckEndLevel();
+            var mainLevelScript = (MainLevelScript) launchpad.GetComponent(typeof(MainLevelScript));
+            mainLevelScript.CheckEndLevel();
         }
     }
 
@@ -794,27 +792,27 @@ public class ESbullScript : MonoBehaviour
         MonoBehaviour.print("grow!");
         if (!(myTransform.localScale.x >= oriSize))
         {
-            var position1 = myTransform.localScale;
-            position1.x = myTransform.localScale.x + 0.1f;
-            myTransform.localScale = position1;
-            var position2 = myTransform.localScale;
-            position2.y = myTransform.localScale.y + 0.1f;
-            myTransform.localScale = position2;
-            var position3 = myTransform.localScale;
-            position3.z = myTransform.localScale.z + 0.1f;
-            myTransform.localScale = position3;
+            var scaleX = myTransform.localScale;
+            scaleX.x = myTransform.localScale.x + 0.1f;
+            myTransform.localScale = scaleX;
+            var scaleY = myTransform.localScale;
+            scaleY.y = myTransform.localScale.y + 0.1f;
+            myTransform.localScale = scaleY;
+            var scaleZ = myTransform.localScale;
+            scaleZ.z = myTransform.localScale.z + 0.1f;
+            myTransform.localScale = scaleZ;
         }
         else
         {
-            var position4 = myTransform.localScale;
-            position4.x = oriSize;
-            myTransform.localScale = position4;
-            var position5 = myTransform.localScale;
-            position5.y = oriSize;
-            myTransform.localScale = position5;
-            var position6 = myTransform.localScale;
-            position6.z = oriSize;
-            myTransform.localScale = position6;
+            var scaleX = myTransform.localScale;
+            scaleX.x = oriSize;
+            myTransform.localScale = scaleX;
+            var scaleY = myTransform.localScale;
+            scaleY.y = oriSize;
+            myTransform.localScale = scaleY;
+            var scaleZ = myTransform.localScale;
+            scaleZ.z = oriSize;
+            myTransform.localScale = scaleZ;
             CancelInvoke("Grow");
         }
     }
@@ -844,14 +842,14 @@ public class ESbullScript : MonoBehaviour
 
     public void PlayBullSound(AudioClip sound, float randomPitch, float randomVolume)
     {
-        var soundEffect = new GameObject("Temporary GameObject (Sound)");
-        var source1 = (AudioSource) soundEffect.AddComponent(typeof(AudioSource));
-        source1.clip = sound;
-        source1.pitch = randomPitch;
-        source1.volume = randomVolume;
-        source1.priority = 1;
-        source1.Play();
-        Destroy(soundEffect, sound.length + 0.1f);
+        var soundObject = new GameObject("Temporary GameObject (Sound)");
+        var audioSource = (AudioSource) soundObject.AddComponent(typeof(AudioSource));
+        audioSource.clip = sound;
+        audioSource.pitch = randomPitch;
+        audioSource.volume = randomVolume;
+        audioSource.priority = 1;
+        audioSource.Play();
+        Destroy(soundObject, sound.length + 0.1f);
         Invoke("ResetBullsoundPlaying", 0.6f);
     }
 
@@ -862,18 +860,18 @@ public class ESbullScript : MonoBehaviour
 
     public void MuteTensionSound()
     {
-        var tensionsounds = GameObject.FindGameObjectsWithTag("tensionsound");
-        for (var i = 0; (i < tensionsounds.Length); i++)
+        var tensionSounds = GameObject.FindGameObjectsWithTag("tensionsound");
+        for (var i = 0; (i < tensionSounds.Length); i++)
         {
-            FoundTension = tensionsounds[i];
+            FoundTension = tensionSounds[i];
             FadeOut();
-            Destroy(tensionsounds[i], 1);
+            Destroy(tensionSounds[i], 1);
         }
     }
 
     public void FadeOut()
     {
-        if ((bool) FoundTension)
+        if (FoundTension)
         {
             if (!(FoundTension.audio.volume <= 0)) FoundTension.audio.volume = FoundTension.audio.volume - 0.05f;
             Invoke("FadeOut", 0.1f);
@@ -885,16 +883,16 @@ public class ESbullScript : MonoBehaviour
         MonoBehaviour.print("PlayTensionSound");
         musicScript.IsLongLayerPlaying();
         if ((musicScript.LongLayerIsPlaying == false))
-            if ((Extensions.get_length(GameObject.FindGameObjectsWithTag("tensionsound")) < 1))
+            if ((GameObject.FindGameObjectsWithTag("tensionsound").Length < 1))
             {
-                var soundEffect = new GameObject("Tensionsound");
-                var source = (AudioSource) soundEffect.AddComponent(typeof(AudioSource));
-                source.clip = sound;
-                source.volume = randomVolume;
-                source.tag = "tensionsound";
-                source.priority = 100;
-                source.Play();
-                Destroy(soundEffect, sound.length + 0.01f);
+                var soundObject = new GameObject("Tensionsound");
+                var audioSource = (AudioSource) soundObject.AddComponent(typeof(AudioSource));
+                audioSource.clip = sound;
+                audioSource.volume = randomVolume;
+                audioSource.tag = "tensionsound";
+                audioSource.priority = 100;
+                audioSource.Play();
+                Destroy(soundObject, sound.length + 0.01f);
             }
             else MonoBehaviour.print("do not play tensionsound because it's already playing");
         else MonoBehaviour.print("LongLayer is Playing");
@@ -902,36 +900,36 @@ public class ESbullScript : MonoBehaviour
 
     public void PlayControlSound(AudioClip sound, float randomPitch, float randomVolume)
     {
-        var soundEffect = new GameObject("Temporary GameObject (Sound)");
-        var source = (AudioSource) soundEffect.AddComponent(typeof(AudioSource));
-        source.clip = sound;
-        source.pitch = randomPitch;
-        source.volume = randomVolume;
-        soundEffect.tag = "controlsound";
-        source.priority = 50;
-        source.Play();
-        Destroy(soundEffect, sound.length + 0.1f);
+        var soundObject = new GameObject("Temporary GameObject (Sound)");
+        var audioSource = (AudioSource) soundObject.AddComponent(typeof(AudioSource));
+        audioSource.clip = sound;
+        audioSource.pitch = randomPitch;
+        audioSource.volume = randomVolume;
+        soundObject.tag = "controlsound";
+        audioSource.priority = 50;
+        audioSource.Play();
+        Destroy(soundObject, sound.length + 0.1f);
     }
 
     public void PlaySnapshotSound(AudioClip sound, float randomPitch, float randomVolume)
     {
-        var soundEffect = new GameObject("Temporary GameObject (Sound)");
-        var source1 = (AudioSource) soundEffect.AddComponent(typeof(AudioSource));
-        source1.clip = sound;
-        source1.dopplerLevel = 0;
-        source1.spread = 100;
-        source1.minDistance = 6f;
-        source1.pitch = randomPitch;
-        source1.volume = randomVolume;
-        var position1 = soundEffect.transform.position;
-        position1.x = myTransform.position.x;
-        soundEffect.transform.position = position1;
-        var position2 = soundEffect.transform.position;
-        position2.y = myTransform.position.y;
-        soundEffect.transform.position = position2;
-        soundEffect.tag = "snapshotsound";
-        source1.priority = 50;
-        source1.Play();
-        Destroy(soundEffect, sound.length + 0.1f);
+        var soundObject = new GameObject("Temporary GameObject (Sound)");
+        var audioSource = (AudioSource) soundObject.AddComponent(typeof(AudioSource));
+        audioSource.clip = sound;
+        audioSource.dopplerLevel = 0;
+        audioSource.spread = 100;
+        audioSource.minDistance = 6f;
+        audioSource.pitch = randomPitch;
+        audioSource.volume = randomVolume;
+        var positionX = soundObject.transform.position;
+        positionX.x = myTransform.position.x;
+        soundObject.transform.position = positionX;
+        var positionY = soundObject.transform.position;
+        positionY.y = myTransform.position.y;
+        soundObject.transform.position = positionY;
+        soundObject.tag = "snapshotsound";
+        audioSource.priority = 50;
+        audioSource.Play();
+        Destroy(soundObject, sound.length + 0.1f);
     }
 }

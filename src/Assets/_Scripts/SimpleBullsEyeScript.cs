@@ -127,23 +127,21 @@ public class SimpleBullsEyeScript : MonoBehaviour
         charge = false;
         doNothingCapture = false;
 
-        float Sxy = myTransform.position.x;
-        float Txy = myTransform.position.y;
-        Vector3 vector = new Vector3(Sxy, Txy, myTransform.position.z);
+        Vector3 suckPosition = new Vector3(myTransform.position.x, myTransform.position.y, myTransform.position.z);
         if (!(oriSize >= 7))
         {
             if (!(oriSize >= 5))
             {
-                Bullsuck_clone = (ParticleAnimator)Instantiate(Bullsuck, vector, Quaternion.identity);
+                Bullsuck_clone = (ParticleAnimator)Instantiate(Bullsuck, suckPosition, Quaternion.identity);
             }
             else
             {
-                Bullsuck_clone = (ParticleAnimator)Instantiate(Bullsuck3, vector, Quaternion.identity);
+                Bullsuck_clone = (ParticleAnimator)Instantiate(Bullsuck3, suckPosition, Quaternion.identity);
             }
         }
         else
         {
-            Bullsuck_clone = (ParticleAnimator)Instantiate(Bullsuck4, vector, Quaternion.identity);
+            Bullsuck_clone = (ParticleAnimator)Instantiate(Bullsuck4, suckPosition, Quaternion.identity);
         }
         ParticleAttractor_Script_Clone = (ParticleAttractor_Script)Bullsuck_clone.GetComponent(typeof(ParticleAttractor_Script));
         ParticleAttractor_Script_Clone.target = gameObject;
@@ -172,7 +170,7 @@ public class SimpleBullsEyeScript : MonoBehaviour
 
     public virtual void Update()
     {
-        bool x = true;
+        bool isTrue = true;
         if (Halfrate2 == 1)
         {
             Halfrate2 = 0;
@@ -218,36 +216,36 @@ public class SimpleBullsEyeScript : MonoBehaviour
                 }
                 if (Waypoint)
                 {
-                    float t = Mathf.PingPong(MusicScript.Timetime * speed, 1f);
-                    myTransform.position = Vector3.Lerp(pointA, pointB, t);
-                    if (Bullsuck_clone.particleEmitter.emit == x)
+                    float lerpValue = Mathf.PingPong(MusicScript.Timetime * speed, 1f);
+                    myTransform.position = Vector3.Lerp(pointA, pointB, lerpValue);
+                    if (Bullsuck_clone.particleEmitter.emit == isTrue)
                     {
                         ParticleAttractor_Script_Clone.targetpos = myTransform.position;
                     }
                 }
                 if (target)
                 {
-                    Quaternion rotation = Quaternion.LookRotation(target.position - myTransform.position);
-                    myTransform.rotation = Quaternion.Slerp(myTransform.rotation, rotation, MainLevelScript.Timenow * 6f);
+                    Quaternion targetRotation = Quaternion.LookRotation(target.position - myTransform.position);
+                    myTransform.rotation = Quaternion.Slerp(myTransform.rotation, targetRotation, MainLevelScript.Timenow * 6f);
                 }
                 else
                 {
-                    Quaternion rotation2 = Quaternion.LookRotation(new Vector3(myTransform.position.x + tx, myTransform.position.y + ty, myTransform.position.z - 3) - myTransform.position);
-                    myTransform.rotation = Quaternion.Slerp(myTransform.rotation, rotation2, MainLevelScript.Timenow * 2f);
+                    Quaternion lookRotation = Quaternion.LookRotation(new Vector3(myTransform.position.x + tx, myTransform.position.y + ty, myTransform.position.z - 3) - myTransform.position);
+                    myTransform.rotation = Quaternion.Slerp(myTransform.rotation, lookRotation, MainLevelScript.Timenow * 2f);
                     if (!waiting)
                     {
                         waiting = true;
-                        float t2 = MusicScript.MusicEventTime - MusicScript.Timetime;
-                        if (!(t2 <= 3f))
+                        float waitTime = MusicScript.MusicEventTime - MusicScript.Timetime;
+                        if (!(waitTime <= 3f))
                         {
-                            t2 = 2.25f;
+                            waitTime = 2.25f;
                         }
-                        Invoke("Lookoverthere", t2);
+                        Invoke("Lookoverthere", waitTime);
                     }
                 ++Halfrate;
                 }
             }
-            if (BurningBull_clone) ((ParticleAnimator)BurningBull_clone).transform.position = myTransform.position;
+            if (BurningBull_clone) BurningBull_clone.transform.position = myTransform.position;
         }
         else
         {
@@ -289,19 +287,19 @@ public class SimpleBullsEyeScript : MonoBehaviour
 	
 	public virtual void WaitForSnapShot()
 	{
-		float t = MusicScript.MusicEventTime - MusicScript.Timetime;
-		if(!(t <= 3))
+		float waitTime = MusicScript.MusicEventTime - MusicScript.Timetime;
+		if(!(waitTime <= 3))
 		{
-		t = 1.0f;
+		waitTime = 1.0f;
 		}
-		Invoke("SnapShot",t);
-		Invoke("ControlSound",t);
-		print("waittime" + t);
+		Invoke("SnapShot",waitTime);
+		Invoke("ControlSound",waitTime);
+		print("waittime" + waitTime);
 	}
 	
 	public virtual void StartBullShake()
 	{
-		InvokeRepeating("BullShake",(float)0,0.05f);
+		InvokeRepeating("BullShake",0,0.05f);
 		SnapShotPreSound();
 	}
 	
@@ -316,7 +314,7 @@ public class SimpleBullsEyeScript : MonoBehaviour
 	{
 		if(!(audio.volume > 0))
 		{
-		audio.volume = (float)0;
+		audio.volume = 0;
 		audio.Stop();
 		}
 		else
@@ -331,14 +329,12 @@ public class SimpleBullsEyeScript : MonoBehaviour
 	{
 		if(state == 1)
 		{
-		float tx = (float)oriPos.x+UnityEngine.Random.Range(-0.1f,0.1f);
-		Vector3 tp1 = myTransform.position;
-		tp1.x = tx;
-		myTransform.position = tp1;
-		float ty = (float)oriPos.y+UnityEngine.Random.Range(-0.1f,0.1f);
-		Vector3 tp2 = myTransform.position;
-		tp2.y = ty;
-		myTransform.position = tp2;
+		Vector3 positionX = myTransform.position;
+		positionX.x = oriPos.x+UnityEngine.Random.Range(-0.1f,0.1f);
+		myTransform.position = positionX;
+		Vector3 positionY = myTransform.position;
+		positionY.y = oriPos.y+UnityEngine.Random.Range(-0.1f,0.1f);
+		myTransform.position = positionY;
 		}
 	}
 	
@@ -359,7 +355,7 @@ public class SimpleBullsEyeScript : MonoBehaviour
 	
 	public virtual void SnapShot()
 	{
-		bool hc = true;
+		bool isTrue = true;
 		if(state == 1)
 		{
 			Bullsuck_clone.particleEmitter.emit = false;
@@ -367,59 +363,51 @@ public class SimpleBullsEyeScript : MonoBehaviour
 			StopBullShake();
 			if (GluddleCloontje && !MainLevelScript_Clone.InPortal && !MainLevelScript_Clone.gluddleRoto)
 			{
-				int num = 0;
-                GameObject gameObject = Launchpad2;
-				float x = gameObject.transform.position.x;
-				Vector3 position = gameObject.transform.position;
-				Vector3 vector = new Vector3(x, position.y, 10f);
-				if (Vector3.Distance(GluddleCloontje.transform.position, vector) <= 2f)
+				int nearLaunchpadOrPortal = 0;
+                GameObject spot = Launchpad2;
+				Vector3 position = new Vector3(spot.transform.position.x, spot.transform.position.y, 10f);
+				if (Vector3.Distance(GluddleCloontje.transform.position, position) <= 2f)
 				{
-					num = 1;
+					nearLaunchpadOrPortal = 1;
 				}
 				else if (ThereArePortals)
 				{
-					gameObject = GameObject.Find("Portal_Orange");
-					float x2 = gameObject.transform.position.x;
-					position = gameObject.transform.position;
-					vector = new Vector3(x2, position.y, 10f);
-					if (Vector3.Distance(GluddleCloontje.transform.position, vector) <= 2f)
+					spot = GameObject.Find("Portal_Orange");
+					position = new Vector3(spot.transform.position.x, spot.transform.position.y, 10f);
+					if (Vector3.Distance(GluddleCloontje.transform.position, position) <= 2f)
 					{
-						num = 1;
+						nearLaunchpadOrPortal = 1;
 					}
 					else
 					{
-						gameObject = GameObject.Find("Portal_Blue");
-						float x3 = gameObject.transform.position.x;
-						position = gameObject.transform.position;
-						Vector3 vector2 = vector = new Vector3(x3, position.y, 10f);
-                    if (Vector3.Distance(GluddleScript.GluddlePos, vector2) <= 2f)
+						spot = GameObject.Find("Portal_Blue");
+						position = new Vector3(spot.transform.position.x, spot.transform.position.y, 10f);
+                    if (Vector3.Distance(GluddleScript.GluddlePos, position) <= 2f)
 						{
-							num = 1;
+							nearLaunchpadOrPortal = 1;
 						}
 					}
 				}
-				if (num == 0)
+				if (nearLaunchpadOrPortal == 0)
 				{
-					GluddleScript gluddleScript = (GluddleScript)GluddleCloontje.gameObject.GetComponent(typeof(GluddleScript));
-					if (!gluddleScript.RedEye && !gluddleScript.Freeze && !(ldist >= range))
+					GluddleScript gluddle = (GluddleScript)GluddleCloontje.gameObject.GetComponent(typeof(GluddleScript));
+					if (!gluddle.RedEye && !gluddle.Freeze && !(ldist >= range))
 					{
 						PlaySnapshotSound(SnapshotSounds[UnityEngine.Random.Range(0,SnapshotSoundsLength)],UnityEngine.Random.Range(0.9f,1.1f),UnityEngine.Random.Range(0.3f,0.4f));
 						myRenderer.material = bullskins[5];
 						Invoke("BlinkFase2",BlinkSpeed);
-						float x4 = myTransform.position.x;
-						Vector3 position2 = myTransform.position;
-						Vector3 vector3 = new Vector3(x4, position2.y, 5f);
-						ParticleAnimator particleAnimator = (ParticleAnimator)Instantiate(Flash, vector3, Quaternion.identity);
+						Vector3 flashPosition = new Vector3(myTransform.position.x, myTransform.position.y, 5f);
+						ParticleAnimator flash = (ParticleAnimator)Instantiate(Flash, flashPosition, Quaternion.identity);
 						this.Bullsuck_clone.particleEmitter.emit = false;
 						this.ParticleAttractor_Script_Clone.DieParticlesDie();
 						this.MainLevelScript_Clone.InBullRange = 0;
-                    if (gluddleScript.Pickup == 2)
+                    if (gluddle.Pickup == 2)
 						{
 							print("hahaha flash but no effect!");
 						}
 						else
 					{
-						if (MainLevelScript_Clone.CamLaunchpadCenter == hc && !MainLevelScript_Clone.pinch)
+						if (MainLevelScript_Clone.CamLaunchpadCenter == isTrue && !MainLevelScript_Clone.pinch)
 						{
 							MainLevelScript_Clone.CamWaitTrue();
 							MainLevelScript_Clone.Invoke("ReturnToInnocence", 0.1f);
@@ -428,16 +416,16 @@ public class SimpleBullsEyeScript : MonoBehaviour
 								MainLevelScript_Clone.DramaticZoom();
 							}
 						}
-						if (!gluddleScript.GluddleGlued)
+						if (!gluddle.GluddleGlued)
 						{
 							LineRenderer lineRenderer = (LineRenderer)MonoBehaviour.Instantiate(FreezeLine, new Vector3(-100f, -100f, 15f), Quaternion.identity);
 							lineRenderer.transform.parent = this.gameObject.transform;
 							lineRenderer.SetPosition(0, myTransform.position);
 							lineRenderer.SetPosition(1, GluddleScript.GluddlePos);
 						}
-						gluddleScript.RedEye = true;
-						gluddleScript.StartRedEye();
-						TrophyList.Add(gluddleScript.gameObject);
+						gluddle.RedEye = true;
+						gluddle.StartRedEye();
+						TrophyList.Add(gluddle.gameObject);
 						if (!MainLevelScript_Clone.gluddleRoto)
 						{
 							StartCoroutine(MainLevelScript_Clone.SpawnGluddle());
@@ -450,7 +438,7 @@ public class SimpleBullsEyeScript : MonoBehaviour
 			}
 		}
 		target = null;
-		Invoke("ChargeReset",(float)1);
+		Invoke("ChargeReset",1);
 	}
 	
 	public virtual void ChargeReset()
@@ -517,37 +505,37 @@ public class SimpleBullsEyeScript : MonoBehaviour
 
     public virtual void OnCollisionExit(Collision other)
 	{
-		if(!((bool)other.gameObject.CompareTag("stalker")))
+		if(!(other.gameObject.CompareTag("stalker")))
 		{
-		if(((bool)other.gameObject.CompareTag("gluddle")) && MainLevelScript_Clone.DramaticZoomInAllowed)
+		if((other.gameObject.CompareTag("gluddle")) && MainLevelScript_Clone.DramaticZoomInAllowed)
 		{
 		 MainLevelScript_Clone.DramaticZoom();
 		}
 		
-		bool flag1 = false;
-		bool flag2 = false;
-		Vector3 vector = Camera.main.WorldToScreenPoint(myTransform.position);
-		if(vector.x < -100f*MainLevelScript_Clone.hcalc || !(vector.x <= 1060f*MainLevelScript_Clone.hcalc) )
+		bool offScreenX = false;
+		bool offScreenY = false;
+		Vector3 screenPoint = Camera.main.WorldToScreenPoint(myTransform.position);
+		if(screenPoint.x < -100f*MainLevelScript_Clone.hcalc || !(screenPoint.x <= 1060f*MainLevelScript_Clone.hcalc) )
 		{
 		print("Bull Hit but X outside Screen!");
-		flag1 = true;
+		offScreenX = true;
 		}
 		else
 		{
 		print("Bull Hit X on Screen!");
 		}
 		
-		if(vector.y < -100f*MainLevelScript_Clone.vcalc || !(vector.y <= 740f*MainLevelScript_Clone.vcalc) )
+		if(screenPoint.y < -100f*MainLevelScript_Clone.vcalc || !(screenPoint.y <= 740f*MainLevelScript_Clone.vcalc) )
 		{
 		print("Bull Hit but Y outside Screen!");
-		flag2 = true;
+		offScreenY = true;
 		}
 		else
 		{
 		print("Bull Hit Y on Screen!");
 		}
 		
-		if(flag1 && flag2 != false)
+		if(offScreenX && offScreenY != false)
 		{
 		print("Bull completely off screen!");
 		return;
@@ -562,21 +550,21 @@ public class SimpleBullsEyeScript : MonoBehaviour
 		Bullsuck_clone.particleEmitter.emit = false;
 		ParticleAttractor_Script_Clone.DieParticlesDie();
 		BullsIsHit = true;
-		foreach(Transform transform in myTransform)
+		foreach(Transform child in myTransform)
 		{
-		Destroy(transform.gameObject);
+		Destroy(child.gameObject);
 		}
 		
-		foreach(GameObject item in TrophyList)
+		foreach(GameObject trophy in TrophyList)
 		{
-		if(item.gameObject != null)
+		if(trophy.gameObject != null)
 		{
-		GluddleScript gluddleScript = (GluddleScript)item.GetComponent(typeof(GluddleScript));
-		gluddleScript.UnRedEye();
+		GluddleScript gluddle = (GluddleScript)trophy.GetComponent(typeof(GluddleScript));
+		gluddle.UnRedEye();
 		}
 		}
 		
-		if(!((bool)UnityEngine.GameObject.Find("AntiGravity")))
+		if(!UnityEngine.GameObject.Find("AntiGravity"))
 		{
 		myRigidbody.useGravity = true;
 		}
@@ -585,61 +573,55 @@ public class SimpleBullsEyeScript : MonoBehaviour
 		Debug.Log("There is AntiGravity so Bull no gravity Bull");
 		}
 		
-		float i = 1.0f;
+		float pitch = 1.0f;
 		if(!bullsoundalreadyplaying)
 		{
 		bullsoundalreadyplaying = true;
 		if((oriSize >= 7))
 		{
-		i = UnityEngine.Random.Range(0.9f,1.0f);
-		PlayBullSound(BullSounds[UnityEngine.Random.Range(0,BullSoundslength)],i,UnityEngine.Random.Range(0.2f,0.3f));
+		pitch = UnityEngine.Random.Range(0.9f,1.0f);
+		PlayBullSound(BullSounds[UnityEngine.Random.Range(0,BullSoundslength)],pitch,UnityEngine.Random.Range(0.2f,0.3f));
 		}
 		else
 		{
 		if(!(oriSize >= 5))
 		{
-		i = UnityEngine.Random.Range(0.7f,0.8f);
-		PlayBullSound(BullSounds[UnityEngine.Random.Range(0,BullSoundslength)],i,UnityEngine.Random.Range(0.2f,0.3f));
+		pitch = UnityEngine.Random.Range(0.7f,0.8f);
+		PlayBullSound(BullSounds[UnityEngine.Random.Range(0,BullSoundslength)],pitch,UnityEngine.Random.Range(0.2f,0.3f));
 		}
 		else
 		{
-		i = UnityEngine.Random.Range(0.8f,0.9f);
-		PlayBullSound(BullSounds[UnityEngine.Random.Range(0,BullSoundslength)],i,UnityEngine.Random.Range(0.2f,0.3f));
+		pitch = UnityEngine.Random.Range(0.8f,0.9f);
+		PlayBullSound(BullSounds[UnityEngine.Random.Range(0,BullSoundslength)],pitch,UnityEngine.Random.Range(0.2f,0.3f));
 					}
 				}
 			}
 			Invoke("StateWait",0.5f);
 			if(!MainLevelScript_Clone.StaticCamera)
 			{
-			Invoke("Destroymenow",(float)3);
+			Invoke("Destroymenow",3);
 			}
 			if (!BurningBull_clone)
 			{
-				float x = myTransform.position.x;
-				Vector3 position = myTransform.position;
-				Vector3 vector2 = new Vector3(x, position.y, 10f);
-				BurningBull_clone = (ParticleAnimator)Instantiate(this.BurningBull, vector2, Quaternion.identity);
-				BurningBull_clone.audio.pitch = i;
+				Vector3 burnPosition = new Vector3(myTransform.position.x, myTransform.position.y, 10f);
+				BurningBull_clone = (ParticleAnimator)Instantiate(this.BurningBull, burnPosition, Quaternion.identity);
+				BurningBull_clone.audio.pitch = pitch;
 			}
 			if(!excitesoundflag)
 			{
 			this.MainLevelScript_Clone.PlayExcitedSound();
 			excitesoundflag = true;
-			Invoke("resetexciteflag",(float)1);
+			Invoke("resetexciteflag",1);
 			}
 		}
 		if(state == 2)
 		{
 			BullParticles = true;
-			float x2 = this.myTransform.position.x;
-			Vector3 position2 = this.myTransform.position;
-			Vector3 b = new Vector3(x2, position2.y, 10f);
-			ParticleAnimator particleAnimator = (ParticleAnimator)Instantiate(this.bullburst, b, Quaternion.identity);
-			AudioSource audioSource = (AudioSource)Instantiate(this.BullDestroy, b, Quaternion.identity);
-			float x3 = this.myTransform.position.x;
-			position2 = this.myTransform.position;
-			Vector3 vector3 = new Vector3(x3, position2.y, 5f);
-			ParticleAnimator particleAnimator2 = (ParticleAnimator)Instantiate(this.Flash, vector3, Quaternion.identity);
+			Vector3 burstPosition = new Vector3(this.myTransform.position.x, this.myTransform.position.y, 10f);
+			ParticleAnimator burst = (ParticleAnimator)Instantiate(this.bullburst, burstPosition, Quaternion.identity);
+			AudioSource destroySound = (AudioSource)Instantiate(this.BullDestroy, burstPosition, Quaternion.identity);
+			Vector3 flashPosition = new Vector3(this.myTransform.position.x, this.myTransform.position.y, 5f);
+			ParticleAnimator flash = (ParticleAnimator)Instantiate(this.Flash, flashPosition, Quaternion.identity);
 			this.BurningBull_clone.particleEmitter.emit = false;
 			this.BurningBull_clone.audio.Stop();
 			Destroy(gameObject);
@@ -655,15 +637,11 @@ public class SimpleBullsEyeScript : MonoBehaviour
 	public virtual void Destroymenow()
 	{
 		BullParticles = true;
-		float x = myTransform.position.x;
-		Vector3 position = myTransform.position;
-		Vector3 vector = new Vector3(x, position.y, 10f);
-		ParticleAnimator particleAnimator = (ParticleAnimator)Instantiate(bullburst, vector, Quaternion.identity);
-		AudioSource audioSource = (AudioSource)Instantiate(BullDestroy, vector, Quaternion.identity);
-		float x2 = myTransform.position.x;
-		position = myTransform.position;
-		Vector3 b = new Vector3(x2, position.y, 5f);
-		ParticleAnimator particleAnimator2 = (ParticleAnimator)Instantiate(Flash, b, Quaternion.identity);
+		Vector3 burstPosition = new Vector3(myTransform.position.x, myTransform.position.y, 10f);
+		ParticleAnimator burst = (ParticleAnimator)Instantiate(bullburst, burstPosition, Quaternion.identity);
+		AudioSource destroySound = (AudioSource)Instantiate(BullDestroy, burstPosition, Quaternion.identity);
+		Vector3 flashPosition = new Vector3(myTransform.position.x, myTransform.position.y, 5f);
+		ParticleAnimator flash = (ParticleAnimator)Instantiate(Flash, flashPosition, Quaternion.identity);
 		BurningBull_clone.particleEmitter.emit = false;
 		BurningBull_clone.audio.Stop();
 		Destroy(gameObject);
@@ -682,7 +660,7 @@ public class SimpleBullsEyeScript : MonoBehaviour
 		Bullsuck_clone.particleEmitter.emit = false;
 		ParticleAttractor_Script_Clone.DieParticlesDie();
 		BullsIsHit = true;
-		if(!((bool)UnityEngine.GameObject.Find("AntiGravity")))
+		if(!UnityEngine.GameObject.Find("AntiGravity"))
 		{
 		myRigidbody.useGravity = true;
 		}
@@ -691,54 +669,48 @@ public class SimpleBullsEyeScript : MonoBehaviour
 		Debug.Log("There is AntiGravity so Bull no gravity Bull");
 		}
 		
-		float i = 1.0f;
+		float pitch = 1.0f;
 		if(!(oriSize >= 7))
 		{
 		if(!(oriSize >= 5))
 		{
-		i = UnityEngine.Random.Range(0.7f,0.8f);
-		PlayBullSound(BullSounds[UnityEngine.Random.Range(0,BullSoundslength)],i,UnityEngine.Random.Range(0.2f,0.3f));
+		pitch = UnityEngine.Random.Range(0.7f,0.8f);
+		PlayBullSound(BullSounds[UnityEngine.Random.Range(0,BullSoundslength)],pitch,UnityEngine.Random.Range(0.2f,0.3f));
 		}
 		else
 		{
-		i = UnityEngine.Random.Range(0.8f,0.9f);
-		PlayBullSound(BullSounds[UnityEngine.Random.Range(0,BullSoundslength)],i,UnityEngine.Random.Range(0.2f,0.3f));
+		pitch = UnityEngine.Random.Range(0.8f,0.9f);
+		PlayBullSound(BullSounds[UnityEngine.Random.Range(0,BullSoundslength)],pitch,UnityEngine.Random.Range(0.2f,0.3f));
 		}
 		}
 		else
 		{
-		i = UnityEngine.Random.Range(0.9f,1.0f);
-		PlayBullSound(BullSounds[UnityEngine.Random.Range(0,BullSoundslength)],i,UnityEngine.Random.Range(0.2f,0.3f));
+		pitch = UnityEngine.Random.Range(0.9f,1.0f);
+		PlayBullSound(BullSounds[UnityEngine.Random.Range(0,BullSoundslength)],pitch,UnityEngine.Random.Range(0.2f,0.3f));
 		}
 		Invoke("StateWait",0.5f);
-		Invoke("Destroymenow",(float)3);
+		Invoke("Destroymenow",3);
 		if(!BurningBull_clone)
 		{
-		float x = this.myTransform.position.x;
-		Vector3 position = this.myTransform.position;
-		Vector3 vector = new Vector3(x, position.y, 10f);
-		this.BurningBull_clone = (ParticleAnimator)Instantiate(this.BurningBull, vector, Quaternion.identity);
-		this.BurningBull_clone.audio.pitch = i;
+		Vector3 burnPosition = new Vector3(this.myTransform.position.x, this.myTransform.position.y, 10f);
+		this.BurningBull_clone = (ParticleAnimator)Instantiate(this.BurningBull, burnPosition, Quaternion.identity);
+		this.BurningBull_clone.audio.pitch = pitch;
 		}
 		if(!excitesoundflag)
 		{
 		this.MainLevelScript_Clone.PlayExcitedSound();
 		excitesoundflag = true;
-		Invoke("resetexciteflag",(float)1);
+		Invoke("resetexciteflag",1);
 		}
 		}
 		if(state == 2)
 		{
 			BullParticles = true;
-			float x2 = this.myTransform.position.x;
-			Vector3 position2 = this.myTransform.position;
-			Vector3 b = new Vector3(x2, position2.y, 10f);
-			ParticleAnimator particleAnimator = (ParticleAnimator)Instantiate(this.bullburst, b, Quaternion.identity);
-			AudioSource audioSource = (AudioSource)Instantiate(this.BullDestroy, b, Quaternion.identity);
-			float x3 = this.myTransform.position.x;
-			position2 = this.myTransform.position;
-			Vector3 vector2 = new Vector3(x3, position2.y, 5f);
-			ParticleAnimator particleAnimator2 = (ParticleAnimator)Instantiate(this.Flash, vector2, Quaternion.identity);
+			Vector3 burstPosition = new Vector3(this.myTransform.position.x, this.myTransform.position.y, 10f);
+			ParticleAnimator burst = (ParticleAnimator)Instantiate(this.bullburst, burstPosition, Quaternion.identity);
+			AudioSource destroySound = (AudioSource)Instantiate(this.BullDestroy, burstPosition, Quaternion.identity);
+			Vector3 flashPosition = new Vector3(this.myTransform.position.x, this.myTransform.position.y, 5f);
+			ParticleAnimator flash = (ParticleAnimator)Instantiate(this.Flash, flashPosition, Quaternion.identity);
 			this.BurningBull_clone.particleEmitter.emit = false;
 			this.BurningBull_clone.audio.Stop();
 			Destroy(gameObject);
@@ -752,19 +724,19 @@ public class SimpleBullsEyeScript : MonoBehaviour
 	
 	public virtual void OnDestroy()
 	{
-		AudioSource cur;
+		AudioSource destroySound;
 		if(BurningBull_clone)
 		{
-		cur = ( AudioSource )  ((Component)Instantiate(BullDestroy, new Vector3(0,0,10),Quaternion.identity)).GetComponent("AudioSource");
-		cur.gameObject.tag = "BullDestroy";
+		destroySound = ( AudioSource )  ((Component)Instantiate(BullDestroy, new Vector3(0,0,10),Quaternion.identity)).GetComponent("AudioSource");
+		destroySound.gameObject.tag = "BullDestroy";
 		BurningBull_clone.particleEmitter.emit = false; 
 		BurningBull_clone.audio.Stop();
 		}
 		
-		GameObject gameObject = GameObject.Find("Launchpad");
-		if(gameObject)
+		GameObject launchpad = GameObject.Find("Launchpad");
+		if(launchpad)
 		{
-		MainLevelScript mainLevelScript = (MainLevelScript)gameObject.GetComponent(typeof(MainLevelScript));
+		MainLevelScript mainLevelScript = (MainLevelScript)launchpad.GetComponent(typeof(MainLevelScript));
 		mainLevelScript.CheckEndLevel();
 		}
 	}
@@ -789,33 +761,27 @@ public class SimpleBullsEyeScript : MonoBehaviour
 		print("grow!");
 		if(!(myTransform.localScale.x >= oriSize))
 		{
-		float tx = myTransform.localScale.x + 0.1f;
-		Vector3 tp = myTransform.localScale;
-		tp.x = tx;
-		myTransform.localScale = tp;
-		float ty = myTransform.localScale.y + 0.1f;
-		Vector3 tp1 = myTransform.localScale;
-		tp1.y = ty;
-		myTransform.localScale = tp1;
-		float tz = myTransform.localScale.z + 0.1f;
-		Vector3 tp2 = myTransform.localScale;
-		tp2.z = tz;
-		myTransform.localScale = tp2;
+		Vector3 scaleX = myTransform.localScale;
+		scaleX.x = myTransform.localScale.x + 0.1f;
+		myTransform.localScale = scaleX;
+		Vector3 scaleY = myTransform.localScale;
+		scaleY.y = myTransform.localScale.y + 0.1f;
+		myTransform.localScale = scaleY;
+		Vector3 scaleZ = myTransform.localScale;
+		scaleZ.z = myTransform.localScale.z + 0.1f;
+		myTransform.localScale = scaleZ;
 		}
 		else
 		{
-		float tx1 = oriSize;
-		Vector3 tp3 = myTransform.localScale;
-		tp3.x = tx1;
-		myTransform.localScale = tp3;
-		float ty1 = oriSize;
-		Vector3 tp4 = myTransform.localScale;
-		tp4.y = ty1;
-		myTransform.localScale = tp4;
-		float tz1 = oriSize;
-		Vector3 tp5 = myTransform.localScale;
-		tp5.z = tz1;
-		myTransform.localScale = tp5;
+		Vector3 scaleX = myTransform.localScale;
+		scaleX.x = oriSize;
+		myTransform.localScale = scaleX;
+		Vector3 scaleY = myTransform.localScale;
+		scaleY.y = oriSize;
+		myTransform.localScale = scaleY;
+		Vector3 scaleZ = myTransform.localScale;
+		scaleZ.z = oriSize;
+		myTransform.localScale = scaleZ;
 		CancelInvoke("Grow");
 		}
 	}
@@ -845,14 +811,14 @@ public class SimpleBullsEyeScript : MonoBehaviour
 
     public virtual void PlayBullSound(AudioClip sound, float randomPitch, float randomVolume)
     {
-        GameObject soundGameObject = new GameObject("Temporary GameObject (Sound)");
-        AudioSource audioSource = (AudioSource)(object)soundGameObject.AddComponent(typeof(AudioSource));
+        GameObject soundObject = new GameObject("Temporary GameObject (Sound)");
+        AudioSource audioSource = (AudioSource)soundObject.AddComponent(typeof(AudioSource));
         audioSource.clip = sound;
         audioSource.pitch = randomPitch;
         audioSource.volume = randomVolume;
         audioSource.priority = 1;
         audioSource.Play();
-        Destroy(soundGameObject, sound.length + 0.1f);
+        Destroy(soundObject, sound.length + 0.1f);
         Invoke("ResetBullsoundPlaying", 0.6f);
     }
 	
@@ -863,14 +829,13 @@ public class SimpleBullsEyeScript : MonoBehaviour
 	
 	public virtual void MuteTensionSound()
 	{
-		GameObject[] sounds = GameObject.FindGameObjectsWithTag("tensionsound");
-		int num = 0;
-		GameObject[] array = sounds;
-		for (int length = array.Length; num < length; num++)
+		GameObject[] tensionSounds = GameObject.FindGameObjectsWithTag("tensionsound");
+		int i = 0;
+		for (int length = tensionSounds.Length; i < length; i++)
 		{
-			FoundTension = array[num];
+			FoundTension = tensionSounds[i];
 			FadeOut();
-			Destroy(array[num], 1f);
+			Destroy(tensionSounds[i], 1f);
 		}
 	}
 	
@@ -894,14 +859,14 @@ public class SimpleBullsEyeScript : MonoBehaviour
 		{
 		if((GameObject.FindGameObjectsWithTag("tensionsound").Length<1))
 		{
-		GameObject gameObject = new GameObject("Tensionsound");
-		AudioSource audioSource = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+		GameObject soundObject = new GameObject("Tensionsound");
+		AudioSource audioSource = (AudioSource)soundObject.AddComponent(typeof(AudioSource));
 		audioSource.clip = sound;
 		audioSource.volume = randomVolume;
 		audioSource.tag = "tensionsound";
 		audioSource.priority = 100;
 		audioSource.Play();
-		Destroy(gameObject,sound.length + 0.01f);
+		Destroy(soundObject,sound.length + 0.01f);
 		}
 		else
 		{
@@ -916,38 +881,36 @@ public class SimpleBullsEyeScript : MonoBehaviour
 	
 	public virtual void PlayControlSound(AudioClip sound, float randomPitch, float randomVolume)
 	{
-		GameObject gameObject = new GameObject("Temporary GameObject (Sound)");
-		AudioSource audioSource = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+		GameObject soundObject = new GameObject("Temporary GameObject (Sound)");
+		AudioSource audioSource = (AudioSource)soundObject.AddComponent(typeof(AudioSource));
 		audioSource.clip = sound;
 		audioSource.pitch = randomPitch;
 		audioSource.volume = randomVolume;
-		gameObject.tag = "controlsound";
+		soundObject.tag = "controlsound";
 		audioSource.priority = 50;
 		audioSource.Play();
-		Destroy(gameObject,sound.length + 0.1f);
+		Destroy(soundObject,sound.length + 0.1f);
 	}
 	
 	public virtual void PlaySnapshotSound(AudioClip sound, float randomPitch, float randomVolume)
 	{
-		GameObject soundGameObject = new GameObject("Temporary GameObject (Sound)");
-		AudioSource audioSource = (AudioSource)soundGameObject.AddComponent(typeof(AudioSource));
+		GameObject soundObject = new GameObject("Temporary GameObject (Sound)");
+		AudioSource audioSource = (AudioSource)soundObject.AddComponent(typeof(AudioSource));
 		audioSource.clip = sound;
-		audioSource.dopplerLevel = (float)0;
-		audioSource.spread = (float)100;
+		audioSource.dopplerLevel = 0;
+		audioSource.spread = 100;
 		audioSource.minDistance = 6f;
 		audioSource.pitch = randomPitch;
 		audioSource.volume = randomVolume;
-		float tpX = myTransform.position.x;
-		Vector3 tp1 = soundGameObject.transform.position;
-		tp1.x = tpX;
-		soundGameObject.transform.position = tp1;
-		float tpY = myTransform.position.y;
-		Vector3 tp2 = soundGameObject.transform.position;
-		tp2.y = tpY;
-		soundGameObject.transform.position = tp2;
-		soundGameObject.tag = "snapshotsound";
+		Vector3 positionX = soundObject.transform.position;
+		positionX.x = myTransform.position.x;
+		soundObject.transform.position = positionX;
+		Vector3 positionY = soundObject.transform.position;
+		positionY.y = myTransform.position.y;
+		soundObject.transform.position = positionY;
+		soundObject.tag = "snapshotsound";
 		audioSource.priority = 50;
 		audioSource.Play();
-		Destroy(soundGameObject, sound.length + 0.1f);
+		Destroy(soundObject, sound.length + 0.1f);
 	}
 }

@@ -127,24 +127,20 @@ public class BullsEyeScript : MonoBehaviour
 		this.musicScript = (MusicScript)Camera.main.GetComponent(typeof(MusicScript));
 		this.charge = false;
 		this.doNothingCapture = false;
-		Vector3 vector;
-		float x1 = this.transform.position.x;
-		float x2 = this.transform.position.y;
-		Vector3 transform_position1 = this.transform.position;
-		vector = new Vector3(x1, x2, transform_position1.z);
+		Vector3 suckPosition = new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z);
 		if (this.oriSize >= 7)
 		{
-			this.Bullsuck_clone = (ParticleAnimator)UnityEngine.Object.Instantiate(this.Bullsuck4, vector, Quaternion.identity);
+			this.Bullsuck_clone = (ParticleAnimator)UnityEngine.Object.Instantiate(this.Bullsuck4, suckPosition, Quaternion.identity);
 		}
 		else
 		{
 			if (this.oriSize >= 5)
 			{
-				this.Bullsuck_clone = (ParticleAnimator)UnityEngine.Object.Instantiate(this.Bullsuck3, vector, Quaternion.identity);
+				this.Bullsuck_clone = (ParticleAnimator)UnityEngine.Object.Instantiate(this.Bullsuck3, suckPosition, Quaternion.identity);
 			}
 			else
 			{
-				this.Bullsuck_clone = (ParticleAnimator)UnityEngine.Object.Instantiate(this.Bullsuck, vector, Quaternion.identity);
+				this.Bullsuck_clone = (ParticleAnimator)UnityEngine.Object.Instantiate(this.Bullsuck, suckPosition, Quaternion.identity);
 			}
 		}
 		this.ParticleAttractor_Script_Clone = (ParticleAttractor_Script)this.Bullsuck_clone.GetComponent(typeof(ParticleAttractor_Script));
@@ -164,15 +160,8 @@ public class BullsEyeScript : MonoBehaviour
 		this.followstate = 1;
 		if (this.Waypoint)
 		{
-			Vector3 vector;
-			float x1 = myTransform.position.x + this.horizontalDist;
-			float x2 = myTransform.position.y + this.verticalDist;
-			vector = new Vector3(x1, x2, 10);
-			this.pointA = vector;
-			float x3 = myTransform.position.x - this.horizontalDist;
-			float x4 = myTransform.position.y - this.verticalDist;
-			vector = new Vector3(x3, x4, 10);
-			this.pointB = vector;
+			this.pointA = new Vector3(myTransform.position.x + this.horizontalDist, myTransform.position.y + this.verticalDist, 10);
+			this.pointB = new Vector3(myTransform.position.x - this.horizontalDist, myTransform.position.y - this.verticalDist, 10);
 		}
 	}
 	
@@ -235,8 +224,8 @@ public class BullsEyeScript : MonoBehaviour
 				}
 				if (this.Waypoint)
 				{
-					float t = Mathf.PingPong(MusicScript.Timetime * this.speed, 1);
-					this.myTransform.position = Vector3.Lerp(this.pointA, this.pointB, t);
+					float lerpValue = Mathf.PingPong(MusicScript.Timetime * this.speed, 1);
+					this.myTransform.position = Vector3.Lerp(this.pointA, this.pointB, lerpValue);
 					if (this.Bullsuck_clone.particleEmitter.emit == isTrue)
 					{
 						this.ParticleAttractor_Script_Clone.targetpos = this.myTransform.position;
@@ -244,36 +233,34 @@ public class BullsEyeScript : MonoBehaviour
 				}
 				if (this.target)
 				{
-					Quaternion quaternion = Quaternion.LookRotation(this.target.position - this.myTransform.position);
-					this.myTransform.rotation = Quaternion.Slerp(this.myTransform.rotation, quaternion, MainLevelScript.Timenow * 6);
+					Quaternion targetRotation = Quaternion.LookRotation(this.target.position - this.myTransform.position);
+					this.myTransform.rotation = Quaternion.Slerp(this.myTransform.rotation, targetRotation, MainLevelScript.Timenow * 6);
 				}
 				else
 				{
-					Vector3 vec;
-					vec = new Vector3(this.myTransform.position.x + this.tx, this.myTransform.position.y + this.ty, this.myTransform.position.z - 3);
-					Quaternion quaternion2 = Quaternion.LookRotation(vec - myTransform.position);
-					this.myTransform.rotation = Quaternion.Slerp(this.myTransform.rotation, quaternion2, MainLevelScript.Timenow * 2);
+					Quaternion lookRotation = Quaternion.LookRotation(new Vector3(this.myTransform.position.x + this.tx, this.myTransform.position.y + this.ty, this.myTransform.position.z - 3) - myTransform.position);
+					this.myTransform.rotation = Quaternion.Slerp(this.myTransform.rotation, lookRotation, MainLevelScript.Timenow * 2);
 					if (!this.waiting)
 					{
 						this.waiting = true;
 						if (this.ThisBullHasTrophies)
 						{
-							float num = MusicScript.BeatTime - MusicScript.Timetime + 0.05f;
-							if (!(num <= 3))
+							float waitTime = MusicScript.BeatTime - MusicScript.Timetime + 0.05f;
+							if (!(waitTime <= 3))
 							{
-								num = 0.57f;
+								waitTime = 0.57f;
 							}
-							MonoBehaviour.print(RuntimeServices.op_Addition("Waittime", num));
-							this.Invoke("Lookoverthere", num);
+							MonoBehaviour.print("Waittime" + waitTime);
+							this.Invoke("Lookoverthere", waitTime);
 						}
 						else
 						{
-							float num2 = MusicScript.MusicEventTime - MusicScript.Timetime + 0.1f;
-							if (!(num2 <= 3))
+							float waitTime = MusicScript.MusicEventTime - MusicScript.Timetime + 0.1f;
+							if (!(waitTime <= 3))
 							{
-								num2 = 2.25f;
+								waitTime = 2.25f;
 							}
-							this.Invoke("Lookoverthere", num2);
+							this.Invoke("Lookoverthere", waitTime);
 						}
 					}
 					this.Halfrate++;
@@ -323,16 +310,16 @@ public class BullsEyeScript : MonoBehaviour
 	
 	public virtual void WaitForSnapShot()
 	{
-		float num = MusicScript.MusicEventTime - MusicScript.Timetime;
-		if (!(num <= 3))
+		float waitTime = MusicScript.MusicEventTime - MusicScript.Timetime;
+		if (!(waitTime <= 3))
 		{
-			num = 1;
+			waitTime = 1;
 		}
-		this.Invoke("SnapShot", num);
-		this.Invoke("ControlSound", num);
+		this.Invoke("SnapShot", waitTime);
+		this.Invoke("ControlSound", waitTime);
 		if (Debug.isDebugBuild)
 		{
-			Debug.Log(RuntimeServices.op_Addition("waittime", num));
+			Debug.Log("waittime" + waitTime);
 		}
 	}
 
@@ -368,14 +355,12 @@ public class BullsEyeScript : MonoBehaviour
 	{
 		if (this.state == 1)
 		{
-			float num = this.oriPos.x + UnityEngine.Random.Range(-0.1f, 0.1f);
-			Vector3 vector1 = this.myTransform.position;
-			vector1.x = num;
-			this.myTransform.position = vector1;
-			float num2 = this.oriPos.y + UnityEngine.Random.Range(-0.1f, 0.1f);
-			Vector3 vector2 = this.myTransform.position;
-			vector2.y = num2;
-			this.myTransform.position = vector2;
+			Vector3 positionX = this.myTransform.position;
+			positionX.x = this.oriPos.x + UnityEngine.Random.Range(-0.1f, 0.1f);
+			this.myTransform.position = positionX;
+			Vector3 positionY = this.myTransform.position;
+			positionY.y = this.oriPos.y + UnityEngine.Random.Range(-0.1f, 0.1f);
+			this.myTransform.position = positionY;
 		}
 	}
 	
@@ -407,61 +392,49 @@ public class BullsEyeScript : MonoBehaviour
 			this.StopBullShake();
 			if (this.GluddleCloontje && !this.MainLevelScript_Clone.InPortal && !this.MainLevelScript_Clone.gluddleRoto)
 			{
-				int num = 0;
-				Vector3 vector;
-				float _x = Launchpad2.transform.position.x;
-				Vector3 pos = Launchpad2.transform.position;
-				float _y = pos.y;
-				vector = new Vector3(_x, _y, 10);
-				if (!(Vector3.Distance(this.GluddleCloontje.transform.position, vector) > 2))
+				int nearLaunchpadOrPortal = 0;
+				Vector3 position;
+				position = new Vector3(Launchpad2.transform.position.x, Launchpad2.transform.position.y, 10);
+				if (!(Vector3.Distance(this.GluddleCloontje.transform.position, position) > 2))
 				{
-					num = 1;
+					nearLaunchpadOrPortal = 1;
 				}
 				else
 				{
 					if (this.ThereArePortals)
 					{
-						GameObject gameObject = GameObject.Find("Portal_Orange");
-						_x = gameObject.transform.position.x;
-						pos = gameObject.transform.position;
-						_y = pos.y;
-						vector = new Vector3(_x, _y, 10);
-						if (!(Vector3.Distance(this.GluddleCloontje.transform.position, vector) > 2))
+						GameObject orangePortal = GameObject.Find("Portal_Orange");
+						position = new Vector3(orangePortal.transform.position.x, orangePortal.transform.position.y, 10);
+						if (!(Vector3.Distance(this.GluddleCloontje.transform.position, position) > 2))
 						{
-							num = 1;
+							nearLaunchpadOrPortal = 1;
 						}
 						else
 						{
-							GameObject gameObject2 = GameObject.Find("Portal_Blue");
-							_x = gameObject2.transform.position.x;
-							pos = gameObject2.transform.position;
-							_y = pos.y;
-							vector = new Vector3(_x, _y, 10);
-							if (!(Vector3.Distance(GluddleScript.GluddlePos, vector) > 2))
+							GameObject bluePortal = GameObject.Find("Portal_Blue");
+							position = new Vector3(bluePortal.transform.position.x, bluePortal.transform.position.y, 10);
+							if (!(Vector3.Distance(GluddleScript.GluddlePos, position) > 2))
 							{
-								num = 1;
+								nearLaunchpadOrPortal = 1;
 							}
 						}
 					}
 				}
-				if (num == 0)
+				if (nearLaunchpadOrPortal == 0)
 				{
-					GluddleScript gluddleScript = (GluddleScript)this.GluddleCloontje.GetComponent(typeof(GluddleScript));
-					if (!gluddleScript.RedEye && !gluddleScript.Freeze && !(this.ldist >= this.range))
+					GluddleScript gluddle = (GluddleScript)this.GluddleCloontje.GetComponent(typeof(GluddleScript));
+					if (!gluddle.RedEye && !gluddle.Freeze && !(this.ldist >= this.range))
 					{
 						this.backgroundScript.BGflash();
 						this.PlaySnapshotSound(this.SnapshotSounds[UnityEngine.Random.Range(0, this.SnapshotSoundsLength)], UnityEngine.Random.Range(0.9f, 1.1f), UnityEngine.Random.Range(0.3f, 0.4f));
 						this.myRenderer.material = this.bullskins[5];
 						this.Invoke("BlinkFase2", this.BlinkSpeed);
-						float _x1 = myTransform.position.x;
-						Vector3 pos1 = myTransform.position;
-						float _y1 = pos1.y;
-						vector = new Vector3(_x1, _y1, 5);
-						ParticleAnimator particleAnimator = (ParticleAnimator)UnityEngine.Object.Instantiate(this.Flash, vector, Quaternion.identity);
+						Vector3 flashPosition = new Vector3(myTransform.position.x, myTransform.position.y, 5);
+						ParticleAnimator flash = (ParticleAnimator)UnityEngine.Object.Instantiate(this.Flash, flashPosition, Quaternion.identity);
 						this.Bullsuck_clone.particleEmitter.emit = false;
 						this.ParticleAttractor_Script_Clone.DieParticlesDie();
 						this.MainLevelScript_Clone.InBullRange = 0;
-						if (gluddleScript.Pickup == 2)
+						if (gluddle.Pickup == 2)
 						{
 							if (Debug.isDebugBuild)
 							{
@@ -479,17 +452,17 @@ public class BullsEyeScript : MonoBehaviour
 									this.MainLevelScript_Clone.DramaticZoom();
 								}
 							}
-							if (!gluddleScript.GluddleGlued)
+							if (!gluddle.GluddleGlued)
 							{
-								vector = new Vector3(-100f, -100f, 15f);
-								LineRenderer lineRenderer = (LineRenderer)UnityEngine.Object.Instantiate(FreezeLine, vector, Quaternion.identity);
+								position = new Vector3(-100f, -100f, 15f);
+								LineRenderer lineRenderer = (LineRenderer)UnityEngine.Object.Instantiate(FreezeLine, position, Quaternion.identity);
 								lineRenderer.transform.parent = this.gameObject.transform;
 								lineRenderer.SetPosition(0, this.transform.position);
 								lineRenderer.SetPosition(1, GluddleScript.GluddlePos);
 							}
-							gluddleScript.RedEye = isTrue;
-							gluddleScript.StartRedEye();
-							this.TrophyList.Add(gluddleScript.gameObject);
+							gluddle.RedEye = isTrue;
+							gluddle.StartRedEye();
+							this.TrophyList.Add(gluddle.gameObject);
 							this.ThisBullHasTrophies = isTrue;
 							if (!this.MainLevelScript_Clone.gluddleRoto)
 							{
@@ -591,8 +564,8 @@ public class BullsEyeScript : MonoBehaviour
 			}
 			bool offScreenX = false;
 			bool offScreenY = false;
-			Vector3 vector = Camera.main.WorldToScreenPoint(this.myTransform.position);
-			if (vector.x < -100 * this.MainLevelScript_Clone.hcalc || !(vector.x <= 1060 * this.MainLevelScript_Clone.hcalc))
+			Vector3 screenPoint = Camera.main.WorldToScreenPoint(this.myTransform.position);
+			if (screenPoint.x < -100 * this.MainLevelScript_Clone.hcalc || !(screenPoint.x <= 1060 * this.MainLevelScript_Clone.hcalc))
 			{
 				if (Debug.isDebugBuild)
 				{
@@ -607,7 +580,7 @@ public class BullsEyeScript : MonoBehaviour
 					Debug.Log("Bull Hit X on Screen!");
 				}
 			}
-			if (vector.y < -100 * this.MainLevelScript_Clone.vcalc || !(vector.y <= 740 * this.MainLevelScript_Clone.vcalc))
+			if (screenPoint.y < -100 * this.MainLevelScript_Clone.vcalc || !(screenPoint.y <= 740 * this.MainLevelScript_Clone.vcalc))
 			{
 				if (Debug.isDebugBuild)
 				{
@@ -631,12 +604,12 @@ public class BullsEyeScript : MonoBehaviour
 			}
 			else
 			{
-				float num = 0.200000f + GluddleScript.Gluddlevelo * 0.005f;
+				float shake = 0.200000f + GluddleScript.Gluddlevelo * 0.005f;
 				if (Debug.isDebugBuild)
 				{
-					Debug.Log(RuntimeServices.op_Addition("ShakeNow ", num));
+					Debug.Log("ShakeNow " + shake);
 				}
-				MainLevelScript.shakeInt = num;
+				MainLevelScript.shakeInt = shake;
 				if (Debug.isDebugBuild)
 				{
 					Debug.Log("Shake!");
@@ -654,22 +627,22 @@ public class BullsEyeScript : MonoBehaviour
 						{
 							this.MainLevelScript_Clone.RaiseStyleScore(1);
 						}
-						IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(this.transform);
-						while (enumerator.MoveNext())
+						IEnumerator children = UnityRuntimeServices.GetEnumerator(this.transform);
+						while (children.MoveNext())
 						{
-							Transform transform = (Transform)RuntimeServices.Coerce(enumerator.Current, typeof(Transform));
-							UnityEngine.Object.Destroy(transform.gameObject);
-							UnityRuntimeServices.Update(enumerator, transform);
+							Transform child = (Transform)children.Current;
+							UnityEngine.Object.Destroy(child.gameObject);
+							UnityRuntimeServices.Update(children, child);
 						}
-						IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(this.TrophyList);
-						while (enumerator2.MoveNext())
+						IEnumerator trophies = UnityRuntimeServices.GetEnumerator(this.TrophyList);
+						while (trophies.MoveNext())
 						{
-							GameObject gameObject = (GameObject)RuntimeServices.Coerce(enumerator2.Current, typeof(GameObject));
-							if (gameObject.gameObject != null)
+							GameObject trophy = (GameObject)trophies.Current;
+							if (trophy.gameObject != null)
 							{
-								GluddleScript gluddleScript = (GluddleScript)gameObject.GetComponent(typeof(GluddleScript));
-								UnityRuntimeServices.Update(enumerator2, gameObject);
-								gluddleScript.UnRedEye();
+								GluddleScript gluddle = (GluddleScript)trophy.GetComponent(typeof(GluddleScript));
+								UnityRuntimeServices.Update(trophies, trophy);
+								gluddle.UnRedEye();
 							}
 						}
 						if (!GameObject.Find("AntiGravity"))
@@ -683,37 +656,34 @@ public class BullsEyeScript : MonoBehaviour
 								Debug.Log("There is AntiGravity so Bull no gravity Bull");
 							}
 						}
-						float num2 = 1;
+						float pitch = 1;
 						if (!this.bullsoundalreadyplaying)
 						{
 							this.bullsoundalreadyplaying = true;
 							if (this.oriSize >= 7)
 							{
-								num2 = UnityEngine.Random.Range(0.9f, 1f);
-								this.PlayBullSound(this.BullSounds[UnityEngine.Random.Range(0, this.BullSoundslength)], num2, UnityEngine.Random.Range(0.2f, 0.3f));
+								pitch = UnityEngine.Random.Range(0.9f, 1f);
+								this.PlayBullSound(this.BullSounds[UnityEngine.Random.Range(0, this.BullSoundslength)], pitch, UnityEngine.Random.Range(0.2f, 0.3f));
 							}
 							else
 							{
 								if (this.oriSize >= 5)
 								{
-									num2 = UnityEngine.Random.Range(0.8f, 0.9f);
-									this.PlayBullSound(this.BullSounds[UnityEngine.Random.Range(0, this.BullSoundslength)], num2, UnityEngine.Random.Range(0.2f, 0.3f));
+									pitch = UnityEngine.Random.Range(0.8f, 0.9f);
+									this.PlayBullSound(this.BullSounds[UnityEngine.Random.Range(0, this.BullSoundslength)], pitch, UnityEngine.Random.Range(0.2f, 0.3f));
 								}
 								else
 								{
-									num2 = UnityEngine.Random.Range(0.7f, 0.8f);
-									this.PlayBullSound(this.BullSounds[UnityEngine.Random.Range(0, this.BullSoundslength)], num2, UnityEngine.Random.Range(0.2f, 0.3f));
+									pitch = UnityEngine.Random.Range(0.7f, 0.8f);
+									this.PlayBullSound(this.BullSounds[UnityEngine.Random.Range(0, this.BullSoundslength)], pitch, UnityEngine.Random.Range(0.2f, 0.3f));
 								}
 							}
 						}
 						if (!this.BurningBull_clone)
 						{
-							float _x1 = myTransform.position.x;
-							Vector3 pos1 = myTransform.position;
-							float _y1 = pos1.y;
-							vector = new Vector3(_x1, _y1, 10);
-							this.BurningBull_clone = (ParticleAnimator)UnityEngine.Object.Instantiate(this.BurningBull, vector, Quaternion.identity);
-							this.BurningBull_clone.audio.pitch = num2;
+							Vector3 burnPosition = new Vector3(myTransform.position.x, myTransform.position.y, 10);
+							this.BurningBull_clone = (ParticleAnimator)UnityEngine.Object.Instantiate(this.BurningBull, burnPosition, Quaternion.identity);
+							this.BurningBull_clone.audio.pitch = pitch;
 						}
 						if (!(this.excitesoundflag))
 						{
@@ -731,17 +701,11 @@ public class BullsEyeScript : MonoBehaviour
 					if (this.state == 2 && !(other.gameObject.CompareTag("bumper")) && this.AllowExplode)
 					{
 						this.BullParticles = true;
-						float _x1 = myTransform.position.x;
-						Vector3 pos1 = myTransform.position;
-						float _y1 = pos1.y;
-						vector = new Vector3(_x1, _y1, 10);
-						ParticleAnimator particleAnimator = (ParticleAnimator)UnityEngine.Object.Instantiate(this.bullburst, vector, Quaternion.identity);
-						AudioSource audioSource = (AudioSource)UnityEngine.Object.Instantiate(this.BullDestroy, vector, Quaternion.identity);
-						float _x2 = myTransform.position.x;
-						Vector3 position2 = myTransform.position;
-						float _y2 = position2.y;
-						Vector3 vector2 = new Vector3(_x2, _y2, 5);
-						ParticleAnimator particleAnimator2 = (ParticleAnimator)UnityEngine.Object.Instantiate(this.Flash, vector2, Quaternion.identity);
+						Vector3 burstPosition = new Vector3(myTransform.position.x, myTransform.position.y, 10);
+						ParticleAnimator burst = (ParticleAnimator)UnityEngine.Object.Instantiate(this.bullburst, burstPosition, Quaternion.identity);
+						AudioSource destroySound = (AudioSource)UnityEngine.Object.Instantiate(this.BullDestroy, burstPosition, Quaternion.identity);
+						Vector3 flashPosition = new Vector3(myTransform.position.x, myTransform.position.y, 5);
+						ParticleAnimator flash = (ParticleAnimator)UnityEngine.Object.Instantiate(this.Flash, flashPosition, Quaternion.identity);
 						this.BurningBull_clone.particleEmitter.emit = false;
 						this.BurningBull_clone.audio.Stop();
 						UnityEngine.Object.Destroy(this.gameObject);
@@ -766,8 +730,8 @@ public class BullsEyeScript : MonoBehaviour
 			{
 				bool offScreenX = false;
 				bool offScreenY = false;
-				Vector3 vector = Camera.main.WorldToScreenPoint(this.myTransform.position);
-				if (vector.x < -100 * this.MainLevelScript_Clone.hcalc || !(vector.x <= 1060 * this.MainLevelScript_Clone.hcalc))
+				Vector3 screenPoint = Camera.main.WorldToScreenPoint(this.myTransform.position);
+				if (screenPoint.x < -100 * this.MainLevelScript_Clone.hcalc || !(screenPoint.x <= 1060 * this.MainLevelScript_Clone.hcalc))
 				{
 					if (Debug.isDebugBuild)
 					{
@@ -782,7 +746,7 @@ public class BullsEyeScript : MonoBehaviour
 						Debug.Log("Bull Hit X on Screen!");
 					}
 				}
-				if (vector.y < -100 * this.MainLevelScript_Clone.vcalc || !(vector.y <= 740 * this.MainLevelScript_Clone.vcalc))
+				if (screenPoint.y < -100 * this.MainLevelScript_Clone.vcalc || !(screenPoint.y <= 740 * this.MainLevelScript_Clone.vcalc))
 				{
 					if (Debug.isDebugBuild)
 					{
@@ -806,12 +770,12 @@ public class BullsEyeScript : MonoBehaviour
 				}
 				else
 				{
-					float num = 0.200000f + GluddleScript.Gluddlevelo * 0.005f;
+					float shake = 0.200000f + GluddleScript.Gluddlevelo * 0.005f;
 					if (Debug.isDebugBuild)
 					{
-						Debug.Log(RuntimeServices.op_Addition("ShakeNow ", num));
+						Debug.Log("ShakeNow " + shake);
 					}
-					MainLevelScript.shakeInt = num;
+					MainLevelScript.shakeInt = shake;
 					if (Debug.isDebugBuild)
 					{
 						Debug.Log("Shake!");
@@ -828,22 +792,22 @@ public class BullsEyeScript : MonoBehaviour
 							{
 								this.MainLevelScript_Clone.RaiseStyleScore(1);
 							}
-							IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(this.transform);
-							while (enumerator.MoveNext())
+							IEnumerator children = UnityRuntimeServices.GetEnumerator(this.transform);
+							while (children.MoveNext())
 							{
-								Transform transform = (Transform)RuntimeServices.Coerce(enumerator.Current, typeof(Transform));
-								UnityEngine.Object.Destroy(transform.gameObject);
-								UnityRuntimeServices.Update(enumerator, transform);
+								Transform child = (Transform)children.Current;
+								UnityEngine.Object.Destroy(child.gameObject);
+								UnityRuntimeServices.Update(children, child);
 							}
-							IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(this.TrophyList);
-							while (enumerator2.MoveNext())
+							IEnumerator trophies = UnityRuntimeServices.GetEnumerator(this.TrophyList);
+							while (trophies.MoveNext())
 							{
-								GameObject gameObject = (GameObject)RuntimeServices.Coerce(enumerator2.Current, typeof(GameObject));
-								if (gameObject.gameObject != null)
+								GameObject trophy = (GameObject)trophies.Current;
+								if (trophy.gameObject != null)
 								{
-									GluddleScript gluddleScript = (GluddleScript)gameObject.GetComponent(typeof(GluddleScript));
-									UnityRuntimeServices.Update(enumerator2, gameObject);
-									gluddleScript.UnRedEye();
+									GluddleScript gluddle = (GluddleScript)trophy.GetComponent(typeof(GluddleScript));
+									UnityRuntimeServices.Update(trophies, trophy);
+									gluddle.UnRedEye();
 								}
 							}
 							if (!GameObject.Find("AntiGravity"))
@@ -857,37 +821,34 @@ public class BullsEyeScript : MonoBehaviour
 									Debug.Log("There is AntiGravity so Bull no gravity Bull");
 								}
 							}
-							float num2 = 1;
+							float pitch = 1;
 							if (!this.bullsoundalreadyplaying)
 							{
 								this.bullsoundalreadyplaying = true;
 								if (this.oriSize >= 7)
 								{
-									num2 = UnityEngine.Random.Range(0.9f, 1f);
-									this.PlayBullSound(this.BullSounds[UnityEngine.Random.Range(0, this.BullSoundslength)], num2, UnityEngine.Random.Range(0.2f, 0.3f));
+									pitch = UnityEngine.Random.Range(0.9f, 1f);
+									this.PlayBullSound(this.BullSounds[UnityEngine.Random.Range(0, this.BullSoundslength)], pitch, UnityEngine.Random.Range(0.2f, 0.3f));
 								}
 								else
 								{
 									if (this.oriSize >= 5)
 									{
-										num2 = UnityEngine.Random.Range(0.8f, 0.9f);
-										this.PlayBullSound(this.BullSounds[UnityEngine.Random.Range(0, this.BullSoundslength)], num2, UnityEngine.Random.Range(0.2f, 0.3f));
+										pitch = UnityEngine.Random.Range(0.8f, 0.9f);
+										this.PlayBullSound(this.BullSounds[UnityEngine.Random.Range(0, this.BullSoundslength)], pitch, UnityEngine.Random.Range(0.2f, 0.3f));
 									}
 									else
 									{
-										num2 = UnityEngine.Random.Range(0.7f, 0.8f);
-										this.PlayBullSound(this.BullSounds[UnityEngine.Random.Range(0, this.BullSoundslength)], num2, UnityEngine.Random.Range(0.2f, 0.3f));
+										pitch = UnityEngine.Random.Range(0.7f, 0.8f);
+										this.PlayBullSound(this.BullSounds[UnityEngine.Random.Range(0, this.BullSoundslength)], pitch, UnityEngine.Random.Range(0.2f, 0.3f));
 									}
 								}
 							}
 							if (!this.BurningBull_clone)
 							{
-								float _x1 = myTransform.position.x;
-								Vector3 pos1 = myTransform.position;
-								float _y1 = pos1.y;
-								vector = new Vector3(_x1, _y1, 10);
-								this.BurningBull_clone = (ParticleAnimator)UnityEngine.Object.Instantiate(this.BurningBull, vector, Quaternion.identity);
-								this.BurningBull_clone.audio.pitch = num2;
+								Vector3 burnPosition = new Vector3(myTransform.position.x, myTransform.position.y, 10);
+								this.BurningBull_clone = (ParticleAnimator)UnityEngine.Object.Instantiate(this.BurningBull, burnPosition, Quaternion.identity);
+								this.BurningBull_clone.audio.pitch = pitch;
 							}
 							if (!(this.excitesoundflag))
 							{
@@ -905,17 +866,11 @@ public class BullsEyeScript : MonoBehaviour
 						if (this.state == 2 && !(other.gameObject.CompareTag("bumper")) && this.AllowExplode)
 						{
 							this.BullParticles = true;
-							float _x1 = myTransform.position.x;
-							Vector3 pos1 = myTransform.position;
-							float _y1 = pos1.y;
-							vector = new Vector3(_x1, _y1, 10);
-							ParticleAnimator particleAnimator = (ParticleAnimator)UnityEngine.Object.Instantiate(this.bullburst, vector, Quaternion.identity);
-							AudioSource audioSource = (AudioSource)UnityEngine.Object.Instantiate(this.BullDestroy, vector, Quaternion.identity);
-							float _x2 = myTransform.position.x;
-							Vector3 position2 = myTransform.position;
-							float _y2 = position2.y;
-							Vector3 vector2 = new Vector3(_x2, _y2, 5);
-							ParticleAnimator particleAnimator2 = (ParticleAnimator)UnityEngine.Object.Instantiate(this.Flash, vector2, Quaternion.identity);
+							Vector3 burstPosition = new Vector3(myTransform.position.x, myTransform.position.y, 10);
+							ParticleAnimator burst = (ParticleAnimator)UnityEngine.Object.Instantiate(this.bullburst, burstPosition, Quaternion.identity);
+							AudioSource destroySound = (AudioSource)UnityEngine.Object.Instantiate(this.BullDestroy, burstPosition, Quaternion.identity);
+							Vector3 flashPosition = new Vector3(myTransform.position.x, myTransform.position.y, 5);
+							ParticleAnimator flash = (ParticleAnimator)UnityEngine.Object.Instantiate(this.Flash, flashPosition, Quaternion.identity);
 							this.BurningBull_clone.particleEmitter.emit = false;
 							this.BurningBull_clone.audio.Stop();
 							UnityEngine.Object.Destroy(this.gameObject);
@@ -936,17 +891,11 @@ public class BullsEyeScript : MonoBehaviour
 	public virtual void Destroymenow()
 	{
 		this.BullParticles = true;
-		float _x1 = myTransform.position.x;
-		Vector3 pos1 = myTransform.position;
-		float _y1 = pos1.y;
-		Vector3 vector = new Vector3(_x1, _y1, 10);
-		ParticleAnimator particleAnimator = (ParticleAnimator)UnityEngine.Object.Instantiate(this.bullburst, vector, Quaternion.identity);
-		AudioSource audioSource = (AudioSource)UnityEngine.Object.Instantiate(this.BullDestroy, vector, Quaternion.identity);
-		float _x2 = myTransform.position.x;
-		Vector3 position2 = myTransform.position;
-		float _y2 = position2.y;
-		Vector3 vector2 = new Vector3(_x2, _y2, 5);
-		ParticleAnimator particleAnimator2 = (ParticleAnimator)UnityEngine.Object.Instantiate(this.Flash, vector2, Quaternion.identity);
+		Vector3 burstPosition = new Vector3(myTransform.position.x, myTransform.position.y, 10);
+		ParticleAnimator burst = (ParticleAnimator)UnityEngine.Object.Instantiate(this.bullburst, burstPosition, Quaternion.identity);
+		AudioSource destroySound = (AudioSource)UnityEngine.Object.Instantiate(this.BullDestroy, burstPosition, Quaternion.identity);
+		Vector3 flashPosition = new Vector3(myTransform.position.x, myTransform.position.y, 5);
+		ParticleAnimator flash = (ParticleAnimator)UnityEngine.Object.Instantiate(this.Flash, flashPosition, Quaternion.identity);
 		this.BurningBull_clone.particleEmitter.emit = false;
 		this.BurningBull_clone.audio.Stop();
 		UnityEngine.Object.Destroy(this.gameObject);
@@ -958,12 +907,12 @@ public class BullsEyeScript : MonoBehaviour
 	{
 		if (!this.BullParticles)
 		{
-			float num;
-			Vector3 vector;
-			ParticleAnimator particleAnimator;
-			AudioSource audioSource;
-			Vector3 vector2;
-			ParticleAnimator particleAnimator2;
+			float pitch;
+			Vector3 burstPosition;
+			ParticleAnimator burst;
+			AudioSource destroySound;
+			Vector3 flashPosition;
+			ParticleAnimator flash;
 			if (this.state == 1 && !this.BullsIsHit)
 			{
 				this.musicScript.MusicState = 3;
@@ -982,23 +931,23 @@ public class BullsEyeScript : MonoBehaviour
 						Debug.Log("There is AntiGravity so Bull no gravity Bull");
 					}
 				}
-				num = 1;
+				pitch = 1;
 				if (this.oriSize >= 7)
 				{
-					num = UnityEngine.Random.Range(0.9f, 1f);
-					this.PlayBullSound(this.BullSounds[UnityEngine.Random.Range(0, this.BullSoundslength)], num, UnityEngine.Random.Range(0.2f, 0.3f));
+					pitch = UnityEngine.Random.Range(0.9f, 1f);
+					this.PlayBullSound(this.BullSounds[UnityEngine.Random.Range(0, this.BullSoundslength)], pitch, UnityEngine.Random.Range(0.2f, 0.3f));
 				}
 				else
 				{
 					if (this.oriSize >= 5)
 					{
-						num = UnityEngine.Random.Range(0.8f, 0.9f);
-						this.PlayBullSound(this.BullSounds[UnityEngine.Random.Range(0, this.BullSoundslength)], num, UnityEngine.Random.Range(0.2f, 0.3f));
+						pitch = UnityEngine.Random.Range(0.8f, 0.9f);
+						this.PlayBullSound(this.BullSounds[UnityEngine.Random.Range(0, this.BullSoundslength)], pitch, UnityEngine.Random.Range(0.2f, 0.3f));
 					}
 					else
 					{
-						num = UnityEngine.Random.Range(0.7f, 0.8f);
-						this.PlayBullSound(this.BullSounds[UnityEngine.Random.Range(0, this.BullSoundslength)], num, UnityEngine.Random.Range(0.2f, 0.3f));
+						pitch = UnityEngine.Random.Range(0.7f, 0.8f);
+						this.PlayBullSound(this.BullSounds[UnityEngine.Random.Range(0, this.BullSoundslength)], pitch, UnityEngine.Random.Range(0.2f, 0.3f));
 					}
 				}
 				this.Invoke("StateWait", 0.5f);
@@ -1006,16 +955,13 @@ public class BullsEyeScript : MonoBehaviour
 				this.MainLevelScript_Clone.numBull = this.MainLevelScript_Clone.numBull - 1;
 				if (Debug.isDebugBuild)
 				{
-					Debug.Log(RuntimeServices.op_Addition("Num of Bull left: ", this.MainLevelScript_Clone.numBull));
+					Debug.Log("Num of Bull left: " + this.MainLevelScript_Clone.numBull);
 				}
 				if (!this.BurningBull_clone)
 				{
-					float _x1 = myTransform.position.x;
-					Vector3 pos1 = myTransform.position;
-					float _y1 = pos1.y;
-					vector = new Vector3(_x1, _y1, 10);
-					this.BurningBull_clone = (ParticleAnimator)UnityEngine.Object.Instantiate(this.BurningBull, vector, Quaternion.identity);
-					this.BurningBull_clone.audio.pitch = num;
+					Vector3 burnPosition = new Vector3(myTransform.position.x, myTransform.position.y, 10);
+					this.BurningBull_clone = (ParticleAnimator)UnityEngine.Object.Instantiate(this.BurningBull, burnPosition, Quaternion.identity);
+					this.BurningBull_clone.audio.pitch = pitch;
 				}
 				if (!(this.excitesoundflag))
 				{
@@ -1027,17 +973,11 @@ public class BullsEyeScript : MonoBehaviour
 			if (this.state == 2)
 			{
 				this.BullParticles = true;
-				float _x1 = myTransform.position.x;
-				Vector3 pos1 = myTransform.position;
-				float _y1 = pos1.y;
-				vector = new Vector3(_x1, _y1, 10);
-				particleAnimator = (ParticleAnimator)UnityEngine.Object.Instantiate(this.bullburst, vector, Quaternion.identity);
-				audioSource = (AudioSource)UnityEngine.Object.Instantiate(this.BullDestroy, vector, Quaternion.identity);
-				float _x2 = myTransform.position.x;
-				Vector3 position2 = myTransform.position;
-				float _y2 = position2.y;
-				vector2 = new Vector3(_x2, _y2, 5);
-				particleAnimator2 = (ParticleAnimator)UnityEngine.Object.Instantiate(this.Flash, vector2, Quaternion.identity);
+				burstPosition = new Vector3(myTransform.position.x, myTransform.position.y, 10);
+				burst = (ParticleAnimator)UnityEngine.Object.Instantiate(this.bullburst, burstPosition, Quaternion.identity);
+				destroySound = (AudioSource)UnityEngine.Object.Instantiate(this.BullDestroy, burstPosition, Quaternion.identity);
+				flashPosition = new Vector3(myTransform.position.x, myTransform.position.y, 5);
+				flash = (ParticleAnimator)UnityEngine.Object.Instantiate(this.Flash, flashPosition, Quaternion.identity);
 				this.BurningBull_clone.particleEmitter.emit = false;
 				this.BurningBull_clone.audio.Stop();
 				UnityEngine.Object.Destroy(this.gameObject);
@@ -1054,19 +994,18 @@ public class BullsEyeScript : MonoBehaviour
 
 	public virtual void OnDestroy()
 	{
-		AudioSource audioSource;
+		AudioSource destroySound;
 		if (this.BurningBull_clone)
 		{
-			Vector3 vector = new Vector3(0, 0, 10);
-			audioSource = (AudioSource)UnityEngine.Object.Instantiate(this.BullDestroy, vector, Quaternion.identity);
-			audioSource.gameObject.tag = "BullDestroy";
+			destroySound = (AudioSource)UnityEngine.Object.Instantiate(this.BullDestroy, new Vector3(0, 0, 10), Quaternion.identity);
+			destroySound.gameObject.tag = "BullDestroy";
 			this.BurningBull_clone.particleEmitter.emit = false;
 			this.BurningBull_clone.audio.Stop();
 		}
-		GameObject gameObject = GameObject.Find("Launchpad");
-		if (gameObject)
+		GameObject launchpad = GameObject.Find("Launchpad");
+		if (launchpad)
 		{
-			MainLevelScript mainLevelScript = (MainLevelScript)gameObject.GetComponent(typeof(MainLevelScript));
+			MainLevelScript mainLevelScript = (MainLevelScript)launchpad.GetComponent(typeof(MainLevelScript));
 			mainLevelScript.CheckEndLevel();
 		}
 	}
@@ -1099,33 +1038,27 @@ public class BullsEyeScript : MonoBehaviour
 		}
 		if (!(this.myTransform.localScale.x >= this.oriSize))
 		{
-			float num = this.myTransform.localScale.x + 0.1f;
-			Vector3 vector = this.myTransform.localScale;
-			vector.x = num;
-			this.myTransform.localScale = vector;
-			float num2 = this.myTransform.localScale.y + 0.1f;
-			Vector3 vector2 = this.myTransform.localScale;
-			vector2.y = num2;
-			this.myTransform.localScale = vector2;
-			float num3 = this.myTransform.localScale.z + 0.1f;
-			Vector3 vector3 = this.myTransform.localScale;
-			vector3.z = num3;
-			this.myTransform.localScale = vector3;
+			Vector3 scaleX = this.myTransform.localScale;
+			scaleX.x = this.myTransform.localScale.x + 0.1f;
+			this.myTransform.localScale = scaleX;
+			Vector3 scaleY = this.myTransform.localScale;
+			scaleY.y = this.myTransform.localScale.y + 0.1f;
+			this.myTransform.localScale = scaleY;
+			Vector3 scaleZ = this.myTransform.localScale;
+			scaleZ.z = this.myTransform.localScale.z + 0.1f;
+			this.myTransform.localScale = scaleZ;
 		}
 		else
 		{
-			float num4 = this.oriSize;
-			Vector3 vector = this.myTransform.localScale;
-			vector.x = num4;
-			this.myTransform.localScale = vector;
-			float num3 = this.oriSize;
-			Vector3 vector2 = this.myTransform.localScale;
-			vector2.y = num3;
-			this.myTransform.localScale = vector2;
-			float num2 = this.oriSize;
-			Vector3 vector3 = this.myTransform.localScale;
-			vector3.z = num2;
-			this.myTransform.localScale = vector3;
+			Vector3 scaleX = this.myTransform.localScale;
+			scaleX.x = this.oriSize;
+			this.myTransform.localScale = scaleX;
+			Vector3 scaleY = this.myTransform.localScale;
+			scaleY.y = this.oriSize;
+			this.myTransform.localScale = scaleY;
+			Vector3 scaleZ = this.myTransform.localScale;
+			scaleZ.z = this.oriSize;
+			this.myTransform.localScale = scaleZ;
 			this.CancelInvoke("Grow");
 		}
 	}
@@ -1155,14 +1088,14 @@ public class BullsEyeScript : MonoBehaviour
 	
 	public virtual void PlayBullSound(AudioClip sound, float randomPitch, float randomVolume)
 	{
-		GameObject gameObject = new GameObject("Temporary GameObject (Sound)");
-		AudioSource audioSource = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+		GameObject soundObject = new GameObject("Temporary GameObject (Sound)");
+		AudioSource audioSource = (AudioSource)soundObject.AddComponent(typeof(AudioSource));
 		audioSource.clip = sound;
 		audioSource.pitch = randomPitch;
 		audioSource.volume = randomVolume;
 		audioSource.priority = 1;
 		audioSource.Play();
-		UnityEngine.Object.Destroy(gameObject, sound.length + 0.1f);
+		UnityEngine.Object.Destroy(soundObject, sound.length + 0.1f);
 		this.Invoke("ResetBullsoundPlaying", 0.6f);
 	}
 	
@@ -1173,15 +1106,14 @@ public class BullsEyeScript : MonoBehaviour
 	
 	public virtual void MuteTensionSound()
 	{
-		GameObject[] array = GameObject.FindGameObjectsWithTag("tensionsound");
-		GameObject[] array2 = array;
+		GameObject[] tensionSounds = GameObject.FindGameObjectsWithTag("tensionsound");
 		int i = 0;
-		int length = array2.Length;
+		int length = tensionSounds.Length;
 		while (i < length)
 		{
-			this.FoundTension = array2[i];
+			this.FoundTension = tensionSounds[i];
 			this.FadeOut();
-			UnityEngine.Object.Destroy(array2[i], 1);
+			UnityEngine.Object.Destroy(tensionSounds[i], 1);
 			i++;
 		}
 	}
@@ -1209,14 +1141,14 @@ public class BullsEyeScript : MonoBehaviour
 		{
 			if (GameObject.FindGameObjectsWithTag("tensionsound").Length < 1)
 			{
-				GameObject gameObject = new GameObject("Tensionsound");
-				AudioSource audioSource = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+				GameObject soundObject = new GameObject("Tensionsound");
+				AudioSource audioSource = (AudioSource)soundObject.AddComponent(typeof(AudioSource));
 				audioSource.clip = sound;
 				audioSource.volume = randomVolume;
 				audioSource.tag = "tensionsound";
 				audioSource.priority = 100;
 				audioSource.Play();
-				UnityEngine.Object.Destroy(gameObject, sound.length + 0.01f);
+				UnityEngine.Object.Destroy(soundObject, sound.length + 0.01f);
 			}
 			else
 			{
@@ -1237,38 +1169,36 @@ public class BullsEyeScript : MonoBehaviour
 	
 	public virtual void PlayControlSound(AudioClip sound, float randomPitch, float randomVolume)
 	{
-		GameObject gameObject = new GameObject("Temporary GameObject (Sound)");
-		AudioSource audioSource = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+		GameObject soundObject = new GameObject("Temporary GameObject (Sound)");
+		AudioSource audioSource = (AudioSource)soundObject.AddComponent(typeof(AudioSource));
 		audioSource.clip = sound;
 		audioSource.pitch = randomPitch;
 		audioSource.volume = randomVolume;
-		gameObject.tag = "controlsound";
+		soundObject.tag = "controlsound";
 		audioSource.priority = 50;
 		audioSource.Play();
-		UnityEngine.Object.Destroy(gameObject, sound.length + 0.1f);
+		UnityEngine.Object.Destroy(soundObject, sound.length + 0.1f);
 	}
 	
 	public virtual void PlaySnapshotSound(AudioClip sound, float randomPitch, float randomVolume)
 	{
-		GameObject gameObject = new GameObject("Temporary GameObject (Sound)");
-		AudioSource audioSource = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+		GameObject soundObject = new GameObject("Temporary GameObject (Sound)");
+		AudioSource audioSource = (AudioSource)soundObject.AddComponent(typeof(AudioSource));
 		audioSource.clip = sound;
 		audioSource.dopplerLevel = 0;
 		audioSource.spread = 100;
 		audioSource.minDistance = 6;
 		audioSource.pitch = randomPitch;
 		audioSource.volume = randomVolume;
-		float x1 = this.myTransform.position.x;
-		Vector3 vector = gameObject.transform.position;
-		vector.x = x1;
-		gameObject.transform.position = vector;
-		float x2 = this.myTransform.position.y;
-		Vector3 transform_position = gameObject.transform.position;
-		transform_position.y = x2;
-		gameObject.transform.position = transform_position;
-		gameObject.tag = "snapshotsound";
+		Vector3 positionX = soundObject.transform.position;
+		positionX.x = this.myTransform.position.x;
+		soundObject.transform.position = positionX;
+		Vector3 positionY = soundObject.transform.position;
+		positionY.y = this.myTransform.position.y;
+		soundObject.transform.position = positionY;
+		soundObject.tag = "snapshotsound";
 		audioSource.priority = 50;
 		audioSource.Play();
-		UnityEngine.Object.Destroy(gameObject, sound.length + 0.1f);
+		UnityEngine.Object.Destroy(soundObject, sound.length + 0.1f);
 	}
 }

@@ -91,8 +91,8 @@ public class startmenuscript : MonoBehaviour {
 		InstructionsBool = false;
 		MoreBool = false;
 		
-		GameObject background2 = GameObject.Find("MenuMusic");
-		if (background2){
+		GameObject existingMusic = GameObject.Find("MenuMusic");
+		if (existingMusic){
 		}else{
 			PlayClip (menumusic);
 		}
@@ -169,14 +169,14 @@ public class startmenuscript : MonoBehaviour {
 	
 	
 	public virtual void PlayClip (AudioClip sound) {
-		GameObject obj = new GameObject("MenuMusic");
-		AudioSource asrc = obj.AddComponent<AudioSource>();
-		asrc.clip = sound;
-		asrc.priority = 1;
-		asrc.volume = 0.33f;
-		asrc.Play();
-		asrc.loop = true;
-		DontDestroyOnLoad(obj);
+		GameObject musicObject = new GameObject("MenuMusic");
+		AudioSource musicSource = musicObject.AddComponent<AudioSource>();
+		musicSource.clip = sound;
+		musicSource.priority = 1;
+		musicSource.volume = 0.33f;
+		musicSource.Play();
+		musicSource.loop = true;
+		DontDestroyOnLoad(musicObject);
 	}
 
 	public virtual void OnGUI() {

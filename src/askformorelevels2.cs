@@ -176,8 +176,8 @@ public class askformorelevels2  : MonoBehaviour
 		
 		Time.timeScale = 1.0f;
 		
-		GameObject obj = GameObject.Find("MenuMusic");
-		if (obj)
+		GameObject existingMusic = GameObject.Find("MenuMusic");
+		if (existingMusic)
 		{
 		print ("music already playing!");
 		} 
@@ -204,14 +204,14 @@ public class askformorelevels2  : MonoBehaviour
 	}
 	
 	public void PlayClip(AudioClip sound) {
-        GameObject obj= new GameObject("MenuMusic");
-        AudioSource source = obj.AddComponent<AudioSource>();
+        GameObject musicObject= new GameObject("MenuMusic");
+        AudioSource source = musicObject.AddComponent<AudioSource>();
         source.clip = sound;
         source.priority = 1;
         source.volume=0.33f;
         source.Play();
         source.loop = true;
-        DontDestroyOnLoad(obj);
+        DontDestroyOnLoad(musicObject);
     }
 	
 	
@@ -318,32 +318,32 @@ public class askformorelevels2  : MonoBehaviour
 	
 	}
 	
-	public string RandomTextUnlimited(UnityScript.Lang.Array text1)
+	public string RandomTextUnlimited(UnityScript.Lang.Array texts)
 	{
-		int rnd = Random.Range(0,text1.length);
+		int pick = Random.Range(0,texts.length);
 		
-		string ttextstr = null;
+		string pickedText = null;
 			      
-		object ttext = text1[rnd] ;
+		object picked = texts[pick] ;
 		     
-		if(ttext  is string)
+		if(picked  is string)
 		{
-		 ttextstr = (string)ttext  ;
+		 pickedText = (string)picked  ;
 		}
 		else
 		{
-		  ttextstr = ttext  .ToString() ;
+		  pickedText = picked  .ToString() ;
 		}
 		
-		return ttextstr;
+		return pickedText;
 	}
 	
 	
 	public string RandomText(string text1, string text2, string text3, string text4, string text5, string text6, string text7, string text8){
-			int rnd = Random.Range(1, 9);
+			int pick = Random.Range(1, 9);
 			
 			string returnValue;
-			switch (rnd){
+			switch (pick){
 				case 1:
 					returnValue = text1;
 					break;
@@ -380,17 +380,17 @@ public class askformorelevels2  : MonoBehaviour
 	
 	public IEnumerator GetSiteData() {
 	
-	string urly;
+	string url;
 	if(numofgluddlestored == 0)
 	{
-	urly = "http://gluddle.example/gamedata/internetmessage.php";
+	url = "http://gluddle.example/gamedata/internetmessage.php";
 	}
 	else
 	{
-	urly = "http://gluddle.example/gamedata/internetmessage.php?d=97786763gn"+numofgluddlestored+"xb44bn"+numofoistored+"tyr5";
+	url = "http://gluddle.example/gamedata/internetmessage.php?d=97786763gn"+numofgluddlestored+"xb44bn"+numofoistored+"tyr5";
 	}
 	
-	WWW www = new WWW(urly);
+	WWW www = new WWW(url);
 	
 	yield return www;
 	
@@ -402,20 +402,20 @@ public class askformorelevels2  : MonoBehaviour
 	PlayerPrefs.SetInt("numofoistored",0);
 	string[] siteDataArray  =  siteData.Split("|"[0]);
 	 
-	for (int i  =  0;i < 5 && i < siteDataArray.Length;i++){
+	for (int index  =  0;index < 5 && index < siteDataArray.Length;index++){
 	 
-	 	if(siteDataArray[i] != null && siteDataArray[i] != string.Empty)
+	 	if(siteDataArray[index] != null && siteDataArray[index] != string.Empty)
 	 	{
-	 		PlayerPrefs.SetString("siteData"+i+"",siteDataArray[i]);
-			print("siteData= "+siteDataArray[i] + " "+ i );
+	 		PlayerPrefs.SetString("siteData"+index+"",siteDataArray[index]);
+			print("siteData= "+siteDataArray[index] + " "+ index );
 	 	}
 	 	
 	 	}
 	 }
 	 
-	 int randy = Random.Range(0,5);
+	 int messageIndex = Random.Range(0,5);
 	 
-	 siteData = PlayerPrefs.GetString("siteData"+randy+""); 
+	 siteData = PlayerPrefs.GetString("siteData"+messageIndex+""); 
 
 			print("end getting sitedata, sitedata: "+siteData);
 	 }
@@ -441,16 +441,16 @@ public class askformorelevels2  : MonoBehaviour
 	
 		//a function to play sounds
 	public void PlayBounceSound(AudioClip sound, float randomPitch, float randomVolume) {
-		GameObject obj= new GameObject("Oi! (Sound)");
-        AudioSource source = obj.AddComponent<AudioSource>();
+		GameObject soundObject= new GameObject("Oi! (Sound)");
+        AudioSource source = soundObject.AddComponent<AudioSource>();
         source.clip = sound;
         source.pitch = randomPitch;
         source.volume = randomVolume;
-        obj.tag = "gluddlesound";
+        soundObject.tag = "gluddlesound";
         source.priority = 20;
         
         source.Play();
-        Destroy(obj, sound.length+0.2f);
+        Destroy(soundObject, sound.length+0.2f);
 		}
 		
 		

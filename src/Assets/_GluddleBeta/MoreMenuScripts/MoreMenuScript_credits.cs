@@ -95,12 +95,12 @@ public class MoreMenuScript_credits : MonoBehaviour
         LiteVersion = PlayerPrefs.GetInt("LiteVersion");
 
         BackVar = false;
-        DeviceRatio = ((float)Screen.width + 0f) / ((float)Screen.height + 0f);
+        DeviceRatio = (Screen.width + 0f) / (Screen.height + 0f);
         PicRatio = 4f / 3f;
 
-        float combine = ((float) Screen.width + 0f) * (2f / 3f);
-        float picwidth3 = ((float) Screen.width + 0f) * (3f / 4f);
-        offset = (combine - picwidth3) / 2;
+        float twoThirdsWidth = (Screen.width + 0f) * (2f / 3f);
+        float threeQuartersWidth = (Screen.width + 0f) * (3f / 4f);
+        offset = (twoThirdsWidth - threeQuartersWidth) / 2;
         sizer = DeviceRatio / PicRatio;
 
         hcalc = (1f / 960f) * Screen.width;
@@ -108,20 +108,20 @@ public class MoreMenuScript_credits : MonoBehaviour
         vcalc2 = sizer * vcalc;
 
 
-        int width = Screen.width;
-        int height = Screen.height;
+        int pixelWidth = Screen.width;
+        int pixelHeight = Screen.height;
 
-        PauseLeft = (1f / 4f) * width;
-        PauseTop = (13 / 64f) * height;
-        PauseTop2 = (1f / 20f) * height;
+        PauseLeft = (1f / 4f) * pixelWidth;
+        PauseTop = (13 / 64f) * pixelHeight;
+        PauseTop2 = (1f / 20f) * pixelHeight;
 
-        PauseButtonWidth = (1f / 2f) * width;
-        PauseButtonHeight = (3f / 20f) * height;
+        PauseButtonWidth = (1f / 2f) * pixelWidth;
+        PauseButtonHeight = (3f / 20f) * pixelHeight;
 
-        PauseButtonSize = (5f / 48f) * width;
+        PauseButtonSize = (5f / 48f) * pixelWidth;
 
-        scaled2 = (1f / 320f) * height;
-        scaled3 = (3f / 640f) * height;
+        scaled2 = (1f / 320f) * pixelHeight;
+        scaled3 = (3f / 640f) * pixelHeight;
 
 
         numofgluddlestored = PlayerPrefs.GetInt("numofgluddlestored");
@@ -176,8 +176,8 @@ public class MoreMenuScript_credits : MonoBehaviour
         AudioListener.volume = 1;
         Time.timeScale = 1;
 
-        GameObject OtherSound = GameObject.Find("MenuMusic");
-        if(OtherSound) print("music already playing!");
+        GameObject existingMusic = GameObject.Find("MenuMusic");
+        if(existingMusic) print("music already playing!");
         else PlayClip(menumusic);
 
 
@@ -299,14 +299,14 @@ public class MoreMenuScript_credits : MonoBehaviour
         if(LiteVersion == 1) CreditText = CreditText + "Gluddle Lite is a creation by Pieter Jansen and Marco de Wit ";
         else CreditText = CreditText + "Gluddle is a creation by Pieter Jansen and Marco de Wit ";
         
-        UnityScript.Lang.Array text1 = new UnityScript.Lang.Array(new object[] {
+        UnityScript.Lang.Array whoTexts = new UnityScript.Lang.Array(new object[] {
             "who try to dent the universe a little. ","who try to create something beautiful every day. ","who try to make people laugh. ","who try to surprise you. Boo! ","who are Creative Heroes. ","who try to save the universe. ","who sing Trololo every day. ","who try to understand quantum mechanics. ","who know how to make a bad joke last. ","who know The Secret of The Gluddle. ","and their espresso machine. ","who both live in Amsterdam in The Netherlands. ","who really enjoyed making Gluddle. ","who hope you really enjoyed playing Gluddle. ","who also created DiceForChange and AnswerGarden. ","who both are not really game designers at all. ","who enjoy world peace like everybody else! ","who both enjoy rollerskating in the Vondelpark. ","who thank you for playing Gluddle! ","who also wrote these credits (press refresh!). "
         });
-        CreditText = CreditText + RandomTextUnlimited(text1);
+        CreditText = CreditText + RandomTextUnlimited(whoTexts);
         
         
         CreditText = CreditText + "Marco likes ";
-        UnityScript.Lang.Array text2 = new UnityScript.Lang.Array(new object[]{
+        UnityScript.Lang.Array marcoLikes = new UnityScript.Lang.Array(new object[]{
             "Charlotte Gainsbourg","Metric","Micheline","The XX","The Pains of Being Pure at Heart","stars","The Twilight Singers","David Bowie","Harlequin","Henri Salvador","Imogen Heap","Joan As Police Woman","Elvis Presley","Hollywood, Mon Amour","Nouvelle Vague","Nine Inch Nails","Grace Jones","Patrick Wolf","Dave Grohl","zeitgeist","Massive Attack","Zane Lowe radio","Jaques Brel","Sherlock Holmes","Trentemoller","robots","mashups","Radiohead","Pearl Jam","Johnette Napolitano","Emily Haines","Norwegian Wood","Kafka on the Shore","The Unbearable Lightness of Being","Pinoccio","Ragini","Liefde in Tijden Van Eenzaamheid","Paul Verhaeghe","The Solitude of Prime Numbers","American Gods","The Extraordinary Adventures of Adele Blanc-Sec","Euclid's Elements","Story by Robert McKee","It's Not Easy Being Green and Other Things to Consider","Ignore Everybody","Journey by Moonlight","The Principles of Uncertainty","The Time Traveller's Wife","Les Regrets","The Informers","The Libertine","Tous les Soleils","the future","Les Bien-Aimis","Donnie Darko","Where the Wild Things Are","The Diving Bell and the Butterfly","Brilliant Love","The Solitude of Prime Numbers","Les Amours Imaginaires","Labyrinth","I Am Love","Hideous Kinky","Belle de Jour","The Matrix","Close Encounters of the Third Kind","Melancholia","Primer","Das Parfum","The Neverending Story","La Cite des Enfants Perdus","The Persuit of Happyness","MirrorMask","La habitation de Fermat","Into the Wild","Magnolia","Memento","Inception","Breaking Bad","Back to the Future Trilogy","Fight Club","Labyrinth","The Dark Crystal","Enter The Void","South Park","Wie is de Mol","Twin Peaks","The Joy of Painting with Bob Ross","The Storyteller","The Big Bang Theory","Secret Diary of a Call Girl","queensday","game accessibility","AnswerGarden.ch","Gluddle","Earwurm.com","cheese 'n tomato sandwiches","Terry Pratchett","music","Pieters espresso","Jim Henson","love","magic ","time travel","Juliette","Gremlins","The Freggles","colour","Barcelona","New York","Amsterdam","London","Berlin","furry animals","cats","dogs","design","summer","spring","fall","winter","wiskey souer","cocktails","spritz","spagetti bolognese","chili con carne","sushi","thai food","weird contraptions","music","laughing","Indiana Jones","The Goonies","the singularity","acting in impulse","grooves and tiles","audio games","enjoying life","rat bikes","creativity","colour","design","happiness","art","play","design","pumpkin soup with goat cheese","tomato soup","Dutch liqorice","clouds","futurology","Antwerp","Dubilo.com","Paris","nature","the universe","Maison Martin Margiela","Francoise Nielly","strandbeesten","Rainer Maria Rilke quotes","museums","MOMA","Simon Birch art","Williamsburg","unstable balance","Ellen von Unwerth photography","amber lighting","Helmut Newton photography","Antanus Mockus","Patch Adams","simplicity","balloon constructions","flying","complexity","lateral thinking puzzles","letting go","holding on","paradoxes","oops moments","pesto","you","sweet love","memories","fantasies",
             
             "Joris Bakker","Laura Mills","Hana Mori","Kenji Mori","Emre Kaya",
@@ -314,11 +314,11 @@ public class MoreMenuScript_credits : MonoBehaviour
             "148Apps.com","TapMag.co.uk","AppsOnTapp.com","Eurogamer.net","Gamezebo.com","WoDoCode.com","IndieGameMag.com","PlayThisThing.com","iReviewt.com","AppAdvice.com","The-AppShack.com","TouchArcade.com","AppShopper.com","Control Magazine"
             
         });
-        CreditText = CreditText + RandomTextUnlimited(text2);
+        CreditText = CreditText + RandomTextUnlimited(marcoLikes);
 
         CreditText = CreditText + " ";
         CreditText = CreditText + "and Pieter likes ";
-        UnityScript.Lang.Array text3 = new UnityScript.Lang.Array(new object[]{
+        UnityScript.Lang.Array pieterLikes = new UnityScript.Lang.Array(new object[]{
             "dark chocolate","pane pugliese","the double bass","John Scofield","good espresso","Barbara","roller skating","red wine","FireFox","gardening","bread making","limoncello","hagelslag","GigaGluddle","Amsterdam bloemenmarkt","Unity","pianos","green tea","Italian icecream","raspberries","grape plants","dishwashers","Amsterdam","Trololo","Bill Evans","Silly Beats","OI","Venice","Florence","Cape Verde","Tito Paris","BBQs","picknicking","jazz","pumpkin risotto","even more green tea","FabFilter","K-oZ Collective","DiceForChange","Stevie Wonder","his neighbours","Marco","fixing musical instruments","Windows7","MythBusters","his parents","Lindy Hop","Jimmy Smith","jazz organ","Gluddle very much","you","making music","Firefox","Thunderbird","homemade pesto","Squeezebox","Singel in Amsterdam","Italian wine","DiceForChange","tomato","Karma","oregano","friendliness","whisky","New York","San Francisco","black pianos","peanut butter","sushi","elstar apples","pumpkin soup","risotto","pasta","slow food","Tracktion 3","arthouse films","Wikipedia","living in Amsterdam","Oscar Peterson","Oi","OiOiOi","Bobbymail.example","baked potatoes","Tim Vos and Bas Kok","Dubilo.com","otocinclus","tulips","analog synthesizers","captivating sound","quad skates","3rd rock from the sun","Wie is de Mol","candles","Dam Square","vinyl records","lindy hop",
             
             "Joris Bakker","Laura Mills","Hana Mori","Kenji Mori","Emre Kaya",
@@ -327,29 +327,29 @@ public class MoreMenuScript_credits : MonoBehaviour
             
             
         });
-        CreditText = CreditText + RandomTextUnlimited(text3);
+        CreditText = CreditText + RandomTextUnlimited(pieterLikes);
         
         CreditText = CreditText + ". ";
 
         print(CreditText);}
     
-    public virtual string RandomTextUnlimited(UnityScript.Lang.Array text1)
+    public virtual string RandomTextUnlimited(UnityScript.Lang.Array texts)
     {
-        int number;
-        number = Random.Range(0, text1.length);
+        int pick;
+        pick = Random.Range(0, texts.length);
         string newText;
-        newText = (string)text1[number];
+        newText = (string)texts[pick];
         return newText;
     }
     
     public virtual string RandomText(string text1, string text2, string text3, string text4, string text5, string text6, string text7, string text8)
     {
-        int number;
-        number = Random.Range(1,9);
+        int pick;
+        pick = Random.Range(1,9);
         
         string newText;
         
-        switch(number)
+        switch(pick)
         {
             case 1: 
                 newText = text1;
@@ -431,8 +431,8 @@ public class MoreMenuScript_credits : MonoBehaviour
             }
         }
 
-        int randy = Random.Range(0, 5);
-        siteData = PlayerPrefs.GetString("siteData" + randy + "");
+        int messageIndex = Random.Range(0, 5);
+        siteData = PlayerPrefs.GetString("siteData" + messageIndex + "");
 
         print("end getting sitedata, sitedata: " + siteData);
     }

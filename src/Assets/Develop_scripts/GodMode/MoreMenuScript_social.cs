@@ -95,8 +95,8 @@ public class MoreMenuScript_social : UnityEngine.MonoBehaviour
 		DeviceRatio = (UnityEngine.Screen.width +0f) / (UnityEngine.Screen.height +0f);
 		
 		PicRatio = 4f/3f;
-		float width = UnityEngine.Screen.width +0f;
-		float picWidth = width * 0.6666667f;
+		float fullWidth = UnityEngine.Screen.width +0f;
+		float picWidth = fullWidth * 0.6666667f;
 		float canvasWidth = (UnityEngine.Screen.width +0f) * 0.75f;
 		offset = (picWidth - canvasWidth) / 2;
 		
@@ -107,18 +107,18 @@ public class MoreMenuScript_social : UnityEngine.MonoBehaviour
 		vcalc = (1.0f/640) * UnityEngine.Screen.height;
 		vcalc2 = sizer * vcalc;
 
-		int ScreenWidth = UnityEngine.Screen.width;
-		int ScreenHeight = UnityEngine.Screen.height;
+		int pixelWidth = UnityEngine.Screen.width;
+		int pixelHeight = UnityEngine.Screen.height;
 
 		
-		PauseLeft = 0.25f * ScreenWidth;
-		PauseTop = 0.203125f * ScreenHeight;
-		PauseTop2 = 0.05f * ScreenHeight;
-		PauseButtonWidth = 0.5f*ScreenWidth;
-		PauseButtonHeight = 0.15f*ScreenHeight;
-		PauseButtonSize = 0.104166664f*ScreenWidth;
-		scaled2 = 0.003125f*ScreenHeight;
-		scaled3 = 0.0046875f*ScreenHeight;
+		PauseLeft = 0.25f * pixelWidth;
+		PauseTop = 0.203125f * pixelHeight;
+		PauseTop2 = 0.05f * pixelHeight;
+		PauseButtonWidth = 0.5f*pixelWidth;
+		PauseButtonHeight = 0.15f*pixelHeight;
+		PauseButtonSize = 0.104166664f*pixelWidth;
+		scaled2 = 0.003125f*pixelHeight;
+		scaled3 = 0.0046875f*pixelHeight;
 
 		numofgluddlestored = UnityEngine.PlayerPrefs.GetInt("numofgluddlestored");
 		numofbullstored = UnityEngine.PlayerPrefs.GetInt("numofbullstored");
@@ -184,14 +184,14 @@ public class MoreMenuScript_social : UnityEngine.MonoBehaviour
 	
 	public virtual void PlayClip (UnityEngine.AudioClip sound)
 	{
-		UnityEngine.GameObject go = new UnityEngine.GameObject ("MenuMusic");
-		UnityEngine.AudioSource aSource = (UnityEngine.AudioSource)go.AddComponent (typeof(UnityEngine.AudioSource));
+		UnityEngine.GameObject musicObject = new UnityEngine.GameObject ("MenuMusic");
+		UnityEngine.AudioSource aSource = (UnityEngine.AudioSource)musicObject.AddComponent (typeof(UnityEngine.AudioSource));
 		aSource.clip = sound;
 		aSource.priority = 1;
 		aSource.volume= 0.33f;
 		aSource.Play ();
 		aSource.loop = true;
-		UnityEngine.Object.DontDestroyOnLoad (go);
+		UnityEngine.Object.DontDestroyOnLoad (musicObject);
 	}
 	
 	public virtual void OnGUI ()
@@ -277,14 +277,14 @@ public class MoreMenuScript_social : UnityEngine.MonoBehaviour
 		UnityEngine.MonoBehaviour.print(CreditText);
 	}
 	
-	public virtual string RandomTextUnlimited (UnityScript.Lang.Array text1)
+	public virtual string RandomTextUnlimited (UnityScript.Lang.Array texts)
 	{
 		
-		int rand1 = UnityEngine.Random.Range (0, text1.length);
+		int pick = UnityEngine.Random.Range (0, texts.length);
 		
 		string selectedtext = "";
 		
-		selectedtext = (string) text1[rand1];
+		selectedtext = (string) texts[pick];
 		
 		return selectedtext;
 	}
@@ -292,11 +292,11 @@ public class MoreMenuScript_social : UnityEngine.MonoBehaviour
 	public virtual string RandomText (string text1, string text2, string text3, string text4, string text5, string text6, string text7, string text8)
 	{
 		
-		int rand1 = UnityEngine.Random.Range (1, 9);
+		int pick = UnityEngine.Random.Range (1, 9);
 		
 		string selectedtext = "";
 		
-		switch (rand1) {
+		switch (pick) {
 		case 1:
 			selectedtext = text1;
 			break;

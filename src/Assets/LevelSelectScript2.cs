@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -67,14 +66,14 @@ public class LevelSelectScript2 : MonoBehaviour {
 		notloading = false;
 		disablemenu = false;
 		GameObject menuMusic = GameObject.Find("MenuMusic");
-		if ((bool)menuMusic) {
+		if (menuMusic) {
 			print("music already playing!");
 		}
 		else {
 			PlayClip(menumusic);
 		}
 		maxAllowedLevel = PlayerPrefs.GetInt("MaxLevel");
-		print(RuntimeServices.op_Addition("Maximum Level Gespeeld", maxAllowedLevel));
+		print("Maximum Level Gespeeld" + maxAllowedLevel);
 	}
 
 	public virtual void Start() {
@@ -84,12 +83,12 @@ public class LevelSelectScript2 : MonoBehaviour {
 		n = 1;
 		i = 0;
 		j = 0;
-		vleft = (int)(0.033333335f * (float)Screen.width);
-		top = (int)(0.08125f * (float)Screen.height);
-		width = (int)(0.104166664f * (float)Screen.width);
+		vleft = (int)(0.033333335f * Screen.width);
+		top = (int)(0.08125f * Screen.height);
+		width = (int)(0.104166664f * Screen.width);
 		height = width;
-		hspace = (int)(0.03125f * (float)Screen.width);
-		vspace = (int)(0.096875f * (float)Screen.height);
+		hspace = (int)(0.03125f * Screen.width);
+		vspace = (int)(0.096875f * Screen.height);
 		AudioListener.pause = false;
 	}
 
@@ -98,54 +97,54 @@ public class LevelSelectScript2 : MonoBehaviour {
 			GUI.skin = PauseSkin;
 			for (int level = 22; level < 29; level++) {
 				if (maxAllowedLevel >= level) {
-					if (GUI.Button(new Rect((float)(vleft + hspace * (level - 22) + width * (level - 22)), (float)top, (float)width, (float)height), RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, level), string.Empty))) {
+					if (GUI.Button(new Rect(vleft + hspace * (level - 22) + width * (level - 22), top, width, height), string.Empty + level + string.Empty)) {
 						disablemenu = true;
-						print(RuntimeServices.op_Addition(RuntimeServices.op_Addition("open level ", level), " "));
+						print("open level " + level + " ");
 						audio.PlayOneShot(selectsound);
 						StopThis();
 						Application.LoadLevel(leveloffset + level);
 					}
 				}
 				else {
-					GUI.Button(new Rect((float)(vleft + hspace * (level - 22) + width * (level - 22)), (float)top, (float)width, (float)height), LockTexture);
+					GUI.Button(new Rect(vleft + hspace * (level - 22) + width * (level - 22), top, width, height), LockTexture);
 				}
 			}
 			for (int level = 29; level < 36; level++) {
 				if (maxAllowedLevel >= level) {
-					if (GUI.Button(new Rect((float)(vleft + hspace * (level - 29) + width * (level - 29)), (float)(top + vspace * 1 + height * 1), (float)width, (float)height), RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, level), string.Empty))) {
+					if (GUI.Button(new Rect(vleft + hspace * (level - 29) + width * (level - 29), top + vspace * 1 + height * 1, width, height), string.Empty + level + string.Empty)) {
 						disablemenu = true;
-						print(RuntimeServices.op_Addition(RuntimeServices.op_Addition("open level ", level), " "));
+						print("open level " + level + " ");
 						audio.PlayOneShot(selectsound);
 						StopThis();
 						Application.LoadLevel(leveloffset + level);
 					}
 				}
 				else {
-					GUI.Button(new Rect((float)(vleft + hspace * (level - 29) + width * (level - 29)), (float)(top + vspace * 1 + height * 1), (float)width, (float)height), LockTexture);
+					GUI.Button(new Rect(vleft + hspace * (level - 29) + width * (level - 29), top + vspace * 1 + height * 1, width, height), LockTexture);
 				}
 			}
 			for (int level = 36; level < 43; level++) {
 				if (maxAllowedLevel >= level) {
-					if (GUI.Button(new Rect((float)(vleft + hspace * (level - 36) + width * (level - 36)), (float)(top + vspace * 2 + height * 2), (float)width, (float)height), RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, level), string.Empty))) {
+					if (GUI.Button(new Rect(vleft + hspace * (level - 36) + width * (level - 36), top + vspace * 2 + height * 2, width, height), string.Empty + level + string.Empty)) {
 						disablemenu = true;
-						print(RuntimeServices.op_Addition(RuntimeServices.op_Addition("open level ", level), " "));
+						print("open level " + level + " ");
 						audio.PlayOneShot(selectsound);
 						StopThis();
 						Application.LoadLevel(leveloffset + level);
 					}
 				}
 				else {
-					GUI.Button(new Rect((float)(vleft + hspace * (level - 36) + width * (level - 36)), (float)(top + vspace * 2 + height * 2), (float)width, (float)height), LockTexture);
+					GUI.Button(new Rect(vleft + hspace * (level - 36) + width * (level - 36), top + vspace * 2 + height * 2, width, height), LockTexture);
 				}
 			}
 			GUI.skin = MenuSkin;
-			if (GUI.Button(new Rect((float)(vleft + hspace * 1 + width * 1), (float)(top + vspace * 3 + height * 3), (float)(2 * width), (float)height), "Prev.")) {
+			if (GUI.Button(new Rect(vleft + hspace * 1 + width * 1, top + vspace * 3 + height * 3, 2 * width, height), "Prev.")) {
 				notloading = true;
 				disablemenu = true;
 				audio.PlayOneShot(selectsound);
 				Application.LoadLevel("levelselect");
 			}
-			if (GUI.Button(new Rect((float)(vleft + hspace * 3 + width * 3), (float)(top + vspace * 3 + height * 3), (float)(2 * width), (float)height), "Menu")) {
+			if (GUI.Button(new Rect(vleft + hspace * 3 + width * 3, top + vspace * 3 + height * 3, 2 * width, height), "Menu")) {
 				notloading = true;
 				disablemenu = true;
 				audio.PlayOneShot(selectsound);
@@ -154,7 +153,7 @@ public class LevelSelectScript2 : MonoBehaviour {
 		}
 		else if (!notloading) {
 			GUI.skin = MenuSkin;
-			GUI.BeginGroup(new Rect((float)(Screen.width / 2 - 200), (float)(Screen.height / 2), 400f, 400f));
+			GUI.BeginGroup(new Rect(Screen.width / 2 - 200, Screen.height / 2, 400f, 400f));
 			GUI.Box(new Rect(0f, 0f, 400f, 400f), "LOADING");
 			GUI.EndGroup();
 		}

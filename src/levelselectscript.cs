@@ -106,23 +106,23 @@ public class levelselectscript : MonoBehaviour
     {
         if ((this.disablemenu == false))
         {
-            int size = (3 * UnityEngine.Screen.width);
+            int contentWidth = (3 * UnityEngine.Screen.width);
             GUI.skin = this.PauseSkin;
 
-            this.scrollPosition = GUI.BeginScrollView(new Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), this.scrollPosition, new Rect(0, 0, size, UnityEngine.Screen.height));
-            for (int i = 1; (i < 8); i++)
+            this.scrollPosition = GUI.BeginScrollView(new Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), this.scrollPosition, new Rect(0, 0, contentWidth, UnityEngine.Screen.height));
+            for (int level = 1; (level < 8); level++)
             {
-                if ((this.maxAllowedLevel >= i))
+                if ((this.maxAllowedLevel >= level))
                 {
-                    if ((i == 1))
+                    if ((level == 1))
                     {
-                        if (GUI.Button(new Rect((this.vleft + (this.hspace * (i - 1))) + (this.width * (i - 1)), this.top, this.width, this.height), (string.Empty + (string.Empty + i))))
+                        if (GUI.Button(new Rect((this.vleft + (this.hspace * (level - 1))) + (this.width * (level - 1)), this.top, this.width, this.height), (string.Empty + (string.Empty + level))))
                         {
                             if ((this.scrolling == false))
                             {
                                 PlayerPrefs.SetInt("TutorialState", 1);
                                 this.disablemenu = true;
-                                print(("open level " + (i + " ")));
+                                print(("open level " + (level + " ")));
                                 this.audio.PlayOneShot(this.selectsound);
                                 this.StopThis();
                                 UnityEngine.Application.LoadLevel("tutorial");
@@ -131,65 +131,65 @@ public class levelselectscript : MonoBehaviour
                     }
                     else
                     {
-                        if (GUI.Button(new Rect((this.vleft + (this.hspace * (i - 1))) + (this.width * (i - 1)), this.top, this.width, this.height), (string.Empty + (string.Empty + i))))
+                        if (GUI.Button(new Rect((this.vleft + (this.hspace * (level - 1))) + (this.width * (level - 1)), this.top, this.width, this.height), (string.Empty + (string.Empty + level))))
                         {
                             if ((this.scrolling == false))
                             {
                                 this.disablemenu = true;
-                                print(("open level " + (i + " ")));
+                                print(("open level " + (level + " ")));
                                 this.audio.PlayOneShot(this.selectsound);
                                 this.StopThis();
-                                UnityEngine.Application.LoadLevel((this.leveloffset + i));
+                                UnityEngine.Application.LoadLevel((this.leveloffset + level));
                             }
                         }
                     }
                 }
                 else
                 {
-                    GUI.Button(new Rect((this.vleft + (this.hspace * (i - 1))) + (this.width * (i - 1)), this.top, this.width, this.height), this.LockTexture);
+                    GUI.Button(new Rect((this.vleft + (this.hspace * (level - 1))) + (this.width * (level - 1)), this.top, this.width, this.height), this.LockTexture);
                 }
             }
-            for (int i = 8; (i < 15); i++)
+            for (int level = 8; (level < 15); level++)
             {
-                if ((this.maxAllowedLevel >= i))
+                if ((this.maxAllowedLevel >= level))
                 {
-                    if (GUI.Button(new Rect((this.vleft + (this.hspace * (i - 8))) + (this.width * (i - 8)), (this.top + (this.vspace * 1)) + (this.height * 1), this.width, this.height), (string.Empty + (string.Empty + i))))
+                    if (GUI.Button(new Rect((this.vleft + (this.hspace * (level - 8))) + (this.width * (level - 8)), (this.top + (this.vspace * 1)) + (this.height * 1), this.width, this.height), (string.Empty + (string.Empty + level))))
                     {
                         if ((this.scrolling == false))
                         {
                             this.disablemenu = true;
-                            print(("open level " + (i + " ")));
+                            print(("open level " + (level + " ")));
                             this.audio.PlayOneShot(this.selectsound);
                             this.StopThis();
-                            UnityEngine.Application.LoadLevel((this.leveloffset + i));
+                            UnityEngine.Application.LoadLevel((this.leveloffset + level));
                         }
                     }
                 }
                 else
                 {
-                    GUI.Button(new Rect((this.vleft + (this.hspace * (i - 8))) + (this.width * (i - 8)), (this.top + (this.vspace * 1)) + (this.height * 1), this.width, this.height), this.LockTexture);
+                    GUI.Button(new Rect((this.vleft + (this.hspace * (level - 8))) + (this.width * (level - 8)), (this.top + (this.vspace * 1)) + (this.height * 1), this.width, this.height), this.LockTexture);
                 }
             }
 
-            for (int i = 15; (i < 22); i++)
+            for (int level = 15; (level < 22); level++)
             {
-                if ((this.maxAllowedLevel >= i))
+                if ((this.maxAllowedLevel >= level))
                 {
-                    if (GUI.Button(new Rect((this.vleft + (this.hspace * (i - 15))) + (this.width * (i - 15)), (this.top + (this.vspace * 2)) + (this.height * 2), this.width, this.height), (string.Empty + (string.Empty + i))))
+                    if (GUI.Button(new Rect((this.vleft + (this.hspace * (level - 15))) + (this.width * (level - 15)), (this.top + (this.vspace * 2)) + (this.height * 2), this.width, this.height), (string.Empty + (string.Empty + level))))
                     {
                         if ((this.scrolling == false))
                         {
-                            print(("open level " + (i + " ")));
+                            print(("open level " + (level + " ")));
                             this.disablemenu = true;
                             this.audio.PlayOneShot(this.selectsound);
                             this.StopThis();
-                            UnityEngine.Application.LoadLevel((this.leveloffset + i));
+                            UnityEngine.Application.LoadLevel((this.leveloffset + level));
                         }
                     }
                 }
                 else
                 {
-                    GUI.Button(new Rect((this.vleft + (this.hspace * (i - 15))) + (this.width * (i - 15)), (this.top + (this.vspace * 2)) + (this.height * 2), this.width, this.height), this.LockTexture);
+                    GUI.Button(new Rect((this.vleft + (this.hspace * (level - 15))) + (this.width * (level - 15)), (this.top + (this.vspace * 2)) + (this.height * 2), this.width, this.height), this.LockTexture);
                 }
             }
 
@@ -218,68 +218,68 @@ public class levelselectscript : MonoBehaviour
             //Page 2
             GUI.skin = this.PauseSkin;
 
-            for (int i = 22; (i < 29); i++)
+            for (int level = 22; (level < 29); level++)
             {
-                if ((this.maxAllowedLevel >= i))
+                if ((this.maxAllowedLevel >= level))
                 {
-                    if (GUI.Button(new Rect(UnityEngine.Screen.width + this.vleft + (this.hspace * (i - 22)) + (this.width * (i - 22)), this.top, this.width, this.height), (string.Empty + (string.Empty + i))))
+                    if (GUI.Button(new Rect(UnityEngine.Screen.width + this.vleft + (this.hspace * (level - 22)) + (this.width * (level - 22)), this.top, this.width, this.height), (string.Empty + (string.Empty + level))))
                     {
                         if ((this.scrolling == false))
                         {
                             this.disablemenu = true;
-                            print(("open level " + (i + " ")));
+                            print(("open level " + (level + " ")));
                             this.audio.PlayOneShot(this.selectsound);
                             this.StopThis();
-                            UnityEngine.Application.LoadLevel((this.leveloffset + i));
+                            UnityEngine.Application.LoadLevel((this.leveloffset + level));
                         }
                     }
                 }
                 else
                 {
-                    GUI.Button(new Rect(UnityEngine.Screen.width + this.vleft + (this.hspace * (i - 22)) + (this.width * (i - 22)), this.top, this.width, this.height), this.LockTexture);
+                    GUI.Button(new Rect(UnityEngine.Screen.width + this.vleft + (this.hspace * (level - 22)) + (this.width * (level - 22)), this.top, this.width, this.height), this.LockTexture);
                 }
             }
-            for (int i = 29; (i < 36); i++)
+            for (int level = 29; (level < 36); level++)
             {
-                if ((this.maxAllowedLevel >= i))
+                if ((this.maxAllowedLevel >= level))
                 {
-                    if (GUI.Button(new Rect(UnityEngine.Screen.width + this.vleft + (this.hspace * (i - 29)) + (this.width * (i - 29)), (this.top + (this.vspace * 1)) + (this.height * 1), this.width, this.height), (string.Empty + (string.Empty + i))))
+                    if (GUI.Button(new Rect(UnityEngine.Screen.width + this.vleft + (this.hspace * (level - 29)) + (this.width * (level - 29)), (this.top + (this.vspace * 1)) + (this.height * 1), this.width, this.height), (string.Empty + (string.Empty + level))))
                     {
                         if ((this.scrolling == false))
                         {
                             this.disablemenu = true;
-                            print(("open level " + (i + " ")));
+                            print(("open level " + (level + " ")));
                             this.audio.PlayOneShot(this.selectsound);
                             this.StopThis();
-                            UnityEngine.Application.LoadLevel((this.leveloffset + i));
+                            UnityEngine.Application.LoadLevel((this.leveloffset + level));
                         }
                     }
                 }
                 else
                 {
-                    GUI.Button(new Rect(UnityEngine.Screen.width + this.vleft + (this.hspace * (i - 29)) + (this.width * (i - 29)), (this.top + (this.vspace * 1)) + (this.height * 1), this.width, this.height), this.LockTexture);
+                    GUI.Button(new Rect(UnityEngine.Screen.width + this.vleft + (this.hspace * (level - 29)) + (this.width * (level - 29)), (this.top + (this.vspace * 1)) + (this.height * 1), this.width, this.height), this.LockTexture);
                 }
             }
 
-            for (int i = 36; (i < 43); i++)
+            for (int level = 36; (level < 43); level++)
             {
-                if ((this.maxAllowedLevel >= i))
+                if ((this.maxAllowedLevel >= level))
                 {
-                    if (GUI.Button(new Rect(UnityEngine.Screen.width + this.vleft + (this.hspace * (i - 36)) + (this.width * (i - 36)), (this.top + (this.vspace * 2)) + (this.height * 2), this.width, this.height), (string.Empty + (string.Empty + i))))
+                    if (GUI.Button(new Rect(UnityEngine.Screen.width + this.vleft + (this.hspace * (level - 36)) + (this.width * (level - 36)), (this.top + (this.vspace * 2)) + (this.height * 2), this.width, this.height), (string.Empty + (string.Empty + level))))
                     {
                         if ((this.scrolling == false))
                         {
                             this.disablemenu = true;
-                            print(("open level " + (i + " ")));
+                            print(("open level " + (level + " ")));
                             this.audio.PlayOneShot(this.selectsound);
                             this.StopThis();
-                            UnityEngine.Application.LoadLevel((this.leveloffset + i));
+                            UnityEngine.Application.LoadLevel((this.leveloffset + level));
                         }
                     }
                 }
                 else
                 {
-                    GUI.Button(new Rect(UnityEngine.Screen.width + this.vleft + (this.hspace * (i - 36)) + (this.width * (i - 36)), (this.top + (this.vspace * 2)) + (this.height * 2), this.width, this.height), this.LockTexture);
+                    GUI.Button(new Rect(UnityEngine.Screen.width + this.vleft + (this.hspace * (level - 36)) + (this.width * (level - 36)), (this.top + (this.vspace * 2)) + (this.height * 2), this.width, this.height), this.LockTexture);
                 }
             }
 
@@ -319,69 +319,69 @@ public class levelselectscript : MonoBehaviour
 
             //Page 3
             GUI.skin = this.PauseSkin;
-            for (int i = 43; (i < 50); i++)
+            for (int level = 43; (level < 50); level++)
             {
-                if ((this.maxAllowedLevel >= i))
+                if ((this.maxAllowedLevel >= level))
                 {
-                    if (GUI.Button(new Rect((UnityEngine.Screen.width * 2) + this.vleft + (this.hspace * (i - 43)) + (this.width * (i - 43)), this.top, this.width, this.height), (string.Empty + (string.Empty + i))))
+                    if (GUI.Button(new Rect((UnityEngine.Screen.width * 2) + this.vleft + (this.hspace * (level - 43)) + (this.width * (level - 43)), this.top, this.width, this.height), (string.Empty + (string.Empty + level))))
                     {
                         if ((this.scrolling == false))
                         {
                             this.disablemenu = true;
-                            print(("open level " + (i + " ")));
+                            print(("open level " + (level + " ")));
                             this.audio.PlayOneShot(this.selectsound);
                             this.StopThis();
-                            UnityEngine.Application.LoadLevel((this.leveloffset + i));
+                            UnityEngine.Application.LoadLevel((this.leveloffset + level));
                         }
                     }
                 }
                 else
                 {
-                    GUI.Button(new Rect((UnityEngine.Screen.width * 2) + this.vleft + (this.hspace * (i - 43)) + (this.width * (i - 43)), this.top, this.width, this.height), this.LockTexture);
+                    GUI.Button(new Rect((UnityEngine.Screen.width * 2) + this.vleft + (this.hspace * (level - 43)) + (this.width * (level - 43)), this.top, this.width, this.height), this.LockTexture);
                 }
             }
 
-            for (int i = 50; (i < 57); i++)
+            for (int level = 50; (level < 57); level++)
             {
-                if ((this.maxAllowedLevel >= i))
+                if ((this.maxAllowedLevel >= level))
                 {
-                    if (GUI.Button(new Rect((UnityEngine.Screen.width * 2) + this.vleft + (this.hspace * (i - 50)) + (this.width * (i - 50)), (this.top + (this.vspace * 1)) + (this.height * 1), this.width, this.height), (string.Empty + (string.Empty + i))))
+                    if (GUI.Button(new Rect((UnityEngine.Screen.width * 2) + this.vleft + (this.hspace * (level - 50)) + (this.width * (level - 50)), (this.top + (this.vspace * 1)) + (this.height * 1), this.width, this.height), (string.Empty + (string.Empty + level))))
                     {
                         if ((this.scrolling == false))
                         {
                             this.disablemenu = true;
-                            print(("open level " + (i + " ")));
+                            print(("open level " + (level + " ")));
                             this.audio.PlayOneShot(this.selectsound);
                             this.StopThis();
-                            UnityEngine.Application.LoadLevel((this.leveloffset + i));
+                            UnityEngine.Application.LoadLevel((this.leveloffset + level));
                         }
                     }
                 }
                 else
                 {
-                    GUI.Button(new Rect((UnityEngine.Screen.width * 2) + this.vleft + (this.hspace * (i - 50)) + (this.width * (i - 50)), (this.top + (this.vspace * 1)) + (this.height * 1), this.width, this.height), this.LockTexture);
+                    GUI.Button(new Rect((UnityEngine.Screen.width * 2) + this.vleft + (this.hspace * (level - 50)) + (this.width * (level - 50)), (this.top + (this.vspace * 1)) + (this.height * 1), this.width, this.height), this.LockTexture);
                 }
             }
-            for (int i = 57; (i < 64); i++)
+            for (int level = 57; (level < 64); level++)
             {
-                if ((this.maxAllowedLevel >= i))
+                if ((this.maxAllowedLevel >= level))
                 {
-                    if (GUI.Button(new Rect((UnityEngine.Screen.width * 2) + this.vleft + (this.hspace * (i - 57)) + (this.width * (i - 57)), (this.top + (this.vspace * 2)) + (this.height * 2), this.width, this.height), (string.Empty + (string.Empty + i))))
+                    if (GUI.Button(new Rect((UnityEngine.Screen.width * 2) + this.vleft + (this.hspace * (level - 57)) + (this.width * (level - 57)), (this.top + (this.vspace * 2)) + (this.height * 2), this.width, this.height), (string.Empty + (string.Empty + level))))
                     {
                         if ((this.scrolling == false))
                         {
 
                             this.disablemenu = true;
-                            print(("open level " + (i + " ")));
+                            print(("open level " + (level + " ")));
                             this.audio.PlayOneShot(this.selectsound);
                             this.StopThis();
-                            UnityEngine.Application.LoadLevel((this.leveloffset + i));
+                            UnityEngine.Application.LoadLevel((this.leveloffset + level));
                         }
                     }
                 }
                 else
                 {
-                    GUI.Button(new Rect((UnityEngine.Screen.width * 2) + this.vleft + (this.hspace * (i - 57)) + (this.width * (i - 57)), (this.top + (this.vspace * 2)) + (this.height * 2), this.width, this.height), this.LockTexture);
+                    GUI.Button(new Rect((UnityEngine.Screen.width * 2) + this.vleft + (this.hspace * (level - 57)) + (this.width * (level - 57)), (this.top + (this.vspace * 2)) + (this.height * 2), this.width, this.height), this.LockTexture);
                 }
             }
 
@@ -525,15 +525,15 @@ public class levelselectscript : MonoBehaviour
 
     public virtual void PlayClip(AudioClip sound)
     {
-        GameObject go = new GameObject("MenuMusic");
-        go.AddComponent(typeof(AudioSource));
-        AudioSource Asource = ((AudioSource)(go.GetComponent(typeof(AudioSource))));
-        Asource.clip = sound;
-        Asource.volume = 0.33f;
-        Asource.priority = 1;
-        Asource.Play();
-        Asource.loop = true;
-        DontDestroyOnLoad(go);
+        GameObject musicObject = new GameObject("MenuMusic");
+        musicObject.AddComponent(typeof(AudioSource));
+        AudioSource source = ((AudioSource)(musicObject.GetComponent(typeof(AudioSource))));
+        source.clip = sound;
+        source.volume = 0.33f;
+        source.priority = 1;
+        source.Play();
+        source.loop = true;
+        DontDestroyOnLoad(musicObject);
     }
 
     public virtual void Main()

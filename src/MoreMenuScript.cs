@@ -325,11 +325,11 @@ public class MoreMenuScript : MonoBehaviour
 		print(CreditText);
 	}
 	
-	public virtual string RandomTextUnlimited(UnityScript.Lang.Array text1)
+	public virtual string RandomTextUnlimited(UnityScript.Lang.Array texts)
 	{
-		int rnd = UnityEngine.Random.Range(0, text1.length);
+		int index = UnityEngine.Random.Range(0, texts.length);
 		string text = default(string);
-		object value = text1[rnd];
+		object value = texts[index];
 		if(!(value is string))
 		value = Boo.Lang.Runtime.RuntimeServices.Coerce(value, typeof(string));
 		text = (string)value;
@@ -340,8 +340,7 @@ public class MoreMenuScript : MonoBehaviour
 	{
 		int rnd = UnityEngine.Random.Range(1, 9);
 		string text = default(string);
-		int switchTest = rnd;
-		switch (switchTest)
+		switch (rnd)
 		{
 		case 1:
 		text = text1;

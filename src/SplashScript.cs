@@ -70,15 +70,15 @@ public class SplashScript : MonoBehaviour
 
     public virtual void PlayClip(AudioClip sound)
     {
-        GameObject go = new GameObject("MenuMusic");
-        go.AddComponent(typeof(AudioSource));
-        AudioSource Asource = ((AudioSource)(go.GetComponent(typeof(AudioSource))));
-        Asource.clip = sound;
-        Asource.priority = 1;
-        Asource.volume = 0.33f;
-        Asource.Play();
-        Asource.loop = true;
-        DontDestroyOnLoad(go);
+        GameObject musicObject = new GameObject("MenuMusic");
+        musicObject.AddComponent(typeof(AudioSource));
+        AudioSource source = ((AudioSource)(musicObject.GetComponent(typeof(AudioSource))));
+        source.clip = sound;
+        source.priority = 1;
+        source.volume = 0.33f;
+        source.Play();
+        source.loop = true;
+        DontDestroyOnLoad(musicObject);
     }
 
     public virtual void Main()

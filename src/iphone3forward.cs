@@ -16,8 +16,8 @@ public AudioClip menumusic;
 	
 		ScreenWidth = Screen.width;
 		ScreenHeight = Screen.height;
-		GameObject obj = GameObject.Find("MenuMusic");
-		if (obj)
+		GameObject menuMusic = GameObject.Find("MenuMusic");
+		if (menuMusic)
 		{
 		return;
 		}
@@ -57,14 +57,14 @@ public AudioClip menumusic;
 	}
 	
 	public void PlayClip(AudioClip sound) {
-        GameObject obj= new GameObject("MenuMusic");
-        AudioSource source = obj.AddComponent<AudioSource>();
+        GameObject musicObject= new GameObject("MenuMusic");
+        AudioSource source = musicObject.AddComponent<AudioSource>();
         source.clip = sound;
         source.priority = 1;
         source.volume=0.33f;
         source.Play();
         source.loop = true;
-        DontDestroyOnLoad(obj);
+        DontDestroyOnLoad(musicObject);
     }
     
     public void Main () {

@@ -33,8 +33,8 @@ void Start () {
 hcalc = (Screen.width/960.0f);
 vcalc = (Screen.height/640.0f);
 
-GameObject foundObj = GameObject.Find("MenuMusic");
-            if(foundObj){
+GameObject menuMusic = GameObject.Find("MenuMusic");
+            if(menuMusic){
             print("music already playing!");
                 } else { 
 					PlayClip(menumusic);

@@ -17,9 +17,9 @@ public class SplashDisclaimerScript : UnityEngine.MonoBehaviour
 	
 	public virtual void Awake ()
 	{
-		UnityEngine.GameObject sound = UnityEngine.GameObject.Find ("MenuMusic");
+		UnityEngine.GameObject menuMusic = UnityEngine.GameObject.Find ("MenuMusic");
 
-		if (sound) 
+		if (menuMusic) 
 		{
 		}
 		else 
@@ -98,14 +98,14 @@ public class SplashDisclaimerScript : UnityEngine.MonoBehaviour
 	
 	public virtual void PlayClip (UnityEngine.AudioClip sound)
 	{
-		UnityEngine.GameObject go = new UnityEngine.GameObject ("MenuMusic");
-		UnityEngine.AudioSource aSource = (UnityEngine.AudioSource)go.AddComponent (typeof(UnityEngine.AudioSource));
-		aSource.clip = sound;
-		aSource.priority = 1;
-		aSource.volume= 0.33f;
-		aSource.Play ();
-		aSource.loop = true;
-		UnityEngine.Object.DontDestroyOnLoad (go);
+		UnityEngine.GameObject musicObject = new UnityEngine.GameObject ("MenuMusic");
+		UnityEngine.AudioSource source = (UnityEngine.AudioSource)musicObject.AddComponent (typeof(UnityEngine.AudioSource));
+		source.clip = sound;
+		source.priority = 1;
+		source.volume= 0.33f;
+		source.Play ();
+		source.loop = true;
+		UnityEngine.Object.DontDestroyOnLoad (musicObject);
 	}
 	public virtual void Main ()
 	{

@@ -40,9 +40,9 @@ public class Outro2Script : UnityEngine.MonoBehaviour
 		UnityEngine.AudioListener.volume = 1f;
 		UnityEngine.AudioListener.pause = false;
 		audio.volume = 0.45f;
-		UnityEngine.GameObject sound = UnityEngine.GameObject.Find ("MenuMusic");
-		if (sound)
-			UnityEngine.Object.Destroy (sound);
+		UnityEngine.GameObject menuMusic = UnityEngine.GameObject.Find ("MenuMusic");
+		if (menuMusic)
+			UnityEngine.Object.Destroy (menuMusic);
 		
 		
 

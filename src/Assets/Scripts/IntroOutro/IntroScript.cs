@@ -30,9 +30,9 @@ public class IntroScript : MonoBehaviour {
     public virtual void Awake () {
 		Application.targetFrameRate = 60;
 		//Stop the background music
-		GameObject MenuMusic = GameObject.Find("MenuMusic");
-		if (MenuMusic) {
-			Destroy(MenuMusic.gameObject);
+		GameObject menuMusic = GameObject.Find("MenuMusic");
+		if (menuMusic) {
+			Destroy(menuMusic.gameObject);
 		}
 		audio.volume = 0.45f;
 		audio.Play();

@@ -33,9 +33,9 @@ public class OutroScript : MonoBehaviour {
 		audio.volume = 0.45f;
 		
 		//Stop the background music
-		GameObject MenuMusic = GameObject.Find("MenuMusic");
-		if (MenuMusic) {
-			Destroy(MenuMusic.gameObject);
+		GameObject menuMusic = GameObject.Find("MenuMusic");
+		if (menuMusic) {
+			Destroy(menuMusic.gameObject);
 		}
 		//Ratio
 		//Calculate things for the correct scrolling

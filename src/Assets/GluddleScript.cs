@@ -120,7 +120,7 @@ public class GluddleScript : MonoBehaviour
     public virtual void Start()
     {
         Freeze = false;
-        RotateSpeed = new Vector3((float) 0, (float) 100, (float) 0);
+        RotateSpeed = new Vector3(0, 100, 0);
         GluddleLaunch = true;
         gluddleState = 1;
         GluddleStuck = false;
@@ -128,7 +128,7 @@ public class GluddleScript : MonoBehaviour
         musicScript = (MusicScript) Camera.main.GetComponent(typeof(MusicScript));
         GluddleTimer = Time.time;
         GluddleSoundlevel = 1;
-        myRigidbody.maxAngularVelocity = (float) 30;
+        myRigidbody.maxAngularVelocity = 30;
         Invoke("StartBobble", 0.05f);
         var localScale = myTransform.localScale;
         localScale.x = 0;
@@ -175,12 +175,11 @@ public class GluddleScript : MonoBehaviour
 
     public virtual void FixedUpdate()
     {
-        int hc = 0;
         if (!Freeze && !GluddleLaunch)
         {
             if (!GluddleGlued)
             {
-                myTransform.Rotate((float) 0, RotateSpeed.y * MainLevelScript.Timenow * 2, (float) 0);
+                myTransform.Rotate(0, RotateSpeed.y * MainLevelScript.Timenow * 2, 0);
             }
             Gluddlevelo = (int) (Mathf.Abs(myRigidbody.velocity.x) + Mathf.Abs(myRigidbody.velocity.y));
             GluddlePos = myTransform.position;
@@ -188,8 +187,8 @@ public class GluddleScript : MonoBehaviour
         }
         if (Freeze && !RedEye)
         {
-            myTransform.Rotate((float) 0, 20 * MainLevelScript.Timenow, (float) 0);
-            Gluddlevelo = hc;
+            myTransform.Rotate(0, 20 * MainLevelScript.Timenow, 0);
+            Gluddlevelo = 0;
             return;
         }
         if (!RedEye || GluddleGlued)
@@ -365,7 +364,7 @@ public class GluddleScript : MonoBehaviour
     public virtual void GlueGluddle(GameObject glueBall_clone)
     {
         myRigidbody.useGravity = false;
-        myRigidbody.velocity = new Vector3((float) 0, (float) 0, (float) 0);
+        myRigidbody.velocity = new Vector3(0, 0, 0);
         myTransform.parent = glueBall_clone.gameObject.transform;
         GluddleGlued = true;
     }
@@ -435,13 +434,13 @@ public class GluddleScript : MonoBehaviour
     {
         myRenderer.material = gluddleSkins[gluddleIdentity + 14];
         var angle = Random.Range(170, 190);
-        myTransform.eulerAngles = new Vector3((float) 0, (float) angle, (float) 0);
+        myTransform.eulerAngles = new Vector3(0, angle, 0);
         myRigidbody.useGravity = false;
         if (!GluddleGlued)
         {
             myRigidbody.isKinematic = true;
         }
-        myRigidbody.drag = (float) 1;
+        myRigidbody.drag = 1;
         Freeze = true;
         if (Pickup != 0)
         {

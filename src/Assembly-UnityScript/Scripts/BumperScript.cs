@@ -70,13 +70,13 @@ public class BumperScript : MonoBehaviour
 	
 	public virtual void OnCollisionExit(Collision other)
 	{
-		if ((bool)other.rigidbody)
+		if (other.rigidbody)
 		{
-			Vector3 vector = transform.position - other.transform.position;
-			vector *= -1f;
+			Vector3 push = transform.position - other.transform.position;
+			push *= -1f;
 			if (!(other.relativeVelocity.magnitude >= magCheck))
 			{
-				other.rigidbody.AddForce(vector * pushPower);
+				other.rigidbody.AddForce(push * pushPower);
 			}
 			if (other.rigidbody.CompareTag("gluddle"))
 			{
@@ -88,10 +88,10 @@ public class BumperScript : MonoBehaviour
 					Debug.Log("Shake!");
 				}
 			}
-			float num = UnityEngine.Random.Range(0.9f, 1.2f);
-			PlayThisSound(ThisSounds[UnityEngine.Random.Range(0, ThisSoundMax)], num, UnityEngine.Random.Range(0.4f, 0.5f));
+			float pitch = UnityEngine.Random.Range(0.9f, 1.2f);
+			PlayThisSound(ThisSounds[UnityEngine.Random.Range(0, ThisSoundMax)], pitch, UnityEngine.Random.Range(0.4f, 0.5f));
 			myRenderer.material = bumperskins[1];
-			Invoke("ResetSkin", (float)0.3);
+			Invoke("ResetSkin", 0.3f);
 		}
 	}
 	
@@ -102,15 +102,15 @@ public class BumperScript : MonoBehaviour
 	
 	public virtual void PlayThisSound(AudioClip sound, float randomPitch, float randomVolume)
 	{
-		GameObject gameObject = new GameObject("RollSound");
-		AudioSource obj = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
-		obj.clip = sound;
-		obj.pitch = randomPitch;
-		obj.volume = randomVolume;
-		gameObject.tag = "rollerimpactsound";
-		obj.priority = 70;
-		obj.Play();
-		UnityEngine.Object.Destroy(gameObject, sound.length + 0.1f);
+		GameObject soundObject = new GameObject("RollSound");
+		AudioSource audioSource = (AudioSource)soundObject.AddComponent(typeof(AudioSource));
+		audioSource.clip = sound;
+		audioSource.pitch = randomPitch;
+		audioSource.volume = randomVolume;
+		soundObject.tag = "rollerimpactsound";
+		audioSource.priority = 70;
+		audioSource.Play();
+		UnityEngine.Object.Destroy(soundObject, sound.length + 0.1f);
 	}
 	
 	public virtual void Main()

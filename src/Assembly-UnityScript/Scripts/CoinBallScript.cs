@@ -60,23 +60,23 @@ public class CoinBallScript : MonoBehaviour
 		{
 			if (!(other.relativeVelocity.magnitude <= 30))
 			{
-				Invoke("ShowCoin", (float)0);
-				Invoke("ShowCoin", (float)0.2);
-				Invoke("ShowCoin", (float)0.4);
+				Invoke("ShowCoin", 0);
+				Invoke("ShowCoin", 0.2f);
+				Invoke("ShowCoin", 0.4f);
 				MainLevelScript.NumOfCoins += 3;
 				PlayThisSound(ThisSounds[2], 1f, UnityEngine.Random.Range(0.8f, 0.9f));
 			}
 			else
 			{
-				Invoke("ShowCoin", (float)0);
-				Invoke("ShowCoin", (float)0.2);
+				Invoke("ShowCoin", 0);
+				Invoke("ShowCoin", 0.2f);
 				MainLevelScript.NumOfCoins += 2;
 				PlayThisSound(ThisSounds[1], 1f, UnityEngine.Random.Range(0.8f, 0.9f));
 			}
 		}
 		else
 		{
-			Invoke("ShowCoin", (float)0);
+			Invoke("ShowCoin", 0);
 			MainLevelScript.NumOfCoins++;
 			PlayThisSound(ThisSounds[0], 1f, UnityEngine.Random.Range(0.94f, 1f));
 		}
@@ -86,17 +86,17 @@ public class CoinBallScript : MonoBehaviour
 		{
 			if (vanish)
 			{
-				Invoke("ResetSkin", (float)0.3);
-				InvokeRepeating("Vanish", (float)0.3, 0.01f);
+				Invoke("ResetSkin", 0.3f);
+				InvokeRepeating("Vanish", 0.3f, 0.01f);
 			}
 			else
 			{
-				Invoke("TurnOffCoinBall", (float)0.3);
+				Invoke("TurnOffCoinBall", 0.3f);
 			}
 		}
 		else
 		{
-			Invoke("ResetSkin", (float)0.3);
+			Invoke("ResetSkin", 0.3f);
 		}
 	}
 	
@@ -119,18 +119,15 @@ public class CoinBallScript : MonoBehaviour
 	{
 		if (!(transform.localScale.x <= 0))
 		{
-			float num = myTransform.localScale.x - 0.1f;
 			Vector3 localScale = myTransform.localScale;
-			localScale.x = num;
+			localScale.x = myTransform.localScale.x - 0.1f;
 			myTransform.localScale = localScale;
-			float num2 = myTransform.localScale.y - 0.1f;
-			Vector3 localScale2 = myTransform.localScale;
-			localScale2.y = num2;
-			myTransform.localScale = localScale2;
-			float num3 = myTransform.localScale.z - 0.1f;
-			Vector3 localScale3 = myTransform.localScale;
-			localScale3.z = num3;
-			myTransform.localScale = localScale3;
+			localScale = myTransform.localScale;
+			localScale.y = myTransform.localScale.y - 0.1f;
+			myTransform.localScale = localScale;
+			localScale = myTransform.localScale;
+			localScale.z = myTransform.localScale.z - 0.1f;
+			myTransform.localScale = localScale;
 		}
 		else
 		{
@@ -140,15 +137,15 @@ public class CoinBallScript : MonoBehaviour
 	
 	public virtual void PlayThisSound(AudioClip sound, float randomPitch, float randomVolume)
 	{
-		GameObject gameObject = new GameObject("RollSound");
-		AudioSource obj = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
-		obj.clip = sound;
-		obj.pitch = randomPitch;
-		obj.volume = randomVolume;
-		gameObject.tag = "rollerimpactsound";
-		obj.priority = 70;
-		obj.Play();
-		UnityEngine.Object.Destroy(gameObject, sound.length + 0.1f);
+		GameObject soundObject = new GameObject("RollSound");
+		AudioSource audioSource = (AudioSource)soundObject.AddComponent(typeof(AudioSource));
+		audioSource.clip = sound;
+		audioSource.pitch = randomPitch;
+		audioSource.volume = randomVolume;
+		soundObject.tag = "rollerimpactsound";
+		audioSource.priority = 70;
+		audioSource.Play();
+		UnityEngine.Object.Destroy(soundObject, sound.length + 0.1f);
 	}
 	
 	public virtual void Main()

@@ -98,7 +98,7 @@ public class Crawler : MonoBehaviour
 		myTransform.Rotate(rx, ry, rz);
 		myRigidbody.mass = myTransform.localScale.x;
 		oriSize = myTransform.localScale.x;
-		InvokeRepeating("CheckSkin", (float)0.5, (float)0.4);
+		InvokeRepeating("CheckSkin", 0.5f, 0.4f);
 	}
 	
 	public virtual void CheckSkin()
@@ -116,12 +116,12 @@ public class Crawler : MonoBehaviour
 	public virtual void CheckDist()
 	{
 		ldist = Vector3.Distance(myTransform.position, GluddleScript.GluddlePos);
-		Invoke("CheckDist", (float)0.4);
+		Invoke("CheckDist", 0.4f);
 	}
 	
 	public virtual void FixedUpdate()
 	{
-		if ((bool)MainLevelScript_Clone.gluddleClone && MainLevelScript_Clone.state != 1)
+		if (MainLevelScript_Clone.gluddleClone && MainLevelScript_Clone.state != 1)
 		{
 			if (!(ldist >= range))
 			{
@@ -133,11 +133,11 @@ public class Crawler : MonoBehaviour
 						StopPlak = false;
 						if (!(myTransform.position.x <= GluddleScript.GluddlePos.x))
 						{
-							myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(myTransform.position - myTransform.position + new Vector3((float)(-4), (float)2, (float)0)), MainLevelScript.Timenow);
+							myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(myTransform.position - myTransform.position + new Vector3(-4, 2, 0)), MainLevelScript.Timenow);
 						}
 						else
 						{
-							myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(myTransform.position - myTransform.position + new Vector3((float)4, (float)2, (float)0)), MainLevelScript.Timenow);
+							myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(myTransform.position - myTransform.position + new Vector3(4, 2, 0)), MainLevelScript.Timenow);
 						}
 					}
 					else
@@ -145,11 +145,11 @@ public class Crawler : MonoBehaviour
 						StopPlak = true;
 						if (!(myTransform.position.x <= GluddleScript.GluddlePos.x))
 						{
-							myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(myTransform.position - myTransform.position + new Vector3((float)3, (float)(-8), (float)0)), MainLevelScript.Timenow);
+							myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(myTransform.position - myTransform.position + new Vector3(3, -8, 0)), MainLevelScript.Timenow);
 						}
 						else
 						{
-							myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(myTransform.position - myTransform.position + new Vector3((float)(-3), (float)(-8), (float)0)), MainLevelScript.Timenow);
+							myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(myTransform.position - myTransform.position + new Vector3(-3, -8, 0)), MainLevelScript.Timenow);
 						}
 					}
 				}
@@ -157,9 +157,9 @@ public class Crawler : MonoBehaviour
 				{
 					if (LastGameObject != null && !StopPlak)
 					{
-						Vector3 vector = myTransform.position - GluddleScript.GluddlePos;
-						float num = vector.magnitude;
-						LastGameObject.rigidbody.AddForce(vector * (1 / num));
+						Vector3 awayFromGluddle = myTransform.position - GluddleScript.GluddlePos;
+						float distance = awayFromGluddle.magnitude;
+						LastGameObject.rigidbody.AddForce(awayFromGluddle * (1 / distance));
 					}
 				}
 				else
@@ -175,28 +175,26 @@ public class Crawler : MonoBehaviour
 				}
 				else
 				{
-					myTransform.position = myTransform.position - myTransform.forward * speed * (float)1 * MainLevelScript.Timenow;
+					myTransform.position = myTransform.position - myTransform.forward * speed * 1 * MainLevelScript.Timenow;
 				}
-				Vector3 position2 = myTransform.position;
-				position2.z = 10;
-				myTransform.position = position2;
+				position = myTransform.position;
+				position.z = 10;
+				myTransform.position = position;
 			}
 			else
 			{
 				Active = false;
 				LookUpCrawler = false;
-				float num2 = myTransform.position.y - 0.1f;
-				Vector3 position3 = myTransform.position;
-				position3.y = num2;
-				myTransform.position = position3;
+				Vector3 position = myTransform.position;
+				position.y = myTransform.position.y - 0.1f;
+				myTransform.position = position;
 			}
 		}
 		else
 		{
-			float num3 = myTransform.position.y - 0.1f;
-			Vector3 position4 = myTransform.position;
-			position4.y = num3;
-			myTransform.position = position4;
+			Vector3 position = myTransform.position;
+			position.y = myTransform.position.y - 0.1f;
+			myTransform.position = position;
 			Active = false;
 			LookUpCrawler = false;
 		}
@@ -231,8 +229,8 @@ public class Crawler : MonoBehaviour
 	
 	public virtual void OnCollisionEnter(Collision other)
 	{
-		Vector3 vector;
-		float num;
+		Vector3 away;
+		float distance;
 		if (other.gameObject.name == "Gluddle(Clone)")
 		{
 			LookUp = true;
@@ -242,9 +240,9 @@ public class Crawler : MonoBehaviour
 			return;
 		}
 		LookUp = true;
-		vector = myTransform.position - other.transform.position;
-		num = vector.magnitude;
-		other.rigidbody.AddForce(vector * (10 / num));
+		away = myTransform.position - other.transform.position;
+		distance = away.magnitude;
+		other.rigidbody.AddForce(away * (10 / distance));
 		LastGameObject = other.rigidbody;
 	}
 	
@@ -253,17 +251,17 @@ public class Crawler : MonoBehaviour
 		Invoke("LookupFalse", 0.9f);
 		if (GameObject.FindGameObjectsWithTag("stalksound").Length < 4)
 		{
-			int num;
+			int soundIndex;
 			if (UnityEngine.Random.Range(0, 100) < 10)
 			{
-				num = UnityEngine.Random.Range(0, ThisSoundMax);
+				soundIndex = UnityEngine.Random.Range(0, ThisSoundMax);
 			}
 			else
 			{
-				num = UnityEngine.Random.Range(0, 2);
+				soundIndex = UnityEngine.Random.Range(0, 2);
 			}
-			float num2 = oriSize / 20f;
-			PlayThisSound(ThisSounds[num], UnityEngine.Random.Range(0.9f - num2, 1.1f - num2), UnityEngine.Random.Range(0.2f, 0.3f), myTransform);
+			float sizeFactor = oriSize / 20f;
+			PlayThisSound(ThisSounds[soundIndex], UnityEngine.Random.Range(0.9f - sizeFactor, 1.1f - sizeFactor), UnityEngine.Random.Range(0.2f, 0.3f), myTransform);
 		}
 	}
 	
@@ -274,12 +272,12 @@ public class Crawler : MonoBehaviour
 	
 	public virtual void StartShrink()
 	{
-		InvokeRepeating("Shrink", (float)0.05, 0.01f);
+		InvokeRepeating("Shrink", 0.05f, 0.01f);
 	}
 	
 	public virtual void StartGrow()
 	{
-		InvokeRepeating("Grow", (float)0.05, 0.01f);
+		InvokeRepeating("Grow", 0.05f, 0.01f);
 	}
 	
 	public virtual void Grow()
@@ -287,30 +285,27 @@ public class Crawler : MonoBehaviour
 		print("grow!");
 		if (!(transform.localScale.x >= oriSize))
 		{
-			float num = myTransform.localScale.x + 0.1f;
 			Vector3 localScale = myTransform.localScale;
-			localScale.x = num;
+			localScale.x = myTransform.localScale.x + 0.1f;
 			myTransform.localScale = localScale;
-			float num2 = myTransform.localScale.y + 0.1f;
-			Vector3 localScale2 = myTransform.localScale;
-			localScale2.y = num2;
-			myTransform.localScale = localScale2;
-			float num3 = myTransform.localScale.z + 0.1f;
-			Vector3 localScale3 = myTransform.localScale;
-			localScale3.z = num3;
-			myTransform.localScale = localScale3;
+			localScale = myTransform.localScale;
+			localScale.y = myTransform.localScale.y + 0.1f;
+			myTransform.localScale = localScale;
+			localScale = myTransform.localScale;
+			localScale.z = myTransform.localScale.z + 0.1f;
+			myTransform.localScale = localScale;
 		}
 		else
 		{
-			Vector3 localScale4 = myTransform.localScale;
-			localScale4.x = oriSize;
-			myTransform.localScale = localScale4;
-			Vector3 localScale5 = myTransform.localScale;
-			localScale5.y = oriSize;
-			myTransform.localScale = localScale5;
-			Vector3 localScale6 = myTransform.localScale;
-			localScale6.z = oriSize;
-			myTransform.localScale = localScale6;
+			Vector3 fullScale = myTransform.localScale;
+			fullScale.x = oriSize;
+			myTransform.localScale = fullScale;
+			fullScale = myTransform.localScale;
+			fullScale.y = oriSize;
+			myTransform.localScale = fullScale;
+			fullScale = myTransform.localScale;
+			fullScale.z = oriSize;
+			myTransform.localScale = fullScale;
 			CancelInvoke("Grow");
 		}
 	}
@@ -320,18 +315,15 @@ public class Crawler : MonoBehaviour
 		print("shrink!");
 		if (!(transform.localScale.x <= 1f))
 		{
-			float num = myTransform.localScale.x - 0.1f;
 			Vector3 localScale = myTransform.localScale;
-			localScale.x = num;
+			localScale.x = myTransform.localScale.x - 0.1f;
 			myTransform.localScale = localScale;
-			float num2 = myTransform.localScale.y - 0.1f;
-			Vector3 localScale2 = myTransform.localScale;
-			localScale2.y = num2;
-			myTransform.localScale = localScale2;
-			float num3 = myTransform.localScale.z - 0.1f;
-			Vector3 localScale3 = myTransform.localScale;
-			localScale3.z = num3;
-			myTransform.localScale = localScale3;
+			localScale = myTransform.localScale;
+			localScale.y = myTransform.localScale.y - 0.1f;
+			myTransform.localScale = localScale;
+			localScale = myTransform.localScale;
+			localScale.z = myTransform.localScale.z - 0.1f;
+			myTransform.localScale = localScale;
 		}
 		else
 		{
@@ -342,17 +334,17 @@ public class Crawler : MonoBehaviour
 	
 	public virtual void PlayThisSound(AudioClip sound, float randomPitch, float randomVolume, Transform tf)
 	{
-		GameObject gameObject = new GameObject("StalkSound");
-		AudioSource obj = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
-		obj.clip = sound;
-		obj.pitch = randomPitch;
-		obj.volume = randomVolume;
-		gameObject.transform.parent = tf;
-		gameObject.transform.position = tf.position;
-		gameObject.tag = "stalksound";
-		obj.priority = 70;
-		obj.Play();
-		UnityEngine.Object.Destroy(gameObject, sound.length + 0.1f);
+		GameObject soundObject = new GameObject("StalkSound");
+		AudioSource audioSource = (AudioSource)soundObject.AddComponent(typeof(AudioSource));
+		audioSource.clip = sound;
+		audioSource.pitch = randomPitch;
+		audioSource.volume = randomVolume;
+		soundObject.transform.parent = tf;
+		soundObject.transform.position = tf.position;
+		soundObject.tag = "stalksound";
+		audioSource.priority = 70;
+		audioSource.Play();
+		UnityEngine.Object.Destroy(soundObject, sound.length + 0.1f);
 	}
 	
 	public virtual void Main()

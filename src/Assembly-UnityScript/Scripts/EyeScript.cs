@@ -24,10 +24,10 @@ public class EyeScript : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		GameObject gameObject = GameObject.Find("Launchpad");
-		MainLevelScript mainLevelScript = (MainLevelScript)gameObject.GetComponent(typeof(MainLevelScript));
-		float num = Vector3.Distance(transform.position, mainLevelScript.gluddleClone.transform.position);
-		if (!(num >= (float)range))
+		GameObject launchpad = GameObject.Find("Launchpad");
+		MainLevelScript mainLevelScript = (MainLevelScript)launchpad.GetComponent(typeof(MainLevelScript));
+		float distance = Vector3.Distance(transform.position, mainLevelScript.gluddleClone.transform.position);
+		if (!(distance >= range))
 		{
 			target = mainLevelScript.gluddleClone.transform;
 		}
@@ -35,15 +35,15 @@ public class EyeScript : MonoBehaviour
 		{
 			target = null;
 		}
-		if ((bool)target)
+		if (target)
 		{
-			Quaternion b = Quaternion.LookRotation(target.position - transform.position);
-			transform.rotation = Quaternion.Slerp(transform.rotation, b, UnityEngine.Time.deltaTime * 6f);
+			Quaternion towardTarget = Quaternion.LookRotation(target.position - transform.position);
+			transform.rotation = Quaternion.Slerp(transform.rotation, towardTarget, UnityEngine.Time.deltaTime * 6f);
 		}
 		else
 		{
-			Quaternion b2 = Quaternion.LookRotation(new Vector3(transform.position.x + tx, transform.position.y + ty, transform.position.z - 3f) - transform.position);
-			transform.rotation = Quaternion.Slerp(transform.rotation, b2, UnityEngine.Time.deltaTime * 1f);
+			Quaternion towardSpot = Quaternion.LookRotation(new Vector3(transform.position.x + tx, transform.position.y + ty, transform.position.z - 3f) - transform.position);
+			transform.rotation = Quaternion.Slerp(transform.rotation, towardSpot, UnityEngine.Time.deltaTime * 1f);
 			if (!waiting)
 			{
 				waiting = true;

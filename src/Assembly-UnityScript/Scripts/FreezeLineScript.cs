@@ -20,8 +20,8 @@ public class FreezeLineScript : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		float num = Mathf.PingPong(Time.time, duration) / duration;
-		myRenderer.material.color = Color.Lerp(colorStart, colorEnd, num);
+		float blend = Mathf.PingPong(Time.time, duration) / duration;
+		myRenderer.material.color = Color.Lerp(colorStart, colorEnd, blend);
 	}
 	
 	public virtual void Main()

@@ -12,25 +12,25 @@ public class ParticleAttractor_Script : MonoBehaviour
 	
 	public ParticleAttractor_Script()
 	{
-		power = (float)5;
+		power = 5;
 	}
 	
 	public virtual void LateUpdate()
 	{
-		if ((bool)target)
+		if (target)
 		{
 			Particle[] particles = particleEmitter.particles;
-			int num = particles.Length;
-			for (int i = 0; i < num; i++)
+			int count = particles.Length;
+			for (int i = 0; i < count; i++)
 			{
-				Vector3 vector = targetpos - particles[i].position;
-				if (!(vector.magnitude >= 0.5f))
+				Vector3 toTarget = targetpos - particles[i].position;
+				if (!(toTarget.magnitude >= 0.5f))
 				{
-					particles[i].energy = (float)0;
+					particles[i].energy = 0;
 				}
 				else
 				{
-					particles[i].velocity = vector * power;
+					particles[i].velocity = toTarget * power;
 				}
 			}
 			particleEmitter.particles = particles;
@@ -40,8 +40,8 @@ public class ParticleAttractor_Script : MonoBehaviour
 	public virtual void DieParticlesDie()
 	{
 		Particle[] particles = particleEmitter.particles;
-		int num = particles.Length;
-		for (int i = 0; i < num; i++)
+		int count = particles.Length;
+		for (int i = 0; i < count; i++)
 		{
 			particles[i].energy = 0.2f;
 		}

@@ -83,7 +83,7 @@ public class FrozenGluddleScript : MonoBehaviour
 
 	public void GrowCollider()
 	{
-		SphereCollider searchedcollider = (SphereCollider) GetComponent(typeof(SphereCollider)) as SphereCollider;
+		SphereCollider searchedcollider = (SphereCollider) GetComponent(typeof(SphereCollider));
 		searchedcollider.radius = 1.5f;
 	}
 	
@@ -91,7 +91,7 @@ public class FrozenGluddleScript : MonoBehaviour
 	
 	public void ShrinkCollider()
 	{
-		SphereCollider searchedcollider = (SphereCollider) GetComponent(typeof(SphereCollider)) as SphereCollider;
+		SphereCollider searchedcollider = (SphereCollider) GetComponent(typeof(SphereCollider));
 		searchedcollider.radius = 0.5f;
 	}
 	

@@ -114,7 +114,7 @@ public class FrozenGluddletronScript : MonoBehaviour
 
 	public void GrowCollider()
 	{
-		SphereCollider searchedcollider = (SphereCollider) GetComponent(typeof(SphereCollider)) as SphereCollider;
+		SphereCollider searchedcollider = (SphereCollider) GetComponent(typeof(SphereCollider));
 		searchedcollider.radius = 1.5f;
 	}
 	
@@ -122,7 +122,7 @@ public class FrozenGluddletronScript : MonoBehaviour
 	
 	public void ShrinkCollider()
 	{
-		SphereCollider searchedcollider = (SphereCollider) GetComponent(typeof(SphereCollider)) as SphereCollider;
+		SphereCollider searchedcollider = (SphereCollider) GetComponent(typeof(SphereCollider));
 		searchedcollider.radius = 0.5f;
 	}
 	

@@ -34,8 +34,8 @@ public class GUIpopupscript : MonoBehaviour
 		float aspect = ((float)Screen.width + 0) / ((float)Screen.height + 0);
 		float ratio = 1.5f;
 
-		float calc1 = aspect / ratio;
-		vcalc2 = calc1 * vcalc;
+		float aspectScale = aspect / ratio;
+		vcalc2 = aspectScale * vcalc;
 		
 		if (Screen.width < 800)
 			GUIPopupFont = "fontsmall";

@@ -78,30 +78,27 @@ public class DuplicatorBallScriptOi : MonoBehaviour
 		print("grow!");
 		if (!(transform.localScale.x >= oriSize))
 		{
-			float num = myTransform.localScale.x + 0.1f;
 			Vector3 localScale = myTransform.localScale;
-			localScale.x = num;
+			localScale.x = myTransform.localScale.x + 0.1f;
 			myTransform.localScale = localScale;
-			float num2 = myTransform.localScale.y + 0.1f;
-			Vector3 localScale2 = myTransform.localScale;
-			localScale2.y = num2;
-			myTransform.localScale = localScale2;
-			float num3 = myTransform.localScale.z + 0.1f;
-			Vector3 localScale3 = myTransform.localScale;
-			localScale3.z = num3;
-			myTransform.localScale = localScale3;
+			localScale = myTransform.localScale;
+			localScale.y = myTransform.localScale.y + 0.1f;
+			myTransform.localScale = localScale;
+			localScale = myTransform.localScale;
+			localScale.z = myTransform.localScale.z + 0.1f;
+			myTransform.localScale = localScale;
 		}
 		else
 		{
-			Vector3 localScale4 = myTransform.localScale;
-			localScale4.x = oriSize;
-			myTransform.localScale = localScale4;
-			Vector3 localScale5 = myTransform.localScale;
-			localScale5.y = oriSize;
-			myTransform.localScale = localScale5;
-			Vector3 localScale6 = myTransform.localScale;
-			localScale6.z = oriSize;
-			myTransform.localScale = localScale6;
+			Vector3 fullScale = myTransform.localScale;
+			fullScale.x = oriSize;
+			myTransform.localScale = fullScale;
+			fullScale = myTransform.localScale;
+			fullScale.y = oriSize;
+			myTransform.localScale = fullScale;
+			fullScale = myTransform.localScale;
+			fullScale.z = oriSize;
+			myTransform.localScale = fullScale;
 			CancelInvoke("Grow");
 		}
 	}

@@ -54,10 +54,10 @@ public class BirthBallScript : MonoBehaviour {
 	public void LateUpdate () { 
 	
 		// Keep z fixed
-		var FixedWorldBote = 10;
-		Vector3 LB = myTransform.position;
-		LB.z = FixedWorldBote;
-		myTransform.position = LB;
+		var fixedZ = 10;
+		Vector3 position = myTransform.position;
+		position.z = fixedZ;
+		myTransform.position = position;
 	
 	
 		if (myTransform.rigidbody.velocity.magnitude > 16 && !IsInvoking("Shrink"))
@@ -77,9 +77,9 @@ public class BirthBallScript : MonoBehaviour {
 			
 				PlayThisSound(ThisSound, Random.Range(0.7f, 1.0f), Random.Range(0.05f, 0.1f));
 			
-				Vector3 LB = new Vector3(Random.Range(-1.0f, 1.0f), Random.Range(-1.0f, 1.0f), Random.Range(-1.0f, 1.0f));
+				Vector3 offset = new Vector3(Random.Range(-1.0f, 1.0f), Random.Range(-1.0f, 1.0f), Random.Range(-1.0f, 1.0f));
 			
-				BirthBall_clone = Instantiate(BirthBall, myTransform.position + LB, Quaternion.identity) as GameObject;
+				BirthBall_clone = Instantiate(BirthBall, myTransform.position + offset, Quaternion.identity) as GameObject;
 				BirthBall_clone.transform.localScale = new Vector3(0.01f, 0.01f, 0.01f);
 			
 				// Do not allow new spawn until 3 seconds later
@@ -103,39 +103,33 @@ public class BirthBallScript : MonoBehaviour {
 		if(transform.localScale.x < oriSize)
 		{
 			
-			var elementX = myTransform.localScale.x + 0.05f;
-			Vector3 AA = myTransform.localScale;
-			AA.x = elementX;
-			myTransform.localScale = AA;
+			Vector3 grownX = myTransform.localScale;
+			grownX.x = myTransform.localScale.x + 0.05f;
+			myTransform.localScale = grownX;
 
-			var elementY = myTransform.localScale.y + 0.05f;
-			Vector3 BB = myTransform.localScale;
-			BB.y = elementY;
-			myTransform.localScale = BB;
+			Vector3 grownY = myTransform.localScale;
+			grownY.y = myTransform.localScale.y + 0.05f;
+			myTransform.localScale = grownY;
 
-			var elementZ = myTransform.localScale.z + 0.05f;
-			Vector3 CC = myTransform.localScale;
-			CC.z = elementZ;
-			myTransform.localScale = CC;
+			Vector3 grownZ = myTransform.localScale;
+			grownZ.z = myTransform.localScale.z + 0.05f;
+			myTransform.localScale = grownZ;
 
 		}
 		else 
 		{
 			
-			var elementX = oriSize;
-			Vector3 AA = myTransform.localScale;
-			AA.x = elementX;
-			myTransform.localScale = AA;
+			Vector3 fullX = myTransform.localScale;
+			fullX.x = oriSize;
+			myTransform.localScale = fullX;
 
-			var elementY = oriSize;
-			Vector3 BB = myTransform.localScale;
-			BB.y = elementY;
-			myTransform.localScale = BB;
+			Vector3 fullY = myTransform.localScale;
+			fullY.y = oriSize;
+			myTransform.localScale = fullY;
 
-			var elementZ = oriSize;
-			Vector3 CC = myTransform.localScale;
-			CC.z = elementZ;
-			myTransform.localScale = CC;
+			Vector3 fullZ = myTransform.localScale;
+			fullZ.z = oriSize;
+			myTransform.localScale = fullZ;
 			
 			CancelInvoke("Grow");
 			
@@ -152,20 +146,17 @@ public class BirthBallScript : MonoBehaviour {
 		if(transform.localScale.x > 0.1f)
 		{
 			
-			var elementX = myTransform.localScale.x - 0.1f;
-			Vector3 AA = myTransform.localScale;
-			AA.x = elementX;
-			myTransform.localScale = AA;
+			Vector3 shrunkX = myTransform.localScale;
+			shrunkX.x = myTransform.localScale.x - 0.1f;
+			myTransform.localScale = shrunkX;
 
-			var elementY = myTransform.localScale.y - 0.1f;
-			Vector3 BB = myTransform.localScale;
-			BB.y = elementY;
-			myTransform.localScale = BB;
+			Vector3 shrunkY = myTransform.localScale;
+			shrunkY.y = myTransform.localScale.y - 0.1f;
+			myTransform.localScale = shrunkY;
 
-			var elementZ = myTransform.localScale.z - 0.1f;
-			Vector3 CC = myTransform.localScale;
-			CC.z = elementZ;
-			myTransform.localScale = CC;
+			Vector3 shrunkZ = myTransform.localScale;
+			shrunkZ.z = myTransform.localScale.z - 0.1f;
+			myTransform.localScale = shrunkZ;
 			
 		}
 		else 

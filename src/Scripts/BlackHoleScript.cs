@@ -44,7 +44,7 @@ public class BlackHoleScript : MonoBehaviour
 		Collider[] hits = Physics.OverlapSphere(myTransform.position, suckRange);
 
 
-		List<Rigidbody> foundrigidbodies = new List<Rigidbody>();
+		List<Rigidbody> foundRigidbodies = new List<Rigidbody>();
 
 		for(int i = 0; i < hits.Length; i++){
 
@@ -54,9 +54,9 @@ public class BlackHoleScript : MonoBehaviour
 
 					
 					bool wasIn = false;
-				    for (int k = 0; k < foundrigidbodies.Count; k++)
+				    for (int k = 0; k < foundRigidbodies.Count; k++)
 				    {
-						if (hits[i].attachedRigidbody == foundrigidbodies[k])
+						if (hits[i].attachedRigidbody == foundRigidbodies[k])
 						{
 							wasIn = true;
 							break;
@@ -67,7 +67,7 @@ public class BlackHoleScript : MonoBehaviour
 				    	continue;
 				    }
 				    
-				    foundrigidbodies.Add(hits[i].attachedRigidbody);
+				    foundRigidbodies.Add(hits[i].attachedRigidbody);
 					
 					
 					Vector3 direction = myTransform.position - hits[i].transform.position;
@@ -91,20 +91,17 @@ public class BlackHoleScript : MonoBehaviour
 					{
 						hits[i].transform.position = new Vector3(transform.position.x, transform.position.y, 10);
 
-						var elementX = hits[i].transform.localScale.x - 0.1f;
-						Vector3 AA = hits[i].transform.localScale;
-						AA.x = elementX;
-						hits[i].transform.localScale = AA;
+						Vector3 shrunkX = hits[i].transform.localScale;
+						shrunkX.x = hits[i].transform.localScale.x - 0.1f;
+						hits[i].transform.localScale = shrunkX;
 
-						var elementY = hits[i].transform.localScale.y - 0.1f;
-						Vector3 BB = hits[i].transform.localScale;
-						BB.y = elementY;
-						hits[i].transform.localScale = BB;
+						Vector3 shrunkY = hits[i].transform.localScale;
+						shrunkY.y = hits[i].transform.localScale.y - 0.1f;
+						hits[i].transform.localScale = shrunkY;
 
-						var elementZ = hits[i].transform.localScale.z - 0.1f;
-						Vector3 CC = hits[i].transform.localScale;
-						CC.z = elementZ;
-						hits[i].transform.localScale = CC;
+						Vector3 shrunkZ = hits[i].transform.localScale;
+						shrunkZ.z = hits[i].transform.localScale.z - 0.1f;
+						hits[i].transform.localScale = shrunkZ;
 						
 						if (hits[i].rigidbody) 
 						{

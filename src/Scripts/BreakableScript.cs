@@ -22,7 +22,7 @@ public class BreakableScript : MonoBehaviour {
 	Renderer myRenderer;
 	Rigidbody myRigidbody;
 	
-	Vector3 SpLoc;
+	Vector3 dustPosition;
 	
 	public GameObject Launchpad;
 	public MainLevelScript MainLevelScript_Clone;
@@ -108,9 +108,9 @@ public class BreakableScript : MonoBehaviour {
 			if (xBurst){
 		
 			// Particleburst
-			Vector3 jj = new Vector3(myTransform.position.x, myTransform.position.y, 10);
-			ParticleAnimator BreakBurst = Instantiate(BreakableBurst, jj, Quaternion.identity) as ParticleAnimator;
-			SpLoc = jj;
+			Vector3 burstPosition = new Vector3(myTransform.position.x, myTransform.position.y, 10);
+			ParticleAnimator BreakBurst = Instantiate(BreakableBurst, burstPosition, Quaternion.identity) as ParticleAnimator;
+			dustPosition = burstPosition;
 			Invoke("PartDust", 0.14f);
 			
 			}
@@ -118,15 +118,15 @@ public class BreakableScript : MonoBehaviour {
 			// Score
 			MainLevelScript_Clone.RaiseSceneryScore(4);
 			
-			Vector3 AA = myTransform.localScale;
-			AA.x = 0;
-			myTransform.localScale = AA;
-			Vector3 BB = myTransform.localScale;
-			BB.y = 0;
-			myTransform.localScale = BB;
-			Vector3 CC = myTransform.localScale;
-			CC.z = 0;
-			myTransform.localScale = CC;
+			Vector3 flatX = myTransform.localScale;
+			flatX.x = 0;
+			myTransform.localScale = flatX;
+			Vector3 flatY = myTransform.localScale;
+			flatY.y = 0;
+			myTransform.localScale = flatY;
+			Vector3 flatZ = myTransform.localScale;
+			flatZ.z = 0;
+			myTransform.localScale = flatZ;
 			
 		
 			// geven deze delay in verband met breakspeed camera!
@@ -140,7 +140,7 @@ public class BreakableScript : MonoBehaviour {
 	}
 	
 	public void PartDust(){
-		ParticleAnimator DustBurst = Instantiate(BreakableDust, SpLoc, Quaternion.identity) as ParticleAnimator;
+		ParticleAnimator DustBurst = Instantiate(BreakableDust, dustPosition, Quaternion.identity) as ParticleAnimator;
 	}
 	
 	public void PlaySound (AudioClip sound, float randomPitch, float randomVolume) {

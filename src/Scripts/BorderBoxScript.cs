@@ -12,7 +12,6 @@ public class BorderBoxScript : MonoBehaviour {
 	public GameObject Gluddle_Clone;
 
 	public void Awake () {
-		var XX = (Application.loadedLevel + 1);
 	}
 
 

@@ -34,9 +34,7 @@ public class PortalOrangeScript : MonoBehaviour {
 	
 	public void Start ()
 	{
-		GameObject obj;
-		obj = GameObject.Find ("Launchpad");
-		mainLevelScript = (obj.GetComponent (typeof(MainLevelScript)) as MainLevelScript);
+		mainLevelScript = GameObject.Find ("Launchpad").GetComponent (typeof(MainLevelScript)) as MainLevelScript;
 		if (!MainLevelScript.EnableSlowMode) {
 			suckPower *= 1.65f;
 		}
@@ -47,12 +45,12 @@ public class PortalOrangeScript : MonoBehaviour {
 		if (Halfrate == 1) {
 			myTransform.Rotate (0, 0, MainLevelScript.Timenow * 200);
 			var colliders = Physics.OverlapSphere (myTransform.position, suckRange * 2);
-			var gr = new UnityScript.Lang.Array ();
-			for (int gs = 0; gs < colliders.Length; gs++) {
-				if (colliders [gs].attachedRigidbody && colliders [gs].attachedRigidbody != rigidbody) {
+			var seenBodies = new UnityScript.Lang.Array ();
+			for (int i = 0; i < colliders.Length; i++) {
+				if (colliders [i].attachedRigidbody && colliders [i].attachedRigidbody != rigidbody) {
 					var same = false;
-					for (int gs2 = 0; gs2 < gr.length; gs2++) {
-						if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator (colliders [gs].attachedRigidbody, gr [gs2])) {
+					for (int k = 0; k < seenBodies.length; k++) {
+						if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator (colliders [i].attachedRigidbody, seenBodies [k])) {
 							same = true;
 							break;
 						}
@@ -60,14 +58,14 @@ public class PortalOrangeScript : MonoBehaviour {
 					if (same) {
 						continue;
 					}
-					gr.Add (colliders [gs].attachedRigidbody);
-					var dir = transform.position - colliders [gs].transform.position;
+					seenBodies.Add (colliders [i].attachedRigidbody);
+					var dir = transform.position - colliders [i].transform.position;
 					
 					var dist = dir.magnitude;
-					if (mainLevelScript.gluddleClone && colliders [gs].gameObject.transform == mainLevelScript.gluddleClone.transform) {
-						var gluddleScript = colliders [gs].GetComponent (typeof(GluddleScript)) as GluddleScript;
-						gluddleScript.VeloBeforePortal = colliders [gs].rigidbody.velocity;
-						gluddleScript.RotationBeforePortal = colliders [gs].rigidbody.rotation;
+					if (mainLevelScript.gluddleClone && colliders [i].gameObject.transform == mainLevelScript.gluddleClone.transform) {
+						var hitGluddle = colliders [i].GetComponent (typeof(GluddleScript)) as GluddleScript;
+						hitGluddle.VeloBeforePortal = colliders [i].rigidbody.velocity;
+						hitGluddle.RotationBeforePortal = colliders [i].rigidbody.rotation;
 						if (dist < noGoRange) {
 							mainLevelScript.InPortal = true;
 						} else {
@@ -76,64 +74,64 @@ public class PortalOrangeScript : MonoBehaviour {
 					}
 					
 					if (dist < 1.8f) {
-						if (colliders [gs].rigidbody) {
-							colliders [gs].rigidbody.velocity = new Vector3 (0, 0, 0);
+						if (colliders [i].rigidbody) {
+							colliders [i].rigidbody.velocity = new Vector3 (0, 0, 0);
 						}
-						colliders [gs].transform.position = new Vector3(transform.position.x, transform.position.y, 10);
-						Vector3 shrunk = colliders [gs].transform.localScale;
+						colliders [i].transform.position = new Vector3(transform.position.x, transform.position.y, 10);
+						Vector3 shrunk = colliders [i].transform.localScale;
 						shrunk.x = shrunk.x - 0.2f;
 						shrunk.y = shrunk.y - 0.2f;
 						shrunk.z = shrunk.z - 0.2f;
-						colliders [gs].transform.localScale = shrunk;
+						colliders [i].transform.localScale = shrunk;
 						
-						if (colliders [gs].transform.localScale.x < 0.1f) {
-							var balllocs = GameObject.FindGameObjectsWithTag ("blueportal");
-							var blueWormHole = balllocs [UnityEngine.Random.Range (0, balllocs.Length)];
-							var balltelex = UnityEngine.Random.Range (-0.01f, 0.01f);
-							if (balltelex == 0) {
-								balltelex = 0.01f;
+						if (colliders [i].transform.localScale.x < 0.1f) {
+							var bluePortals = GameObject.FindGameObjectsWithTag ("blueportal");
+							var blueWormHole = bluePortals [UnityEngine.Random.Range (0, bluePortals.Length)];
+							var offsetX = UnityEngine.Random.Range (-0.01f, 0.01f);
+							if (offsetX == 0) {
+								offsetX = 0.01f;
 							}
-							var balltelez = UnityEngine.Random.Range (-0.01f, 0.01f);
-							colliders [gs].transform.position = new Vector3(blueWormHole.transform.position.x + balltelex, blueWormHole.transform.position.y + balltelez, 10);
+							var offsetY = UnityEngine.Random.Range (-0.01f, 0.01f);
+							colliders [i].transform.position = new Vector3(blueWormHole.transform.position.x + offsetX, blueWormHole.transform.position.y + offsetY, 10);
 							mainLevelScript.InPortal = false;
-							switch (colliders [gs].gameObject.tag) {
+							switch (colliders [i].gameObject.tag) {
 							case "egg":
-								var eggScript = colliders [gs].GetComponent (typeof(EggScript)) as EggScript;
-								eggScript.StartGrow ();
+								var egg = colliders [i].GetComponent (typeof(EggScript)) as EggScript;
+								egg.StartGrow ();
 								break;
 							case "gluddle":
-								var gluddleScript = colliders [gs].GetComponent (typeof(GluddleScript)) as GluddleScript;
+								var hitGluddle = colliders [i].GetComponent (typeof(GluddleScript)) as GluddleScript;
 								GluddleScript.GluddleVisible = false;
 								MainLevelScript_Clone.RaiseSceneryScore (3);
-								colliders [gs].rigidbody.constraints = RigidbodyConstraints.FreezePosition;
-								if (gluddleScript) {
-									gluddleScript.StartGrow ();
+								colliders [i].rigidbody.constraints = RigidbodyConstraints.FreezePosition;
+								if (hitGluddle) {
+									hitGluddle.StartGrow ();
 								}
 								PlayThisSound (PortalSounds [UnityEngine.Random.Range (0, PortalSounds.Length)], 1, UnityEngine.Random.Range (0.17f, 0.25f));
 								break;
 							case "stalker":
-								var stalkerScript = colliders [gs].GetComponent (typeof(Crawler)) as Crawler;
-								stalkerScript.StartGrow ();
+								var stalker = colliders [i].GetComponent (typeof(Crawler)) as Crawler;
+								stalker.StartGrow ();
 								break;
 							case "bullseye":
-								var bullseyeScript = colliders [gs].GetComponent (typeof(BullsEyeScript)) as BullsEyeScript;
-								bullseyeScript.StartGrow ();
+								var bull = colliders [i].GetComponent (typeof(BullsEyeScript)) as BullsEyeScript;
+								bull.StartGrow ();
 								break;
 							case "roller":
-								var rollerScript = colliders [gs].GetComponent (typeof(RollerScript)) as RollerScript;
-								rollerScript.StartGrow ();
+								var roller = colliders [i].GetComponent (typeof(RollerScript)) as RollerScript;
+								roller.StartGrow ();
 								break;
 							case "magnetblue":
-								var magnetblueScript = colliders [gs].GetComponent (typeof(MagnetBlueScript)) as MagnetBlueScript;
-								magnetblueScript.StartGrow ();
+								var magnetBlue = colliders [i].GetComponent (typeof(MagnetBlueScript)) as MagnetBlueScript;
+								magnetBlue.StartGrow ();
 								break;
 							case "magnetred":
-								var magnetredScript = colliders [gs].GetComponent (typeof(MagnetRedScript)) as MagnetRedScript;
-								magnetredScript.StartGrow ();
+								var magnetRed = colliders [i].GetComponent (typeof(MagnetRedScript)) as MagnetRedScript;
+								magnetRed.StartGrow ();
 								break;
 							case "duplicatorballladyoi":
-								var ladyOiScript = colliders [gs].GetComponent (typeof(DuplicatorBallScriptOi)) as DuplicatorBallScriptOi;
-								ladyOiScript.StartGrow ();
+								var ladyOi = colliders [i].GetComponent (typeof(DuplicatorBallScriptOi)) as DuplicatorBallScriptOi;
+								ladyOi.StartGrow ();
 								break;
 							default:
 								break;
@@ -141,7 +139,7 @@ public class PortalOrangeScript : MonoBehaviour {
 							PlayThisSound (thisSounds [UnityEngine.Random.Range (0, thisSounds.Length)], 1, UnityEngine.Random.Range (0.1f, 0.16f));
 						}
 					} else {
-						colliders [gs].attachedRigidbody.AddForce (dir * (suckPower / dist));
+						colliders [i].attachedRigidbody.AddForce (dir * (suckPower / dist));
 					}
 				}
 			}

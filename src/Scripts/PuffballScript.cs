@@ -45,8 +45,8 @@ public class PuffballScript : MonoBehaviour {
 		
 		myTransform.Rotate (rx, ry, rz);
 		
-		var g = UnityEngine.Random.Range (0, 2);
-		if (g == 0) {
+		var spinSide = UnityEngine.Random.Range (0, 2);
+		if (spinSide == 0) {
 			ry = -80;
 		} else {
 			ry = 80;

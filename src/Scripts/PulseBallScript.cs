@@ -41,8 +41,8 @@ public class PulseBallScript : MonoBehaviour {
 		oriSize = transform.localScale.x;
 		oriPos = transform.position;
 		
-		var g = UnityEngine.Random.Range (1, 3);
-		if (g == 1) {
+		var coinToss = UnityEngine.Random.Range (1, 3);
+		if (coinToss == 1) {
 			grow = false;
 		} else {
 			grow = true;
@@ -80,10 +80,10 @@ public class PulseBallScript : MonoBehaviour {
 	
 	public void OnCollisionExit ()
 	{
-		var impact1 = 0.8f - (5 - mySize) / 10 + UnityEngine.Random.Range (0.05f, 0.1f);
-		var impact2 = impact1 / 5 + UnityEngine.Random.Range (0.05f, 0.1f);
-		PlayThisSound (ThisSounds [UnityEngine.Random.Range (0, ThisSoundMax)], impact1, UnityEngine.Random.Range (0.8f, 1f));
-		PlayThisSound (ThisSounds2 [UnityEngine.Random.Range (0, ThisSounds2.Length)], impact1, impact2);
+		var pitch = 0.8f - (5 - mySize) / 10 + UnityEngine.Random.Range (0.05f, 0.1f);
+		var volume = pitch / 5 + UnityEngine.Random.Range (0.05f, 0.1f);
+		PlayThisSound (ThisSounds [UnityEngine.Random.Range (0, ThisSoundMax)], pitch, UnityEngine.Random.Range (0.8f, 1f));
+		PlayThisSound (ThisSounds2 [UnityEngine.Random.Range (0, ThisSounds2.Length)], pitch, volume);
 	}
 	
 	public void PlayThisSound (AudioClip sound, float randomPitch, float randomVolume)

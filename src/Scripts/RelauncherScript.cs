@@ -63,20 +63,19 @@ public class RelauncherScript : MonoBehaviour {
 	
 	public void OnTriggerStay (Collider other)
 	{
-		var ss = true;
 		if (MainLevelScript_Clone.gluddleClone && other.transform == MainLevelScript_Clone.gluddleClone.transform) {
-			if (this.collider.bounds.Contains (other.transform.position) == ss) {
+			if (this.collider.bounds.Contains (other.transform.position) == true) {
 				GluddleScript_Clone = other.gameObject.GetComponent (typeof(GluddleScript)) as GluddleScript;
 				if (!GluddleScript_Clone.RedEye && !GluddleScript_Clone.GluddleGlued) {
 					MainLevelScript_Clone.InPortal = true;
-					var newlaunchpadpos = new Vector3 (Launchpad.transform.position.x, Launchpad.transform.position.y, 10);
+					var oldLaunchpadPos = new Vector3 (Launchpad.transform.position.x, Launchpad.transform.position.y, 10);
 					Launchpad.transform.position = myTransform.position;
 					ArrowCircle.transform.position = myTransform.position;
 					other.gameObject.transform.position = myTransform.position;
 					GluddleScript_Clone.CalcGluddlePos ();
-					transform.transform.position = newlaunchpadpos;
-					var uu = UnityEngine.Random.Range (0.9f, 1.2f);
-					PlayThisSound (ThisSounds [UnityEngine.Random.Range (0, ThisSoundMax)], uu, UnityEngine.Random.Range (0.05f, 0.1f));
+					transform.transform.position = oldLaunchpadPos;
+					var pitch = UnityEngine.Random.Range (0.9f, 1.2f);
+					PlayThisSound (ThisSounds [UnityEngine.Random.Range (0, ThisSoundMax)], pitch, UnityEngine.Random.Range (0.05f, 0.1f));
 					PlayThisSound (ThisSounds2 [UnityEngine.Random.Range (0, ThisSoundMax2)], 1, UnityEngine.Random.Range (0.1f, 0.2f));
 					MainLevelScript_Clone.launchCatch = false;
 					MainLevelScript_Clone.launchcatchcatch = false;

@@ -63,12 +63,12 @@ public class RollerScript : MonoBehaviour {
 	
 	public void OnCollisionExit (Collision other)
 	{
-		float impact1;
-		float impact2;
+		float pitch;
+		float impactStrength;
 		if (other.relativeVelocity.magnitude >= 0.5f && GameObject.FindGameObjectsWithTag ("rollerimpactsound").Length <  2) {
-			impact1 = UnityEngine.Random.Range (0.9f, 1f);
-			impact2 = other.relativeVelocity.magnitude / 20;
-			PlayThisSound (ThisSounds [UnityEngine.Random.Range (0, ThisSoundMax)], impact1, UnityEngine.Random.Range (0.3f, 0.4f));
+			pitch = UnityEngine.Random.Range (0.9f, 1f);
+			impactStrength = other.relativeVelocity.magnitude / 20;
+			PlayThisSound (ThisSounds [UnityEngine.Random.Range (0, ThisSoundMax)], pitch, UnityEngine.Random.Range (0.3f, 0.4f));
 		}
 		if (!Rolledbygluddle) {
 			if (other.gameObject.name == "Gluddle(Clone)" || other.gameObject.tag == "roller") {
@@ -97,8 +97,8 @@ public class RollerScript : MonoBehaviour {
 	public void OnCollisionExit ()
 	{
 		if (GameObject.FindGameObjectsWithTag ("rollerimpactsound").Length < 2) {						
-			var impact1 = UnityEngine.Random.Range (0.3f, 0.5f);
-			PlayThisSound (ThisSounds [UnityEngine.Random.Range (0, ThisSoundMax)], impact1, UnityEngine.Random.Range (0.1f, 0.2f));
+			var pitch = UnityEngine.Random.Range (0.3f, 0.5f);
+			PlayThisSound (ThisSounds [UnityEngine.Random.Range (0, ThisSoundMax)], pitch, UnityEngine.Random.Range (0.1f, 0.2f));
 		}
 		FadeOut = true;
 	}

@@ -46,16 +46,16 @@ List<Rigidbody> hitRigidbodies = new List<Rigidbody>();
 for(int i=0;i<hitColliders.Length;i++) {
     if(hitColliders[i].attachedRigidbody  && hitColliders[i].attachedRigidbody != rigidbody){
       
-    	bool checkit = false;
-    	int ido = 0;
-			foreach(Rigidbody tl in hitRigidbodies){
-			if(hitColliders[i].attachedRigidbody == hitRigidbodies[ido]){
-			checkit = true;
+    	bool alreadyFound = false;
+    	int k = 0;
+			foreach(Rigidbody body in hitRigidbodies){
+			if(hitColliders[i].attachedRigidbody == hitRigidbodies[k]){
+			alreadyFound = true;
 			break;
 			}
-			ido++;
+			k++;
 			}
-			if(checkit)continue;
+			if(alreadyFound)continue;
 				
       hitRigidbodies.Add(hitColliders[i].attachedRigidbody);
       if(hitColliders[i].transform.name != "Pickup" && !hitColliders[i].attachedRigidbody.isKinematic && StartSound2 == false) StartSound();

@@ -10,15 +10,15 @@ void Awake() {
 fadeOn = false;
 }
 
-void OnTriggerStay (Collider gluddleClone) {
+void OnTriggerStay (Collider other) {
 
-if (gluddleClone.attachedRigidbody && gluddleClone.transform.name != "Pickup"
-	&& gluddleClone.transform.name != "Breakable" && gluddleClone.transform.name != "Bullseye" && !gluddleClone.attachedRigidbody.isKinematic) {
-	Vector3 velocity = gluddleClone.attachedRigidbody.velocity;
+if (other.attachedRigidbody && other.transform.name != "Pickup"
+	&& other.transform.name != "Breakable" && other.transform.name != "Bullseye" && !other.attachedRigidbody.isKinematic) {
+	Vector3 velocity = other.attachedRigidbody.velocity;
 	velocity.x = velocity.x * stropeForce;
 	velocity.y = velocity.y * stropeForce;
 	velocity.z = velocity.z * stropeForce;
-	gluddleClone.attachedRigidbody.velocity = velocity;
+	other.attachedRigidbody.velocity = velocity;
 }
 }
 

@@ -19,112 +19,111 @@ windForce *= 1.7f;
 windUpModifier *= 1.7f;
 }
 
-ParticleAnimator pa;
-pa = GetComponent<ParticleAnimator>();
+ParticleAnimator particles;
+particles = GetComponent<ParticleAnimator>();
 //blow up
 switch (velocitorDirection) {
 case 1:
-pa.force = new Vector3(0, 0.15f + windForce, 0);
+particles.force = new Vector3(0, 0.15f + windForce, 0);
 break;
 
 //blow right
 case 2:
-pa.force = new Vector3(0.15f + windForce, 0, 0);
+particles.force = new Vector3(0.15f + windForce, 0, 0);
 break;
 
 //blow down
 case 3:
-pa.force = new Vector3(0, -0.15f - windForce, 0);
+particles.force = new Vector3(0, -0.15f - windForce, 0);
 break;
 
 //blow left
 case 4:
-pa.force = new Vector3(-0.15f - windForce, 0, 0);
+particles.force = new Vector3(-0.15f - windForce, 0, 0);
 break;
 
 //blow up left
 case 5:
-pa.force = new Vector3(-0.15f - windForce, 0.15f + windForce, 0);
+particles.force = new Vector3(-0.15f - windForce, 0.15f + windForce, 0);
 break;
 
 //blow up right
 case 6:
-pa.force = new Vector3(0.15f + windForce, 0.15f + windForce, 0);
+particles.force = new Vector3(0.15f + windForce, 0.15f + windForce, 0);
 break;
 
 //blow down right
 case 7:
-pa.force = new Vector3(0.15f + windForce, -0.15f - windForce, 0);
+particles.force = new Vector3(0.15f + windForce, -0.15f - windForce, 0);
 break;
 
 //blow down left
 case 8:
-pa.force = new Vector3(-0.15f - windForce, -0.15f - windForce, 0);
+particles.force = new Vector3(-0.15f - windForce, -0.15f - windForce, 0);
 break;
 
 //blow up by default
 default:
-pa.force = new Vector3(0, 0.15f + windForce, 0);
+particles.force = new Vector3(0, 0.15f + windForce, 0);
 break;
 } //done
 
 }
 
-void OnTriggerStay (Collider gluddleClone) {
-bool skipGluddle = true;
-bool indarynGlued = false;
+void OnTriggerStay (Collider other) {
+bool isGlued = false;
 // is it a gluddle?
-if (gluddleClone.transform.name == "Gluddle(Clone)") {
-gluddleScript = gluddleClone.gameObject.GetComponent<GluddleScript>();
+if (other.transform.name == "Gluddle(Clone)") {
+gluddleScript = other.gameObject.GetComponent<GluddleScript>();
 // has it been glued?
-if (gluddleScript.GluddleGlued == skipGluddle) indarynGlued = true;
+if (gluddleScript.GluddleGlued == true) isGlued = true;
 }
-print (indarynGlued);
-if (gluddleClone.attachedRigidbody && gluddleClone.transform.name != "Pickup" && indarynGlued == false) {
+print (isGlued);
+if (other.attachedRigidbody && other.transform.name != "Pickup" && isGlued == false) {
 //blow up
 switch (velocitorDirection) {
 case 1:
-gluddleClone.attachedRigidbody.AddForce(new Vector3(0, windForce * windUpModifier, 0), ForceMode.Impulse);
+other.attachedRigidbody.AddForce(new Vector3(0, windForce * windUpModifier, 0), ForceMode.Impulse);
 break;
 
 //blow right
 case 2:
-gluddleClone.attachedRigidbody.AddForce(new Vector3(windForce, 0, 0), ForceMode.Impulse);
+other.attachedRigidbody.AddForce(new Vector3(windForce, 0, 0), ForceMode.Impulse);
 break;
 
 //blow down
 case 3:
-gluddleClone.attachedRigidbody.AddForce(new Vector3(0, -windForce, 0), ForceMode.Impulse);
+other.attachedRigidbody.AddForce(new Vector3(0, -windForce, 0), ForceMode.Impulse);
 break;
 
 //blow left
 case 4:
-gluddleClone.attachedRigidbody.AddForce(new Vector3(-windForce, 0, 0), ForceMode.Impulse);
+other.attachedRigidbody.AddForce(new Vector3(-windForce, 0, 0), ForceMode.Impulse);
 break;
 
 //blow up left
 case 5:
-gluddleClone.attachedRigidbody.AddForce(new Vector3(-windForce, windForce * windUpModifier, 0), ForceMode.Impulse);
+other.attachedRigidbody.AddForce(new Vector3(-windForce, windForce * windUpModifier, 0), ForceMode.Impulse);
 break;
 
 //blow up right
 case 6:
-gluddleClone.attachedRigidbody.AddForce(new Vector3(windForce, windForce * windUpModifier, 0), ForceMode.Impulse);
+other.attachedRigidbody.AddForce(new Vector3(windForce, windForce * windUpModifier, 0), ForceMode.Impulse);
 break;
 
 //blow down right
 case 7:
-gluddleClone.attachedRigidbody.AddForce(new Vector3(windForce, -windForce, 0), ForceMode.Impulse);
+other.attachedRigidbody.AddForce(new Vector3(windForce, -windForce, 0), ForceMode.Impulse);
 break;
 
 //blow down left
 case 8:
-gluddleClone.attachedRigidbody.AddForce(new Vector3(-windForce, -windForce, 0), ForceMode.Impulse);
+other.attachedRigidbody.AddForce(new Vector3(-windForce, -windForce, 0), ForceMode.Impulse);
 break;
 
 //blow up by default
 default:
-gluddleClone.attachedRigidbody.AddForce(new Vector3(0, windForce * windUpModifier, 0), ForceMode.Impulse);
+other.attachedRigidbody.AddForce(new Vector3(0, windForce * windUpModifier, 0), ForceMode.Impulse);
 break;
 } //done
 }

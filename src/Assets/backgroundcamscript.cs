@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -65,16 +64,16 @@ public class backgroundcamscript : MonoBehaviour {
 		else {
 			PausebuttonImg = 0;
 		}
-		DeviceRatio = (float)Screen.width / (float)Screen.height;
+		DeviceRatio = (float)Screen.width / Screen.height;
 		PicRatio = 1.33333337f;
-		float wideWidth = (float)Screen.width * 0.6666667f;
-		float normalWidth = (float)Screen.width * 0.75f;
+		float wideWidth = Screen.width * 0.6666667f;
+		float normalWidth = Screen.width * 0.75f;
 		offset = (wideWidth - normalWidth) / 2;
 		sizer = DeviceRatio / PicRatio;
 	}
 
 	public virtual void Start() {
-		if ((bool)GameObject.Find("Launchpad")) {
+		if (GameObject.Find("Launchpad")) {
 			Launchpad = GameObject.Find("Launchpad");
 			MainLevelScript = (MainLevelScript)Launchpad.GetComponent("MainLevelScript");
 			StaticCam = MainLevelScript.StaticCamera;
@@ -82,23 +81,20 @@ public class backgroundcamscript : MonoBehaviour {
 		else {
 			StaticCam = true;
 		}
-		print(RuntimeServices.op_Addition("Background Static: ", StaticCam));
-		float scaleY = transform.localScale.y * sizer;
+		print("Background Static: " + StaticCam);
 		Vector3 scale = transform.localScale;
-		scale.y = scaleY;
+		scale.y = transform.localScale.y * sizer;
 		transform.localScale = scale;
 		if (!StaticCam) {
 			BGlargeX = transform.localScale.x * 2f;
 			BGlargeY = transform.localScale.y * 2f;
 			BGsmallX = transform.localScale.x * 1.5f;
 			BGsmallY = transform.localScale.y * 1.5f;
-			float largeX = transform.localScale.x * 2f;
 			scale = transform.localScale;
-			scale.x = largeX;
+			scale.x = transform.localScale.x * 2f;
 			transform.localScale = scale;
-			float largeY = transform.localScale.y * 2f;
 			scale = transform.localScale;
-			scale.y = largeY;
+			scale.y = transform.localScale.y * 2f;
 			transform.localScale = scale;
 		}
 		MoveBG();

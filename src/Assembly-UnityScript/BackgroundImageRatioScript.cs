@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -14,24 +13,23 @@ public class BackgroundImageRatioScript : MonoBehaviour
     {
         ScreenHeight = Screen.height;
         ScreenWidth = Screen.width;
-        print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("ScreenHeight - ScreenWidth ", ScreenHeight), " "), ScreenWidth));
+        print("ScreenHeight - ScreenWidth " + ScreenHeight + " " + ScreenWidth);
         if (!(ScreenHeight <= ScreenWidth))
         {
             ScreenHeight = Screen.width;
             ScreenWidth = Screen.height;
             print("Screen dimensions corrected!");
         }
-        print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("ScreenHeight - ScreenWidth ", ScreenHeight), " "), ScreenWidth));
-        DeviceRatio = (ScreenWidth + 0f) / (ScreenHeight + 0f);
+        print("ScreenHeight - ScreenWidth " + ScreenHeight + " " + ScreenWidth);
+        DeviceRatio = ScreenWidth / ScreenHeight;
         PicRatio = 1.3333334f;
-        float width3 = (Screen.width + 0f) * 0.6666667f;
-        float width2 = (Screen.width + 0f) * 0.75f;
-        offset = (width3 - width2) / 2;
+        float wideWidth = Screen.width * 0.6666667f;
+        float normalWidth = Screen.width * 0.75f;
+        offset = (wideWidth - normalWidth) / 2;
         sizer = DeviceRatio / PicRatio;
-        float num = transform.localScale.y * sizer;
-        Vector3 vector = transform.localScale;
-        vector.y = num;
-        transform.localScale = vector;
+        Vector3 scale = transform.localScale;
+        scale.y = transform.localScale.y * sizer;
+        transform.localScale = scale;
     }
 
     public virtual void Main()

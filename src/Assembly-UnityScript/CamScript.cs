@@ -15,16 +15,14 @@ public class CamScript : MonoBehaviour
         if (!globGluddle) return;
         if (!(globGluddle.transform.position.y <= Camera.main.transform.position.y))
         {
-            float y = globGluddle.transform.position.y;
             Vector3 position = Camera.main.transform.position;
-            position.y = y;
+            position.y = globGluddle.transform.position.y;
             Camera.main.transform.position = position;
         }
         else
         {
-            float y = -1.5f;
             Vector3 position = Camera.main.transform.position;
-            position.y = y;
+            position.y = -1.5f;
             Camera.main.transform.position = position;
         }
     }

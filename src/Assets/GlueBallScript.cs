@@ -62,11 +62,11 @@ public class GlueBallScript : MonoBehaviour
     {
         if (Clockwise)
         {
-            myTransform.Rotate((float) 0, (float) 0, MainLevelScript.Timenow * - speed);
+            myTransform.Rotate(0, 0, MainLevelScript.Timenow * - speed);
         }
         else
         {
-            myTransform.Rotate((float) 0, (float) 0, MainLevelScript.Timenow * speed);
+            myTransform.Rotate(0, 0, MainLevelScript.Timenow * speed);
         }
     }
 

@@ -13,7 +13,7 @@ public class AcceleratorScript : MonoBehaviour {
 	private float LowPassFilterFactor = .1f;
 	private Vector3 lowPassValue = Vector3.zero;
 	
-	private Vector3 TempRot = new Vector3();
+	private Vector3 tilt = new Vector3();
 	public AudioClip[] ThisSounds;
 	public int rx;
 	public int ry;
@@ -35,14 +35,14 @@ public class AcceleratorScript : MonoBehaviour {
 	public virtual void FixedUpdate () {
 		IphoneAcc = Input.acceleration;
 		
-		TempRot.x = IphoneAcc.y;
-		TempRot.y = IphoneAcc.x;
+		tilt.x = IphoneAcc.y;
+		tilt.y = IphoneAcc.x;
 		
 		Vector3 position = transform.position;
-		position.x = transform.position.x+ TempRot.x/10*-1;
+		position.x = transform.position.x+ tilt.x/10*-1;
 		transform.position = position;
 		position = transform.position;
-		position.y = transform.position.y+ TempRot.y/10;
+		position.y = transform.position.y+ tilt.y/10;
 		transform.position = position;
 		
 	}   
@@ -66,9 +66,9 @@ public class AcceleratorScript : MonoBehaviour {
 		//If eggsounds are playing below 3, then play sound
 		if(GameObject.FindGameObjectsWithTag("eggsound").Length < 3){
 			float scalesize = oriSize/20f;
-			float pitch1 = Random.Range(0.9f-scalesize,1.1f-scalesize);
+			float pitch = Random.Range(0.9f-scalesize,1.1f-scalesize);
 			
-			PlayThisSound(ThisSounds[Random.Range(0,ThisSoundMax)],pitch1,Random.Range(0.7f,0.8f));
+			PlayThisSound(ThisSounds[Random.Range(0,ThisSoundMax)],pitch,Random.Range(0.7f,0.8f));
 		}
 	}
 	
@@ -106,14 +106,14 @@ public class AcceleratorScript : MonoBehaviour {
 	
 	public virtual void PlayThisSound (AudioClip sound,float randomPitch,float randomVolume) {
 	    GameObject soundObject = new GameObject("EggSound");
-	    AudioSource aS = (AudioSource) soundObject.AddComponent(typeof (AudioSource));
-	    aS.clip = sound;
-	    aS.pitch = randomPitch;
-	    aS.volume = randomVolume;
+	    AudioSource audioSource = (AudioSource) soundObject.AddComponent(typeof (AudioSource));
+	    audioSource.clip = sound;
+	    audioSource.pitch = randomPitch;
+	    audioSource.volume = randomVolume;
 	    soundObject.tag = "eggsound";
 	    //increase priority to cut of some sounds after a lot of sounds
-	    aS.priority = 70;
-	    aS.Play ();
+	    audioSource.priority = 70;
+	    audioSource.Play ();
 	    Destroy (soundObject, sound.length+0.1f);
 	}
 }

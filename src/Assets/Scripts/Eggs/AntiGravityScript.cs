@@ -13,13 +13,13 @@ public class AntiGravityScript : MonoBehaviour {
 		if(other.tag == "gluddle" && other.attachedRigidbody.useGravity == true){	
 			other.attachedRigidbody.useGravity = false;
 			
-			GluddleScript gluddlecomp = other.GetComponent(typeof(GluddleScript)) as GluddleScript;
-			gluddlecomp.Float = true;
+			GluddleScript gluddleScript = other.GetComponent(typeof(GluddleScript)) as GluddleScript;
+			gluddleScript.Float = true;
 		} else if (other.name == "FrozenGluddle" && other.attachedRigidbody.useGravity == true){	
 			other.attachedRigidbody.useGravity = false;
 			
-			FrozenGluddleScript FrozenGluddlecomp = other.GetComponent(typeof(FrozenGluddleScript)) as FrozenGluddleScript;
-			FrozenGluddlecomp.Float = true;
+			FrozenGluddleScript frozenGluddleScript = other.GetComponent(typeof(FrozenGluddleScript)) as FrozenGluddleScript;
+			frozenGluddleScript.Float = true;
 		}
 	}
 	public virtual void OnTriggerExit (Collider other) {

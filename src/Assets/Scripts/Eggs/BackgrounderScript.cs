@@ -88,9 +88,9 @@ public class BackgrounderScript : MonoBehaviour {
 			} else if(Intense){
 				Background.guiTexture.color = new Color(Random.Range(0f,.7f),Random.Range(0f,.7f),Random.Range(0f,.7f));
 			} else {
-				int CurCol = Random.Range(0,Colors.length);
-				print("Current Color "+CurCol);
-				Background.guiTexture.color = (Color)Colors[CurCol];
+				int colorIndex = Random.Range(0,Colors.length);
+				print("Current Color "+colorIndex);
+				Background.guiTexture.color = (Color)Colors[colorIndex];
 			}
 		}
 	}
@@ -100,9 +100,9 @@ public class BackgrounderScript : MonoBehaviour {
 		//If eggsounds are playing below 3, then play sound
 		if(GameObject.FindGameObjectsWithTag("eggsound").Length < 3){
 			float scalesize = oriSize/20f;
-			float pitch1 = Random.Range(0.3f-scalesize,0.4f-scalesize);
+			float pitch = Random.Range(0.3f-scalesize,0.4f-scalesize);
 			
-			PlayThisSound(ThisSounds[Random.Range(0,ThisSoundMax)],pitch1,Random.Range(0.2f,0.3f));
+			PlayThisSound(ThisSounds[Random.Range(0,ThisSoundMax)],pitch,Random.Range(0.2f,0.3f));
 		}
 		Invoke("Delock",0.8f);
 	}
@@ -145,14 +145,14 @@ public class BackgrounderScript : MonoBehaviour {
 	
 	public virtual void PlayThisSound (AudioClip sound,float randomPitch,float randomVolume) {
 	    GameObject soundObject = new GameObject("EggSound");
-	    AudioSource aS = (AudioSource) soundObject.AddComponent(typeof (AudioSource));
-	    aS.clip = sound;
-	    aS.pitch = randomPitch;
-	    aS.volume = randomVolume;
+	    AudioSource audioSource = (AudioSource) soundObject.AddComponent(typeof (AudioSource));
+	    audioSource.clip = sound;
+	    audioSource.pitch = randomPitch;
+	    audioSource.volume = randomVolume;
 	    soundObject.tag = "eggsound";
 	    //increase priority to cut of some sounds after a lot of sounds
-	    aS.priority = 70;
-	    aS.Play ();
+	    audioSource.priority = 70;
+	    audioSource.Play ();
 	    Destroy (soundObject, sound.length+0.1f);
 	}
 }

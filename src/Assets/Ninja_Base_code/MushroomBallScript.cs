@@ -41,8 +41,6 @@ public class MushroomBallScript : MonoBehaviour
 	
 	public void OnCollisionExit(Collision other){		
 		if(other.gameObject.tag == "gluddle"){
-			GluddleScript gluddleScript = other.gameObject.GetComponent(typeof(GluddleScript)) as GluddleScript;
-
 			MusicScript.WeWantParticles = true;
 		}		
 	}	

@@ -173,7 +173,9 @@ public class BallsTests : Play
 		RunUntil(() => Find("EggSound"));
 		Assert.InRange(Find("EggSound").audio.pitch, 0.5f, 0.7f);
 		Assert.Matches(@"^EggSound: ThisSounds\[\d+\]$", Engine.Sounds.Last(s => s.StartsWith("EggSound")));
-		// The portals shrink it to nothing, send it to the blue one and let it grow back there.
+		// The portals shrink it to nothing, send it to the blue one and let it grow back there
+		// (held still, so that the blue portal's blow cannot send it back into the orange one).
+		egg.rigidbody.isKinematic = true;
 		Objects.Add("Portal_Blue", new Vector3(8, 8, 10));
 		Objects.Add("Portal_Orange", egg.transform.position);
 		RunUntil(() => egg.transform.localScale.x < 0.1f, 3);

@@ -1,5 +1,5 @@
 // Stand-in of the UnityScript and Boo runtime that the decompiled scripts call: the dynamic Array,
-// Extensions.get_length, UnityRuntimeServices (foreach over any enumerable) and Boo's RuntimeServices.
+// UnityRuntimeServices (foreach over any enumerable) and Boo's RuntimeServices.
 using System;
 using System.Collections;
 using System.Linq;
@@ -20,11 +20,6 @@ namespace UnityScript.Lang
 		public override string ToString() => string.Join(",", items.Cast<object>());
 	}
 
-	public static class Extensions
-	{
-		public static int get_length(System.Array a) => a.Length;
-	}
-
 	public static class UnityRuntimeServices
 	{
 		/// <summary>Walks a copy of the items, so the loop may change the collection.</summary>
@@ -38,8 +33,6 @@ namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		public static string op_Addition(string lhs, string rhs) => lhs + rhs;
-		public static string op_Addition(string lhs, object rhs) => lhs + rhs;
 		public static int UnboxInt32(object value) => Convert.ToInt32(value);
 		public static bool EqualityOperator(object lhs, object rhs) => lhs == null ? rhs == null : lhs.Equals(rhs);
 		/// <summary>Converts as the script's cast would: a built-in array becomes a UnityScript Array.</summary>

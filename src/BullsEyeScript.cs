@@ -233,12 +233,12 @@ public class BullsEyeScript : MonoBehaviour
 				if (this.target)
 				{
 					Quaternion targetRotation = Quaternion.LookRotation(this.target.position - this.myTransform.position);
-					this.myTransform.rotation = Quaternion.Slerp(this.myTransform.rotation, targetRotation, MainLevelScript.Timenow * 6);
+					this.myTransform.rotation = Quaternion.Slerp(this.myTransform.rotation, targetRotation, MainLevelScript.DeltaTime * 6);
 				}
 				else
 				{
 					Quaternion lookRotation = Quaternion.LookRotation(new Vector3(this.myTransform.position.x + this.tx, this.myTransform.position.y + this.ty, this.myTransform.position.z - 3) - myTransform.position);
-					this.myTransform.rotation = Quaternion.Slerp(this.myTransform.rotation, lookRotation, MainLevelScript.Timenow * 2);
+					this.myTransform.rotation = Quaternion.Slerp(this.myTransform.rotation, lookRotation, MainLevelScript.DeltaTime * 2);
 					if (!this.waiting)
 					{
 						this.waiting = true;

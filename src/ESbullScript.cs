@@ -275,13 +275,13 @@ public class ESbullScript : MonoBehaviour
                 if (target)
                 {
                     var targetRotation = Quaternion.LookRotation(target.position - myTransform.position);
-                    myTransform.rotation = Quaternion.Slerp(myTransform.rotation, targetRotation, MainLevelScript.Timenow * 6f);
+                    myTransform.rotation = Quaternion.Slerp(myTransform.rotation, targetRotation, MainLevelScript.DeltaTime * 6f);
                 }
                 else
                 {
                     var lookRotation = Quaternion.LookRotation(new Vector3(myTransform.position.x + tx, myTransform.position.y + ty,
                                                                         myTransform.position.z - 3) - myTransform.position);
-                    myTransform.rotation = Quaternion.Slerp(myTransform.rotation, lookRotation, MainLevelScript.Timenow * 2f);
+                    myTransform.rotation = Quaternion.Slerp(myTransform.rotation, lookRotation, MainLevelScript.DeltaTime * 2f);
                     if (!waiting)
                     {
                         waiting = true;

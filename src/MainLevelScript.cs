@@ -79,7 +79,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 	public float CamMainPosY;
 	public float CamMainPosOSize;
 	[NonSerialized]
-	public static float Timenow;
+	public static float DeltaTime;
 	public bool GluddleSick;
 	[NonSerialized]
 	public static bool GluddleExcited;
@@ -862,7 +862,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 	}
 	public virtual void FixedUpdate()
 	{
-		Timenow = UnityEngine.Time.deltaTime;
+		DeltaTime = UnityEngine.Time.deltaTime;
 		if (Halfrate == 1)
 		{
 			Halfrate = 0;
@@ -1168,11 +1168,11 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 						{
 							CamMain2.orthographicSize = UnityEngine.Mathf.SmoothDamp(CamMainPosOSize, CamSize, ref CamSizeVel, 0.2f);
 						}
-						float newX = UnityEngine.Mathf.SmoothDamp(CamMainPosX, GluddleScript.GluddlePos.x, ref CamVelocity.x, CamZoomBackTime * Timenow);
+						float newX = UnityEngine.Mathf.SmoothDamp(CamMainPosX, GluddleScript.GluddlePos.x, ref CamVelocity.x, CamZoomBackTime * DeltaTime);
 						UnityEngine.Vector3 position = CamMain2.transform.position;
 						position.x = newX;
 						CamMain2.transform.position = position;
-						float newY = UnityEngine.Mathf.SmoothDamp(CamMainPosY, GluddleScript.GluddlePos.y, ref CamVelocity.y, CamZoomBackTime * Timenow);
+						float newY = UnityEngine.Mathf.SmoothDamp(CamMainPosY, GluddleScript.GluddlePos.y, ref CamVelocity.y, CamZoomBackTime * DeltaTime);
 						position = CamMain2.transform.position;
 						position.y = newY;
 						CamMain2.transform.position = position;
@@ -1180,11 +1180,11 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 					}
 					else
 					{
-						float newX = UnityEngine.Mathf.SmoothDamp(CamMainPosX, BorderBox.transform.position.x, ref CamVelocity.x, CamZoomBackTime * Timenow);
+						float newX = UnityEngine.Mathf.SmoothDamp(CamMainPosX, BorderBox.transform.position.x, ref CamVelocity.x, CamZoomBackTime * DeltaTime);
 						UnityEngine.Vector3 position = CamMain2.transform.position;
 						position.x = newX;
 						CamMain2.transform.position = position;
-						float newY = UnityEngine.Mathf.SmoothDamp(CamMainPosY, BorderBox.transform.position.y, ref CamVelocity.y, CamZoomBackTime * Timenow);
+						float newY = UnityEngine.Mathf.SmoothDamp(CamMainPosY, BorderBox.transform.position.y, ref CamVelocity.y, CamZoomBackTime * DeltaTime);
 						position = CamMain2.transform.position;
 						position.y = newY;
 						CamMain2.transform.position = position;
@@ -1236,7 +1236,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 				{
 					if (CamFollowX || (CamFollowY && Halfrate2 == 1))
 					{
-						GluddleSpeed = UnityEngine.Mathf.SmoothDamp(PrevGluddleSpeed, GluddleScript.Gluddlevelo, ref GluddleDamp, Timenow) * 0.1f;
+						GluddleSpeed = UnityEngine.Mathf.SmoothDamp(PrevGluddleSpeed, GluddleScript.Gluddlevelo, ref GluddleDamp, DeltaTime) * 0.1f;
 						if (!(GluddleSpeed >= 1))
 						{
 							GluddleSpeed = 1f;
@@ -1884,38 +1884,38 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 								{
 									if (!(touchWorldPosition.y >= gluddleClone.transform.position.y))
 									{
-										hit.transform.Rotate(UnityEngine.Vector3.forward * touchDelta.x * Timenow * rotatespeed);
+										hit.transform.Rotate(UnityEngine.Vector3.forward * touchDelta.x * DeltaTime * rotatespeed);
 									}
 									else
 									{
-										hit.transform.Rotate(UnityEngine.Vector3.forward * touchDelta.x * Timenow * -rotatespeed);
+										hit.transform.Rotate(UnityEngine.Vector3.forward * touchDelta.x * DeltaTime * -rotatespeed);
 									}
 									if (!(touchWorldPosition.x >= gluddleClone.transform.position.x))
 									{
-										hit.transform.Rotate(UnityEngine.Vector3.forward * touchDelta.y * Timenow * -rotatespeed);
+										hit.transform.Rotate(UnityEngine.Vector3.forward * touchDelta.y * DeltaTime * -rotatespeed);
 									}
 									else
 									{
-										hit.transform.Rotate(UnityEngine.Vector3.forward * touchDelta.y * Timenow * rotatespeed);
+										hit.transform.Rotate(UnityEngine.Vector3.forward * touchDelta.y * DeltaTime * rotatespeed);
 									}
 								}
 								else
 								{
 									if (!(touchWorldPosition.y >= gluddleClone.transform.position.y))
 									{
-										hit.transform.Rotate(UnityEngine.Vector3.forward * touchDelta.x * Timenow * -rotatespeed);
+										hit.transform.Rotate(UnityEngine.Vector3.forward * touchDelta.x * DeltaTime * -rotatespeed);
 									}
 									else
 									{
-										hit.transform.Rotate(UnityEngine.Vector3.forward * touchDelta.x * Timenow * rotatespeed);
+										hit.transform.Rotate(UnityEngine.Vector3.forward * touchDelta.x * DeltaTime * rotatespeed);
 									}
 									if (!(touchWorldPosition.x >= gluddleClone.transform.position.x))
 									{
-										hit.transform.Rotate(UnityEngine.Vector3.forward * touchDelta.y * Timenow * rotatespeed);
+										hit.transform.Rotate(UnityEngine.Vector3.forward * touchDelta.y * DeltaTime * rotatespeed);
 									}
 									else
 									{
-										hit.transform.Rotate(UnityEngine.Vector3.forward * touchDelta.y * Timenow * -rotatespeed);
+										hit.transform.Rotate(UnityEngine.Vector3.forward * touchDelta.y * DeltaTime * -rotatespeed);
 									}
 								}
 								shootangle = hit.transform.eulerAngles;
@@ -3365,7 +3365,7 @@ public class MainLevelScript : UnityEngine.MonoBehaviour
 		}
 		while (progress <= 1f)
 		{
-			progress += step * Timenow;
+			progress += step * DeltaTime;
 			UnityEngine.AudioListener.volume = UnityEngine.Mathf.Lerp(start, end, progress);
 			yield return null;
 		}

@@ -179,7 +179,7 @@ public class GluddleScript : MonoBehaviour
         {
             if (!GluddleGlued)
             {
-                myTransform.Rotate(0, RotateSpeed.y * MainLevelScript.Timenow * 2, 0);
+                myTransform.Rotate(0, RotateSpeed.y * MainLevelScript.DeltaTime * 2, 0);
             }
             Gluddlevelo = (int) (Mathf.Abs(myRigidbody.velocity.x) + Mathf.Abs(myRigidbody.velocity.y));
             GluddlePos = myTransform.position;
@@ -187,7 +187,7 @@ public class GluddleScript : MonoBehaviour
         }
         if (Freeze && !RedEye)
         {
-            myTransform.Rotate(0, 20 * MainLevelScript.Timenow, 0);
+            myTransform.Rotate(0, 20 * MainLevelScript.DeltaTime, 0);
             Gluddlevelo = 0;
             return;
         }

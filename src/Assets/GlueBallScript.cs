@@ -62,11 +62,11 @@ public class GlueBallScript : MonoBehaviour
     {
         if (Clockwise)
         {
-            myTransform.Rotate(0, 0, MainLevelScript.Timenow * - speed);
+            myTransform.Rotate(0, 0, MainLevelScript.DeltaTime * - speed);
         }
         else
         {
-            myTransform.Rotate(0, 0, MainLevelScript.Timenow * speed);
+            myTransform.Rotate(0, 0, MainLevelScript.DeltaTime * speed);
         }
     }
 

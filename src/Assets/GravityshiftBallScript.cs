@@ -68,7 +68,7 @@ public class GravityshiftBallScript : MonoBehaviour
         {
             ry -= 5;
         }
-        myTransform.Rotate(0, MainLevelScript.Timenow * ry, 0);
+        myTransform.Rotate(0, MainLevelScript.DeltaTime * ry, 0);
     }
 
     public virtual void Update()

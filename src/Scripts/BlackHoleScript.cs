@@ -40,7 +40,7 @@ public class BlackHoleScript : MonoBehaviour
 	// Update is called once per frame
 	public void Update () 
 	{
-		myTransform.Rotate(0 , 0 , MainLevelScript.Timenow * 100);
+		myTransform.Rotate(0 , 0 , MainLevelScript.DeltaTime * 100);
 		Collider[] hits = Physics.OverlapSphere(myTransform.position, suckRange);
 
 

@@ -62,7 +62,7 @@ public class BreakableScript : MonoBehaviour {
 
 	public void LateUpdate ()
 	{
-		myTransform.Rotate(MainLevelScript.Timenow * rx, MainLevelScript.Timenow * ry, MainLevelScript.Timenow * rz);
+		myTransform.Rotate(MainLevelScript.DeltaTime * rx, MainLevelScript.DeltaTime * ry, MainLevelScript.DeltaTime * rz);
 				
 	}
 	

@@ -43,7 +43,7 @@ public class PortalOrangeScript : MonoBehaviour {
 	public void Update ()
 	{
 		if (Halfrate == 1) {
-			myTransform.Rotate (0, 0, MainLevelScript.Timenow * 200);
+			myTransform.Rotate (0, 0, MainLevelScript.DeltaTime * 200);
 			var colliders = Physics.OverlapSphere (myTransform.position, suckRange * 2);
 			var seenBodies = new UnityScript.Lang.Array ();
 			for (int i = 0; i < colliders.Length; i++) {

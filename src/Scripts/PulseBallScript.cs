@@ -52,7 +52,7 @@ public class PulseBallScript : MonoBehaviour {
 	
 	public void Update ()
 	{
-		myTransform.Rotate (MainLevelScript.Timenow * rx, MainLevelScript.Timenow * ry, MainLevelScript.Timenow * rz);
+		myTransform.Rotate (MainLevelScript.DeltaTime * rx, MainLevelScript.DeltaTime * ry, MainLevelScript.DeltaTime * rz);
 		if (grow) {
 			mySize += growSpeed * Time.timeScale;
 			if (mySize >= sizeMax) {

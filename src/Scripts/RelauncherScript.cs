@@ -44,7 +44,7 @@ public class RelauncherScript : MonoBehaviour {
 	
 	public void LateUpdate ()
 	{
-		myTransform.Rotate (0, 0, MainLevelScript.Timenow * rz);
+		myTransform.Rotate (0, 0, MainLevelScript.DeltaTime * rz);
 	}
 	
 	public void OnTriggerEnter (Collider other)

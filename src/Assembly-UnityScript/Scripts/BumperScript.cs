@@ -65,7 +65,7 @@ public class BumperScript : MonoBehaviour
 	
 	public virtual void LateUpdate()
 	{
-		myTransform.Rotate(MainLevelScript.Timenow * rx, MainLevelScript.Timenow * ry, MainLevelScript.Timenow * rz);
+		myTransform.Rotate(MainLevelScript.DeltaTime * rx, MainLevelScript.DeltaTime * ry, MainLevelScript.DeltaTime * rz);
 	}
 	
 	public virtual void OnCollisionExit(Collision other)

@@ -45,7 +45,7 @@ public class CoinBallScript : MonoBehaviour
 	{
 		if (coinCount > 0)
 		{
-			myTransform.Rotate(MainLevelScript.Timenow * rx, MainLevelScript.Timenow * ry, MainLevelScript.Timenow * rz);
+			myTransform.Rotate(MainLevelScript.DeltaTime * rx, MainLevelScript.DeltaTime * ry, MainLevelScript.DeltaTime * rz);
 		}
 	}
 	

@@ -133,11 +133,11 @@ public class Crawler : MonoBehaviour
 						StopPlak = false;
 						if (!(myTransform.position.x <= GluddleScript.GluddlePos.x))
 						{
-							myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(myTransform.position - myTransform.position + new Vector3(-4, 2, 0)), MainLevelScript.Timenow);
+							myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(myTransform.position - myTransform.position + new Vector3(-4, 2, 0)), MainLevelScript.DeltaTime);
 						}
 						else
 						{
-							myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(myTransform.position - myTransform.position + new Vector3(4, 2, 0)), MainLevelScript.Timenow);
+							myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(myTransform.position - myTransform.position + new Vector3(4, 2, 0)), MainLevelScript.DeltaTime);
 						}
 					}
 					else
@@ -145,11 +145,11 @@ public class Crawler : MonoBehaviour
 						StopPlak = true;
 						if (!(myTransform.position.x <= GluddleScript.GluddlePos.x))
 						{
-							myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(myTransform.position - myTransform.position + new Vector3(3, -8, 0)), MainLevelScript.Timenow);
+							myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(myTransform.position - myTransform.position + new Vector3(3, -8, 0)), MainLevelScript.DeltaTime);
 						}
 						else
 						{
-							myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(myTransform.position - myTransform.position + new Vector3(-3, -8, 0)), MainLevelScript.Timenow);
+							myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(myTransform.position - myTransform.position + new Vector3(-3, -8, 0)), MainLevelScript.DeltaTime);
 						}
 					}
 				}
@@ -164,18 +164,18 @@ public class Crawler : MonoBehaviour
 				}
 				else
 				{
-					myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(GluddleScript.GluddlePos - myTransform.position), MainLevelScript.Timenow);
+					myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(GluddleScript.GluddlePos - myTransform.position), MainLevelScript.DeltaTime);
 				}
 				Vector3 position = myTransform.position;
 				position.z = 10;
 				myTransform.position = position;
 				if (!Stuck)
 				{
-					myTransform.position = myTransform.position + myTransform.forward * speed * MainLevelScript.Timenow;
+					myTransform.position = myTransform.position + myTransform.forward * speed * MainLevelScript.DeltaTime;
 				}
 				else
 				{
-					myTransform.position = myTransform.position - myTransform.forward * speed * 1 * MainLevelScript.Timenow;
+					myTransform.position = myTransform.position - myTransform.forward * speed * 1 * MainLevelScript.DeltaTime;
 				}
 				position = myTransform.position;
 				position.z = 10;

@@ -58,7 +58,7 @@ public class MagnetBlueScript : MonoBehaviour
 	}
 
 	public void LateUpdate() {	
-		myTransform.Rotate(MainLevelScript.Timenow*rx, MainLevelScript.Timenow*ry, MainLevelScript.Timenow*rz);
+		myTransform.Rotate(MainLevelScript.DeltaTime*rx, MainLevelScript.DeltaTime*ry, MainLevelScript.DeltaTime*rz);
 		
 		Collider[] colliders = Physics.OverlapSphere(myTransform.position, suckRange);
 		List<Rigidbody> otherRigidbodies = new List<Rigidbody>();

@@ -36,7 +36,7 @@ public class MushroomBallScript : MonoBehaviour
 	}
 	
 	public void LateUpdate() {
-		myTransform.Rotate(MainLevelScript.Timenow*rx, MainLevelScript.Timenow*ry, MainLevelScript.Timenow*rz);
+		myTransform.Rotate(MainLevelScript.DeltaTime*rx, MainLevelScript.DeltaTime*ry, MainLevelScript.DeltaTime*rz);
 	}
 	
 	public void OnCollisionExit(Collision other){		

@@ -49,7 +49,7 @@ public class PickupScript : MonoBehaviour
 	
 				public void LateUpdate ()
 				{
-								myTransform.Rotate (MainLevelScript.Timenow * rx, MainLevelScript.Timenow * ry, MainLevelScript.Timenow * rz);
+								myTransform.Rotate (MainLevelScript.DeltaTime * rx, MainLevelScript.DeltaTime * ry, MainLevelScript.DeltaTime * rz);
 				}
 	
 				public void OnTriggerEnter (Collider other)

@@ -34,7 +34,7 @@ public class PortalBlueScript : MonoBehaviour
 	public void Update ()
 	{
 		bool up = true;
-		transform.Rotate (0, 0, MainLevelScript.Timenow * -100);
+		transform.Rotate (0, 0, MainLevelScript.DeltaTime * -100);
 		Collider[] colliders = Physics.OverlapSphere(myTransform.position, blowRange);
 		List<Rigidbody> otherRigidbodies = new List<Rigidbody>();
 		

@@ -6,7 +6,7 @@ public class SpiralScript : MonoBehaviour
 {
 				public void Update ()
 				{
-								transform.Rotate (0, 0, MainLevelScript.Timenow * -100);
+								transform.Rotate (0, 0, MainLevelScript.DeltaTime * -100);
 				}
 	
 				public void Main ()

@@ -226,12 +226,12 @@ public class SimpleBullsEyeScript : MonoBehaviour
                 if (target)
                 {
                     Quaternion targetRotation = Quaternion.LookRotation(target.position - myTransform.position);
-                    myTransform.rotation = Quaternion.Slerp(myTransform.rotation, targetRotation, MainLevelScript.Timenow * 6f);
+                    myTransform.rotation = Quaternion.Slerp(myTransform.rotation, targetRotation, MainLevelScript.DeltaTime * 6f);
                 }
                 else
                 {
                     Quaternion lookRotation = Quaternion.LookRotation(new Vector3(myTransform.position.x + tx, myTransform.position.y + ty, myTransform.position.z - 3) - myTransform.position);
-                    myTransform.rotation = Quaternion.Slerp(myTransform.rotation, lookRotation, MainLevelScript.Timenow * 2f);
+                    myTransform.rotation = Quaternion.Slerp(myTransform.rotation, lookRotation, MainLevelScript.DeltaTime * 2f);
                     if (!waiting)
                     {
                         waiting = true;

@@ -59,7 +59,7 @@ public class AcceleratorScript : MonoBehaviour {
 	
 	public virtual void LateUpdate () {
 		//Rotation egg over its own axises
-		myTransform.Rotate(MainLevelScript.Timenow * rx,MainLevelScript.Timenow * ry,MainLevelScript.Timenow * rz);
+		myTransform.Rotate(MainLevelScript.DeltaTime * rx,MainLevelScript.DeltaTime * ry,MainLevelScript.DeltaTime * rz);
 	}
 	
 	public virtual void OnCollisionExit (Collision other) {

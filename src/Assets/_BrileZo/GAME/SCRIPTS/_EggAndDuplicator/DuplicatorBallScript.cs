@@ -43,7 +43,7 @@ public class DuplicatorBallScript : MonoBehaviour
 
 	public void LateUpdate()
 	{
-		myTransform.Rotate(MainLevelScript.Timenow * rx, MainLevelScript.Timenow * ry, MainLevelScript.Timenow * rz);
+		myTransform.Rotate(MainLevelScript.DeltaTime * rx, MainLevelScript.DeltaTime * ry, MainLevelScript.DeltaTime * rz);
 	}
 
 	/*=====================================*/

@@ -41,7 +41,7 @@ public class EggScript : MonoBehaviour
 
 	public void LateUpdate()
 	{
-		myTransform.Rotate(MainLevelScript.Timenow * rx, MainLevelScript.Timenow * ry, MainLevelScript.Timenow * rz);
+		myTransform.Rotate(MainLevelScript.DeltaTime * rx, MainLevelScript.DeltaTime * ry, MainLevelScript.DeltaTime * rz);
 	}
 
 	/*=====================================*/

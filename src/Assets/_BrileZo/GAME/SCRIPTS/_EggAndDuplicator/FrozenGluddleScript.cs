@@ -64,7 +64,7 @@ public class FrozenGluddleScript : MonoBehaviour
 	public void LateUpdate()
 	{
 		if (!RedEye)
-			myTransform.Rotate(RotateSpeed.x * MainLevelScript.Timenow, RotateSpeed.y * MainLevelScript.Timenow, RotateSpeed.z * MainLevelScript.Timenow);
+			myTransform.Rotate(RotateSpeed.x * MainLevelScript.DeltaTime, RotateSpeed.y * MainLevelScript.DeltaTime, RotateSpeed.z * MainLevelScript.DeltaTime);
 	}
 
 	/*=====================================*/

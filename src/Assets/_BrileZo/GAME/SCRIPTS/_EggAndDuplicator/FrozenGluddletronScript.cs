@@ -71,7 +71,7 @@ public class FrozenGluddletronScript : MonoBehaviour
 	public void LateUpdate()
 	{
 		if (!RedEye)
-			myTransform.Rotate(RotateSpeed.x * MainLevelScript.Timenow, RotateSpeed.y * MainLevelScript.Timenow, RotateSpeed.z * MainLevelScript.Timenow);
+			myTransform.Rotate(RotateSpeed.x * MainLevelScript.DeltaTime, RotateSpeed.y * MainLevelScript.DeltaTime, RotateSpeed.z * MainLevelScript.DeltaTime);
 		
 		if (MusicScript.Timetime > MusicScript.BeatTime - 0.05f) 
 		{
